@@ -1,0 +1,7 @@
+using Cirrious.CrossCore.Plugins;
+using Cirrious.MvvmCross.Plugins.Color;
+
+namespace FenleDor.Droid.Bootstrap
+{
+    public class ColorPluginBootstrap : MvxPluginBootstrapAction<PluginLoader> { }
+}

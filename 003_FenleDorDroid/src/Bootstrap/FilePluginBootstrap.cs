@@ -1,0 +1,7 @@
+using Cirrious.CrossCore.Plugins;
+using Cirrious.MvvmCross.Plugins.File;
+
+namespace FenleDor.Droid.Bootstrap
+{
+    public class FilePluginBootstrap : MvxPluginBootstrapAction<PluginLoader> { }
+}

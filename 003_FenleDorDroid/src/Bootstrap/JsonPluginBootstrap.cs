@@ -1,0 +1,7 @@
+using Cirrious.CrossCore.Plugins;
+using Cirrious.MvvmCross.Plugins.Json;
+
+namespace FenleDor.Droid.Bootstrap
+{
+    public class JsonPluginBootstrap : MvxPluginBootstrapAction<PluginLoader> { }
+}

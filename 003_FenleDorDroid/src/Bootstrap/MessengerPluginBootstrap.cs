@@ -1,0 +1,7 @@
+using Cirrious.CrossCore.Plugins;
+using Cirrious.MvvmCross.Plugins.Messenger;
+
+namespace FenleDor.Droid.Bootstrap
+{
+    public class MessengerPluginBootstrap : MvxPluginBootstrapAction<PluginLoader> { }
+}

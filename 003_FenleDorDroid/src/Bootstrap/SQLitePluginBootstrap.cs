@@ -1,0 +1,7 @@
+using Cirrious.CrossCore.Plugins;
+using Cirrious.MvvmCross.Community.Plugins.Sqlite;
+
+namespace FenleDor.Droid.Bootstrap
+{
+    public class SQLitePluginBootstrap : MvxPluginBootstrapAction<PluginLoader> { }
+}

@@ -1,0 +1,7 @@
+using Cirrious.CrossCore.Plugins;
+using Cirrious.MvvmCross.Plugins.Visibility;
+
+namespace FenleDor.Droid.Bootstrap
+{
+    public class VisibilityPluginBootstrap : MvxPluginBootstrapAction<PluginLoader> { }
+}

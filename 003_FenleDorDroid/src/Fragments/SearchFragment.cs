@@ -1,0 +1,120 @@
+using Android.Support.V4.View;
+using Android.OS;
+using Android.Views;
+using Android.Widget;
+using FenleDor.Droid.Common;
+using FenleDor.UI.ViewModels;
+using FenleDor.Data;
+using Android.Views.InputMethods;
+using Android.App;
+using Android.Content;
+using Cirrious.MvvmCross.Binding.Droid.BindingContext;
+using Cirrious.MvvmCross.Binding.Droid.Views;
+using System.Collections.Generic;
+
+namespace FenleDor.Droid.Fragments
+{
+    public class SearchFragment : BaseFragment<SearchViewModel>, TextView.IOnEditorActionListener
+    {
+        private ViewPager _viewPager;
+
+        public override int LayoutResourceId => Resource.Layout.SearchFragment;
+
+        public SearchFragment()
+        { }
+
+        public SearchFragment(SearchViewModel vm)
+            : base (vm)
+        { }
+
+        public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
+        {
+            var v = base.OnCreateView(inflater, container, savedInstanceState);
+
+            // The page order here fixes the tab order: classes, tasks, exams.
+            var filterPages = new List<FilterPagerAdapter.FilterPage>
+            {
+                new ClassesFilterPage(this.Activity)
+                {
+                    LayoutResId = Resource.Layout.SearchClassesFilter, 
+                    Title = this.GetString(Resource.String.classes),
+                },
+                new FilterPagerAdapter.FilterPage
+                {
+                    LayoutResId = Resource.Layout.SearchTasksFilter,
+                    Title = this.GetString(Resource.String.tasks)
+                },
+                new FilterPagerAdapter.FilterPage
+                {
+                    LayoutResId = Resource.Layout.SearchExamsFilter,
+                    Title = this.GetString(Resource.String.exams)
+                }
+            };
+
+            this._viewPager = v.FindViewById<ViewPager>(Resource.Id.Pager);
+            this._viewPager.Adapter = new FilterPagerAdapter(this, filterPages);
+
+            return v;
+        }
+
+        protected override void OnSetActionBar(ActionBar ab)
+        {
+            // The search box replaces the action bar title as a full-width custom view.
+            var v = this.Activity.LayoutInflater.Inflate(Resource.Layout.search_entry_item, null);
+
+            ab.SetTitle(Resource.String.search_owl);
+            ab.SetCustomView(v, new ActionBar.LayoutParams(ActionBar.LayoutParams.MatchParent, ActionBar.LayoutParams.MatchParent));
+            ab.SetDisplayShowCustomEnabled(true);
+
+            ((TextView)v.FindViewById<EditText>(Resource.Id.etQuery)).SetOnEditorActionListener(this);
+        }
+
+        public bool OnEditorAction(TextView v, ImeAction actionId, KeyEvent e)
+        {
+            if (actionId == ImeAction.Search)
+            {
+                // Closes the keyboard when the search key is pressed.
+                var imm = (InputMethodManager)Activity.GetSystemService(Context.InputMethodService);
+
+                imm.HideSoftInputFromWindow(v.WindowToken, 0);
+
+                // Turning focusability off and on again takes focus away from the field, so the
+                // cursor stops blinking after a search.
+                v.FocusableInTouchMode = false;
+                v.Focusable = false;
+                v.FocusableInTouchMode = true;
+                v.Focusable = true;
+
+                this.ViewModel.ProcessQueryText(v.Text);
+
+                return true;
+            }
+
+            // Other editor actions are left to the default handling.
+            return false;
+        }
+
+        /// <summary>
+        /// The classes page needs a custom ClassAdapter for its list, so it holds the context to
+        /// create one.
+        /// </summary>
+        private class ClassesFilterPage : FilterPagerAdapter.FilterPage
+        {
+            private readonly Context _context;
+
+            public ClassesFilterPage(Context context)
+            {
+                this._context = context;
+            }
+
+            public override View InstantiateView(ViewGroup container, IMvxAndroidBindingContext bindingContext)
+            {
+                var v = base.InstantiateView(container, bindingContext);
+
+                v.FindViewById<MvxListView>(Resource.Id.ClassList).Adapter = new ClassAdapter(this._context, bindingContext);
+
+                return v;
+            }
+        }
+    }
+}
