@@ -1,12 +1,10 @@
 using System;
-using Cirrious.CrossCore;
-using Cirrious.CrossCore.Core;
-using Cirrious.CrossCore.IoC;
+using MvvmCross.Base;
+using MvvmCross.IoC;
 using FenleDor.Data;
-using Cirrious.MvvmCross.Plugins.Messenger;
+using MvvmCross.Plugin.Messenger;
 using FenleDor.Sync;
 using FenleDor.Versioning;
-using Cirrious.MvvmCross.Community.Plugins.Sqlite;
 using Newtonsoft.Json;
 using FenleDor.Configuration;
 using FenleDor.Data.Caching;
@@ -26,6 +24,7 @@ namespace FenleDor
 	public static class BackgroundTaskHelper
 	{
 		private static Func<ICache> _cache;
+		private static IMvxIoCProvider Mvx => MvvmCross.Mvx.IoCProvider;
 		
 		/// <summary>
 		/// Returns false when the app has been upgraded since it last ran.
@@ -51,7 +50,7 @@ namespace FenleDor
 			{
 				// No IoC provider exists yet, so a container is created before anything is
 				// registered.
-				MvxSimpleIoCContainer.Initialize();
+				MvxIoCProvider.Initialize();
 			}
 			else
 			{

@@ -6,9 +6,9 @@ using FenleDor.Globalization;
 using FenleDor.Scheduling;
 using FenleDor.Net;
 using FenleDor.Reminders;
-using Cirrious.CrossCore;
-using Cirrious.CrossCore.Platform;
-using Cirrious.MvvmCross.ViewModels;
+using MvvmCross;
+using MvvmCross.Navigation;
+using MvvmCross.ViewModels;
 using FenleDor.Sync;
 using FenleDor.UI.Reactive;
 using FenleDor.UI.Services;
@@ -34,56 +34,60 @@ namespace FenleDor.UI
             };
 
             // General
-            Mvx.RegisterSingleton<ICache>(() => Cache.Current);
+            Mvx.IoCProvider.RegisterSingleton<ICache>(() => Cache.Current);
             // RegisterType builds a new instance on every resolve;
             // LazyConstructAndRegisterSingleton builds one on first resolve and reuses it.
-            Mvx.RegisterType<IHttpApiClient, HttpApiClient>();
-            Mvx.LazyConstructAndRegisterSingleton<ISyncService, SyncService>();
-            Mvx.RegisterType<IAuthorizationService, AuthorizationService>();
+            Mvx.IoCProvider.RegisterType<IHttpApiClient, HttpApiClient>();
+            Mvx.IoCProvider.LazyConstructAndRegisterSingleton<ISyncService, SyncService>();
+            Mvx.IoCProvider.RegisterType<IAuthorizationService, AuthorizationService>();
             // IDataStore and ISingletonDataStore are registered separately, so each resolves to
             // its own DataStore instance, not one shared object.
-            Mvx.LazyConstructAndRegisterSingleton<IDataStore, DataStore>();
-            Mvx.LazyConstructAndRegisterSingleton<ISingletonDataStore, DataStore>();
+            Mvx.IoCProvider.LazyConstructAndRegisterSingleton<IDataStore, DataStore>();
+            Mvx.IoCProvider.LazyConstructAndRegisterSingleton<ISingletonDataStore, DataStore>();
 
             // Repositories
-            Mvx.RegisterType<IAcademicYearRepository, AcademicYearRepository>();
+            Mvx.IoCProvider.RegisterType<IAcademicYearRepository, AcademicYearRepository>();
             // Each repository is also registered under IRepository<T> so generic code can resolve
             // it; every resolve creates a fresh instance.
-            Mvx.RegisterType<IRepository<AcademicYear>, AcademicYearRepository>();
-            Mvx.RegisterType<ISubjectRepository, SubjectRepository>();
-            Mvx.RegisterType<IRepository<Subject>, SubjectRepository>();
-            Mvx.RegisterType<IClassRepository, ClassRepository>();
-            Mvx.RegisterType<IRepository<Class>, ClassRepository>();
-            Mvx.RegisterType<ITaskRepository, TaskRepository>();
-            Mvx.RegisterType<IRepository<Task>, TaskRepository>();
-            Mvx.RegisterType<IExamRepository, ExamRepository>();
-            Mvx.RegisterType<IRepository<Exam>, ExamRepository>();
+            Mvx.IoCProvider.RegisterType<IRepository<AcademicYear>, AcademicYearRepository>();
+            Mvx.IoCProvider.RegisterType<ISubjectRepository, SubjectRepository>();
+            Mvx.IoCProvider.RegisterType<IRepository<Subject>, SubjectRepository>();
+            Mvx.IoCProvider.RegisterType<IClassRepository, ClassRepository>();
+            Mvx.IoCProvider.RegisterType<IRepository<Class>, ClassRepository>();
+            Mvx.IoCProvider.RegisterType<ITaskRepository, TaskRepository>();
+            Mvx.IoCProvider.RegisterType<IRepository<Task>, TaskRepository>();
+            Mvx.IoCProvider.RegisterType<IExamRepository, ExamRepository>();
+            Mvx.IoCProvider.RegisterType<IRepository<Exam>, ExamRepository>();
             // Subject-dependent lookups resolve to the same concrete repositories as the specific
             // interfaces above.
-            Mvx.RegisterType<ISubjectDependentRepository<Class>, ClassRepository>();
-            Mvx.RegisterType<ISubjectDependentRepository<Task>, TaskRepository>();
-            Mvx.RegisterType<ISubjectDependentRepository<Exam>, ExamRepository>();
+            Mvx.IoCProvider.RegisterType<ISubjectDependentRepository<Class>, ClassRepository>();
+            Mvx.IoCProvider.RegisterType<ISubjectDependentRepository<Task>, TaskRepository>();
+            Mvx.IoCProvider.RegisterType<ISubjectDependentRepository<Exam>, ExamRepository>();
 
             // Services
-            Mvx.RegisterType<IUserService, UserService>();
-            Mvx.LazyConstructAndRegisterSingleton<IAgendaScheduler, AgendaScheduler>();
-            Mvx.RegisterType<ICatalog, Catalog>();
+            Mvx.IoCProvider.RegisterType<IUserService, UserService>();
+            Mvx.IoCProvider.LazyConstructAndRegisterSingleton<IAgendaScheduler, AgendaScheduler>();
+            Mvx.IoCProvider.RegisterType<ICatalog, Catalog>();
             // Only AcademicYear and Class have input caches; resolving the interface for another
             // type fails.
-            Mvx.LazyConstructAndRegisterSingleton<IInputCacheService<AcademicYear>, InputCacheService<AcademicYear>>();
-            Mvx.LazyConstructAndRegisterSingleton<IInputCacheService<Class>, InputCacheService<Class>>();
-            Mvx.LazyConstructAndRegisterSingleton<INavigationService, NavigationService>();
-            Mvx.LazyConstructAndRegisterSingleton<IReminderService, ReminderService>();
-            Mvx.LazyConstructAndRegisterSingleton<IHttpClientFactory, DefaultHttpClientFactory>();
-            Mvx.LazyConstructAndRegisterSingleton<ITimerService, TimerService>();
+            Mvx.IoCProvider.LazyConstructAndRegisterSingleton<IInputCacheService<AcademicYear>, InputCacheService<AcademicYear>>();
+            Mvx.IoCProvider.LazyConstructAndRegisterSingleton<IInputCacheService<Class>, InputCacheService<Class>>();
+            Mvx.IoCProvider.LazyConstructAndRegisterSingleton<INavigationService, NavigationService>();
+            // View models that ask for MvvmCross's navigation get the same service.
+            Mvx.IoCProvider.RegisterSingleton<IMvxNavigationService>(() => Mvx.IoCProvider.Resolve<INavigationService>());
+            Mvx.IoCProvider.LazyConstructAndRegisterSingleton<IReminderService, ReminderService>();
+            Mvx.IoCProvider.LazyConstructAndRegisterSingleton<IHttpClientFactory, DefaultHttpClientFactory>();
+            Mvx.IoCProvider.LazyConstructAndRegisterSingleton<ITimerService, TimerService>();
             // A singleton, so the cached prompt flag is shared app-wide.
-            Mvx.LazyConstructAndRegisterSingleton<IAppState, AppState>();
-            Mvx.LazyConstructAndRegisterSingleton<IUpgradeService, UpgradeService>();
-            Mvx.LazyConstructAndRegisterSingleton<IRemoteAssetCache, RemoteAssetCache>();
-            Mvx.LazyConstructAndRegisterSingleton<IFeatureService, FeatureService>();
+            Mvx.IoCProvider.LazyConstructAndRegisterSingleton<IAppState, AppState>();
+            Mvx.IoCProvider.LazyConstructAndRegisterSingleton<IAppStateManager, AppStateManager>();
+            Mvx.IoCProvider.LazyConstructAndRegisterSingleton<IUserStore, UserStore>();
+            Mvx.IoCProvider.LazyConstructAndRegisterSingleton<IUpgradeService, UpgradeService>();
+            Mvx.IoCProvider.LazyConstructAndRegisterSingleton<IRemoteAssetCache, RemoteAssetCache>();
+            Mvx.IoCProvider.LazyConstructAndRegisterSingleton<IFeatureService, FeatureService>();
 
             // Registered last so the start object runs only after all services above exist.
-            RegisterAppStart(new CalvezaAppStart());
+            RegisterCustomAppStart<CalvezaAppStart>();
         }
     }
 }

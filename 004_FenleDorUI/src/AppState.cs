@@ -4,7 +4,7 @@ using FenleDor.Data;
 
 namespace FenleDor.UI
 {
-    public class AppState : IAppState
+    public partial class AppState : IAppState
     {
         const string SchedulesPromptKey = "CALVEZA_STATE_SCHEDULES_PROMPT_IGNORED";
 

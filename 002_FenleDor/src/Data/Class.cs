@@ -10,6 +10,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Runtime.Serialization;
 using Diag = System.Diagnostics;
+using DateTimeFormat = FenleDor.Globalization.DateTimeFormat;
 
 namespace FenleDor.Data
 {

@@ -8,7 +8,6 @@ using System.Threading.Tasks;
 using FenleDor.Data.Store;
 using FenleDor.Scheduling;
 using FenleDor.Sync;
-using FenleDor.Data.Alerts;
 using System.Reflection;
 using SQLiteNetExtensionsAsync.Extensions;
 
@@ -105,7 +104,7 @@ namespace FenleDor.Data
             return DataStore.CountAsync<T>(x => x.DeletedAt == null);
         }
 
-        public virtual async Task AddOrUpdateAsync(T item)
+        public virtual async System.Threading.Tasks.Task AddOrUpdateAsync(T item)
         {
             Check.NotNull(item, nameof(item));
 
@@ -151,7 +150,7 @@ namespace FenleDor.Data
 			this.TrySync();
         }
 
-		protected async Task AssertNoConflictingItems(params T[] items)
+		protected async System.Threading.Tasks.Task AssertNoConflictingItems(params T[] items)
 		{
 			// Loads every non-deleted row of T into memory and compares each candidate pairwise,
 			// so cost grows with table size times batch size.
@@ -178,7 +177,7 @@ namespace FenleDor.Data
 			}
 		}
 
-		public virtual async Task AddOrUpdateAsync(IEnumerable<T> items)
+		public virtual async System.Threading.Tasks.Task AddOrUpdateAsync(IEnumerable<T> items)
 		{
 			var itemList = items.ToList();
 			
@@ -227,7 +226,7 @@ namespace FenleDor.Data
 		/// is so that sync can determine their deletion and so does the heavy lifting for repositories
 		/// (i.e. they just return null when item is deleted).
 		/// </remarks>
-		public virtual async Task DeleteAsync(T item)
+		public virtual async System.Threading.Tasks.Task DeleteAsync(T item)
 		{
 			// Deleting twice is a no-op and keeps the first DeletedAt timestamp.
 			if (item.DeletedAt != null) return;
@@ -247,7 +246,7 @@ namespace FenleDor.Data
 		/// is so that sync can determine their deletion and so does the heavy lifting for repositories
 		/// (i.e. they just return null when item is deleted).
 		/// </remarks>
-		public virtual async Task DeleteAsync(IEnumerable<T> items)
+		public virtual async System.Threading.Tasks.Task DeleteAsync(IEnumerable<T> items)
 		{
 			items = items.ToList();
 
@@ -272,36 +271,36 @@ namespace FenleDor.Data
 		/// is set. The item of course does not have a valid ID yet.
 		/// </summary>
 		/// <param name="item">The item being created.</param>
-		protected virtual Task OnAdding(T item)
+		protected virtual System.Threading.Tasks.Task OnAdding(T item)
 		{
-			return Task.CompletedTask;
+			return System.Threading.Tasks.Task.CompletedTask;
 		}
 
 		/// <summary>
 		/// Called after an item has been inserted into the database.
 		/// </summary>
 		/// <param name="item">The item inserted.</param>
-		protected virtual Task OnAdded(T item)
+		protected virtual System.Threading.Tasks.Task OnAdded(T item)
 		{
-			return Task.CompletedTask;
+			return System.Threading.Tasks.Task.CompletedTask;
 		}
 
 		/// <summary>
 		/// Called just before an item is updated in the database.
 		/// </summary>
 		/// <param name="item">The item being updated.</param>
-		protected virtual Task OnUpdating(T item)
+		protected virtual System.Threading.Tasks.Task OnUpdating(T item)
 		{
-			return Task.CompletedTask;
+			return System.Threading.Tasks.Task.CompletedTask;
 		}
 
 		/// <summary>
 		/// Called after an item has been updated in the database.
 		/// </summary>
 		/// <param name="item">The item updated.</param>
-		protected virtual Task OnUpdated(T item)
+		protected virtual System.Threading.Tasks.Task OnUpdated(T item)
 		{
-			return Task.CompletedTask;
+			return System.Threading.Tasks.Task.CompletedTask;
 		}
 
         #region Conflict Detection

@@ -59,7 +59,7 @@ namespace FenleDor.Data
 
 		#endregion
 
-		public async Task EnsureInitialized()
+		public async System.Threading.Tasks.Task EnsureInitialized()
 		{
 			// _loadedFromFile is needed because a missing file leaves _stored null, and without it
 			// the file would be read on every call.

@@ -90,11 +90,11 @@ namespace FenleDor.Droid.Fragments
 
             adapter.OnItemClick += this.AdapterOnItemClick;
 
-            var stickyHeaderAdapter = adapter as Common.LorleTra.StickyHeadersRecyclerView.IStickyRecyclerHeadersAdapter;
+            var stickyHeaderAdapter = adapter as Lorletra.StickyHeadersRecyclerView.IStickyRecyclerHeadersAdapter;
 
             if (stickyHeaderAdapter != null)
             {
-                var headersDecor = new Common.LorleTra.StickyHeadersRecyclerView.StickyRecyclerHeadersDecoration(stickyHeaderAdapter);
+                var headersDecor = new Lorletra.StickyHeadersRecyclerView.StickyRecyclerHeadersDecoration(stickyHeaderAdapter);
 
                 recyclerView.AddItemDecoration(headersDecor);
 

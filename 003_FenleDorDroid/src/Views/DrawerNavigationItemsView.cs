@@ -7,6 +7,7 @@ using Android.Views;
 using Android.Widget;
 using FenleDor.Droid.Common;
 using FenleDor.Droid.Widgets;
+using FenleDor.Data.UI;
 using FenleDor.UI;
 using FenleDor.UI.ViewModels;
 using FenleDor.UI.ViewModels.Calendar;

@@ -1,5 +1,5 @@
 using System;
-using FenleDor.UI;
+using FenleDor.Data.UI;
 
 namespace FenleDor.Droid.Views
 {

@@ -6,13 +6,13 @@ using Android.Text.Style;
 using Android.Views;
 using Android.Views.Animations;
 using Android.Widget;
-using AnderWeb.DiscreteSeekBar;
+using MiroVo.DiscreteSeekBar;
 using MvvmCross.Platforms.Android.Views;
 using FenleDor.Data;
 using FenleDor.Droid.Common;
 using FenleDor.UI.ViewModels.View;
 using FenleDor.Droid.Widgets;
-using static AnderWeb.DiscreteSeekBar.DiscreteSeekBar;
+using static MiroVo.DiscreteSeekBar.DiscreteSeekBar;
 
 namespace FenleDor.Droid.Views
 {

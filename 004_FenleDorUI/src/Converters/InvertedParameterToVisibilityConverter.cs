@@ -1,5 +1,5 @@
-using Cirrious.CrossCore.Converters;
-using Cirrious.MvvmCross.Plugins.Visibility;
+using MvvmCross.Converters;
+using MvvmCross.Plugin.Visibility;
 
 namespace FenleDor.UI.Converters
 {

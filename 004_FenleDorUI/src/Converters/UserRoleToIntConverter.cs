@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Cirrious.CrossCore.Converters;
+using MvvmCross.Converters;
 using FenleDor.Data;
 
 namespace FenleDor.UI.Converters

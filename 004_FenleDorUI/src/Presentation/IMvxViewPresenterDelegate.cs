@@ -1,5 +1,5 @@
 using System;
-using Cirrious.MvvmCross.ViewModels;
+using MvvmCross.ViewModels;
 
 namespace FenleDor.UI.Presentation
 {

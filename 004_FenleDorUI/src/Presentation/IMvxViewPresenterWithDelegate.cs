@@ -1,6 +1,6 @@
 using System;
-using Cirrious.MvvmCross.ViewModels;
-using Cirrious.MvvmCross.Views;
+using MvvmCross.ViewModels;
+using MvvmCross.Presenters;
 
 namespace FenleDor.UI.Presentation
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
-using Cirrious.MvvmCross.Views;
-using Cirrious.MvvmCross.ViewModels;
+using MvvmCross.Presenters;
+using MvvmCross.ViewModels;
 
 namespace FenleDor.UI.Presentation
 {

@@ -26,7 +26,7 @@ namespace FenleDor.UI.ViewModels
             ITaskRepository taskRepository, 
             ISubjectRepository subjectRepository, 
             IAcademicYearRepository academicYearRepository) : base(
-                keyPrefix: "tasks", 
+                pluralType: "tasks", 
                 featureService: featureService,
                 subjectRepository: subjectRepository,
                 academicYearRepository: academicYearRepository,

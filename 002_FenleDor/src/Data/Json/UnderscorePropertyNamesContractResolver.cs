@@ -22,7 +22,7 @@ namespace FenleDor.Data.Json
         /// Initializes a new instance of the <see cref="UnderscorePropertyNamesContractResolver"/> class.
         /// </summary>
         public UnderscorePropertyNamesContractResolver()
-            : base(true)
+            : base()
         {
         }
 

@@ -381,7 +381,7 @@ namespace FenleDor.Data.Settings
             return await dataStore.GetSingleton<TimetableSettings>().ConfigureAwait(false) ?? (fallbackToDefault ? TimetableSettings.Default : null);
         }
 
-        public Task Save(ISingletonDataStore dataStore)
+        public System.Threading.Tasks.Task Save(ISingletonDataStore dataStore)
         {
             return dataStore.SetSingleton(this);
         }

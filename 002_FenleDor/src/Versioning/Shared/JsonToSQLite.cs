@@ -2,8 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using Cirrious.MvvmCross.Community.Plugins.Sqlite;
-using Cirrious.CrossCore;
+using SQLite;
+using SQLiteNetExtensions.Attributes;
+using MvvmCross;
 using FenleDor.Data;
 using FenleDor.Data.Store;
 using Newtonsoft.Json;
@@ -20,8 +21,8 @@ namespace FenleDor.Versioning.Shared
 
         public async Task<bool> DoUpgradeAsync()
         {
-            var storageProv = Mvx.Resolve<IStorageProvider>();
-            var store = Mvx.Resolve<IDataStore>();
+            var storageProv = Mvx.IoCProvider.Resolve<IStorageProvider>();
+            var store = Mvx.IoCProvider.Resolve<IDataStore>();
 
             var subjectsJson = await storageProv.LoadFileContentsAsync("Subjects.json");
             var classesJson = await storageProv.LoadFileContentsAsync("Classes.json");

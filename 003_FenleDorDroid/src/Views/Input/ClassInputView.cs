@@ -5,7 +5,6 @@ using Android.Views;
 using Android.Widget;
 using FenleDor.Data;
 using FenleDor.Droid.Common;
-using FenleDor.Droid.Extensions;
 using FenleDor.Droid.Fragments.Dialogs;
 using FenleDor.Droid.Widgets;
 using FenleDor.Reflection;

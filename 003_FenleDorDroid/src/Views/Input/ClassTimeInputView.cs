@@ -14,7 +14,6 @@ using MvvmCross.Platforms.Android.Binding.BindingContext;
 using Android.Content;
 using FenleDor.Data;
 using FenleDor.Droid.Common;
-using FenleDor.Droid.Extensions;
 using AView = Android.Views.View;
 using MvvmCross.Plugin.Color.Platforms.Android;
 using AndroidX.AppCompat.App;

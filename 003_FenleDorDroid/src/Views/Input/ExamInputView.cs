@@ -8,7 +8,6 @@ using AndroidX.AppCompat.App;
 using AppCompatActivity = AndroidX.AppCompat.App.AppCompatActivity;
 using FenleDor.Data;
 using FenleDor.Droid.Common;
-using FenleDor.Droid.Extensions;
 using FenleDor.Droid.Fragments.Dialogs;
 using FenleDor.Globalization;
 

@@ -8,7 +8,6 @@ using AndroidX.AppCompat.App;
 using MvvmCross.Platforms.Android.Binding.BindingContext;
 using FenleDor.UI.ViewModels.Input;
 using FenleDor.Droid.Common;
-using FenleDor.Droid.Views.Shared;
 using System;
 using ActionBar = AndroidX.AppCompat.App.ActionBar;
 

@@ -6,7 +6,6 @@ using Android.Widget;
 using AndroidX.AppCompat.App;
 using FenleDor.Data;
 using FenleDor.Data.UI;
-using FenleDor.Droid.Extensions;
 using FenleDor.Droid.Fragments;
 using FenleDor.Globalization;
 using FenleDor.UI.Users.Services;

@@ -33,7 +33,7 @@ namespace FenleDor.UI.ViewModels.Calendar
 
         private CalendarMonthModel _selectedMonth;
         private CalendarMonthModel.DayAndEntries _selectedDay;
-        private ObservableCollection<Data.Task> _selectedDayTasks;
+        private ObservableCollection<FenleDor.Data.Task> _selectedDayTasks;
         private ObservableCollection<CalendarMonthModel> _months = new ObservableCollection<CalendarMonthModel>();
         private ICommand _showDayCommand;
         private IDisposable _selectedMonthSubscription;
@@ -76,7 +76,7 @@ namespace FenleDor.UI.ViewModels.Calendar
             }
         }
 
-        public ObservableCollection<Data.Task> SelectedDayTasks
+        public ObservableCollection<FenleDor.Data.Task> SelectedDayTasks
         {
             get => _selectedDayTasks;
             set
@@ -377,9 +377,9 @@ namespace FenleDor.UI.ViewModels.Calendar
 
             this.On<TimetableSettingsChangedEventMessage>(OnMessage, Thread.CurrentThread);
             this.On<EntityEventMessage<Subject>>(OnMessage, Thread.CurrentThread);
-            this.On<EntityEventMessage<Data.Class>>(OnMessage, Thread.CurrentThread);
-            this.On<EntityEventMessage<Data.Task>>(OnMessage, Thread.CurrentThread);
-            this.On<EntityEventMessage<Data.Exam>>(OnMessage, Thread.CurrentThread);
+            this.On<EntityEventMessage<FenleDor.Data.Class>>(OnMessage, Thread.CurrentThread);
+            this.On<EntityEventMessage<FenleDor.Data.Task>>(OnMessage, Thread.CurrentThread);
+            this.On<EntityEventMessage<FenleDor.Data.Exam>>(OnMessage, Thread.CurrentThread);
         }
 
         protected override void OnUserSettingsChanged(UserSettingsChangedEventMessage message)
@@ -414,7 +414,7 @@ namespace FenleDor.UI.ViewModels.Calendar
                 this.SelectedMonth.EnsurePopulated();
         }
 
-        private void OnMessage(EntityEventMessage<Data.Class> message)
+        private void OnMessage(EntityEventMessage<FenleDor.Data.Class> message)
         {
             // A null entity is treated as a change that may affect any range.
             if (SelectedMonth != null
@@ -429,7 +429,7 @@ namespace FenleDor.UI.ViewModels.Calendar
             this.Months.Where(m => m != SelectedMonth).Apply(m => m.SetNeedsPopulating());
         }
 
-        private void OnMessage(EntityEventMessage<Data.Task> message)
+        private void OnMessage(EntityEventMessage<FenleDor.Data.Task> message)
         {
             if (SelectedDayTasks == null || SelectedDay == null)
                 return;

@@ -1,5 +1,6 @@
 using System;
 using System.Threading.Tasks;
+using Task = System.Threading.Tasks.Task;
 using System.Windows.Input;
 using JetBrains.Annotations;
 using FenleDor.Data;

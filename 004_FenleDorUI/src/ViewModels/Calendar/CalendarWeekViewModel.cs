@@ -3,6 +3,7 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
 using System.Threading.Tasks;
+using Task = System.Threading.Tasks.Task;
 using FenleDor.ObjectModel;
 using FenleDor.Extensibility.Internal;
 using System.Linq.Expressions;
@@ -11,7 +12,6 @@ using MvvmCross.Plugin.Messenger;
 using MvvmCross.WeakSubscription;
 using FenleDor.Messaging;
 using FenleDor.Sync;
-using FenleDor.UI.ViewModels.Subject;
 using FenleDor.Globalization;
 
 namespace FenleDor.UI.ViewModels.Calendar {

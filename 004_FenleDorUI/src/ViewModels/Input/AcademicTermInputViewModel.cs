@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Threading.Tasks;
+using Task = System.Threading.Tasks.Task;
 using FenleDor.Data;
 using FenleDor.Data.Settings.NotifyTypes;
 using FenleDor.Diagnostics;
@@ -10,7 +11,6 @@ using FenleDor.UI.Presentation;
 using FenleDor.UI.Resources;
 using FenleDor.UI.Services;
 using FenleDor.UI.Tasks;
-using XPlatUtils;
 using MvvmCross;
 using MvvmCross.ViewModels;
 

@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.ComponentModel;
 using System.Threading.Tasks;
+using Task = System.Threading.Tasks.Task;
 using System.Windows.Input;
 using Microsoft.Extensions.Logging;
 using MvvmCross;
@@ -83,7 +85,15 @@ namespace FenleDor.UI.ViewModels.Input
         /// <see cref="InitImpl"/> is invoked from <see cref="Init"/>, thus
         /// setting this value by that point is necessary.
         /// </summary>
-        public T InputItem { get => _inputItem; private set => _inputItem = value; }
+        public T InputItem
+        {
+            get => _inputItem;
+            private set
+            {
+                InputItemHelper.Replace(ref _inputItem, ref _inputItemSubscription, value, OnInputItemPropertyChanged, OnInputItemChanged);
+                RaisePropertyChanged(() => InputItem);
+            }
+        }
 
         public string InputType => IsNew ? "New" : "Edit";
 

@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Threading.Tasks;
+using Task = System.Threading.Tasks.Task;
 using System.Windows.Input;
 using FenleDor.Data;
 using FenleDor.Data.UI;
@@ -188,7 +189,7 @@ namespace FenleDor.UI.ViewModels.Input
             {
                 // The time screen always gets a year Guid. When a term is selected, the Guid of
                 // its parent year is passed.
-                navObject.YearGuid = this.SelectedSchedule is AcademicYear ? this.SelectedSchedule.Guid : ((AcademicTerm)this.SelectedSchedule).YearGuid;
+                navObject.YearGuid = this.SelectedSchedule is AcademicYear ? this.SelectedSchedule.Guid : ((AcademicTerm)this.SelectedSchedule).YearGuid.GetValueOrDefault();
             }
 
             if (time != null)
@@ -465,7 +466,7 @@ namespace FenleDor.UI.ViewModels.Input
 
             // The validation rule set is chosen by class kind and user role, which gives four
             // possible contexts.
-            var ctx = new Data.Validation.ValidationContext(item, this.IsRecurring ? (this.User.IsTeacher ? "Recurring:Teacher" : "Recurring:Student") : (this.User.IsTeacher ? "OneOff:Teacher" : "OneOff:Student"));
+            var ctx = new FenleDor.Data.Validation.ValidationContext(item, this.IsRecurring ? (this.User.IsTeacher ? "Recurring:Teacher" : "Recurring:Student") : (this.User.IsTeacher ? "OneOff:Teacher" : "OneOff:Student"));
             // The check applies only to one-off classes that have both times. For example, 09:00
             // to 09:04 fails and 09:00 to 09:05 passes. Recurring classes always pass this check.
             ctx.AddCustomValidationCheck("Time", "End time must be 5 or more minutes after the start time", ignored => InputItem.IsOneOff && InputItem.StartTime.HasValue && InputItem.EndTime.HasValue ? (InputItem.EndTime.Value - InputItem.StartTime.Value).TotalMinutes >= 5 : true);

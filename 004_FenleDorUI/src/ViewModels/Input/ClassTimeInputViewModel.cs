@@ -9,6 +9,7 @@ using MvvmCross.WeakSubscription;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading.Tasks;
+using Task = System.Threading.Tasks.Task;
 using System.Windows.Input;
 using FenleDor.Data.Settings;
 using FenleDor.Data.Store;

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Threading.Tasks;
+using Task = System.Threading.Tasks.Task;
 using MvvmCross;
 using FenleDor.Data;
 using FenleDor.Diagnostics;

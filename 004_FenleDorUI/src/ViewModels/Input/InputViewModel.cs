@@ -3,9 +3,10 @@ namespace FenleDor.UI.ViewModels.Input
     using System;
     using System.Collections.Generic;
     using System.Threading.Tasks;
+    using Task = System.Threading.Tasks.Task;
     using System.Windows.Input;
-    using Data;
-    using Data.Validation;
+    using FenleDor.Data;
+    using FenleDor.Data.Validation;
     using Diagnostics;
     using Microsoft.Extensions.Logging;
     using MvvmCross;
@@ -16,7 +17,7 @@ namespace FenleDor.UI.ViewModels.Input
     using FenleDor.Messaging;
     using FenleDor.Utility;
     using FenleDor.UI.ViewModels.Base;
-    using ObjectModel;
+    using FenleDor.ObjectModel;
     using Presentation;
 
     /// <summary>
@@ -105,7 +106,16 @@ namespace FenleDor.UI.ViewModels.Input
 
         protected IRepository<T> Repo { get; }
 
-        public T InputItem => _inputItem;
+        public T InputItem
+        {
+            get => _inputItem;
+            protected set
+            {
+                InputItemHelper.Replace(ref _inputItem, ref _inputItemSubscription, value, OnInputItemPropertyChanged, OnInputItemChanged);
+                RaisePropertyChanged(() => InputItem);
+            }
+        }
+
         public string InputType => this.IsNew ? "New" : "Edit";
 
         /// <summary>

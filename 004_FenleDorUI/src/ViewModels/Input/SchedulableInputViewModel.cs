@@ -3,12 +3,12 @@ namespace FenleDor.UI.ViewModels.Input
     using System;
     using System.Collections.ObjectModel;
     using System.Windows.Input;
-    using Data;
+    using FenleDor.Data;
     using MvvmCross;
     using MvvmCross.Commands;
     using MvvmCross.Plugin.Messenger;
     using Messaging;
-    using ObjectModel;
+    using FenleDor.ObjectModel;
     using FenleDor.Utility;
     using FenleDor.UI.ViewModels.Base;
 

@@ -11,8 +11,8 @@ namespace FenleDor.UI.ViewModels.Settings
     {
         private ChangeTracker _settingsChangeTracker;
 
-        private Data.Settings.DeviceSettings _settings;
-        public Data.Settings.DeviceSettings Settings
+        private FenleDor.Data.Settings.DeviceSettings _settings;
+        public FenleDor.Data.Settings.DeviceSettings Settings
         {
             get => _settings;
             private set
@@ -29,7 +29,7 @@ namespace FenleDor.UI.ViewModels.Settings
         {
             base.Start();
 
-            using (var settingsRepo = new Data.Settings.SettingsRepository())
+            using (var settingsRepo = new FenleDor.Data.Settings.SettingsRepository())
             {
                 // The loaded settings are cloned so edits on this screen stay off the stored
                 // object until saved.
@@ -50,7 +50,7 @@ namespace FenleDor.UI.ViewModels.Settings
                 // Stamping and marking happen before persisting so the stored copy carries both.
                 this.Settings.Syncify();
 
-                using (var settingsRepo = new Data.Settings.SettingsRepository())
+                using (var settingsRepo = new FenleDor.Data.Settings.SettingsRepository())
                 {
                     await settingsRepo.PersistDeviceSettingsAsync(this.Settings);
                 }

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using Task = System.Threading.Tasks.Task;
 using MvvmCross;
 using FenleDor.Data;
 using FenleDor.Globalization;
@@ -15,8 +16,8 @@ namespace FenleDor.UI.ViewModels.Settings
         private readonly IUserStore _userStore;
         private ChangeTracker _settingsChangeTracker;
 
-        private Data.Settings.UserSettings _settings;
-        public Data.Settings.UserSettings Settings
+        private FenleDor.Data.Settings.UserSettings _settings;
+        public FenleDor.Data.Settings.UserSettings Settings
         {
             get => _settings;
             private set

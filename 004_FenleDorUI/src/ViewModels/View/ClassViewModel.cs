@@ -164,8 +164,8 @@ public class ClassViewModel : EntityViewModel<Class>
                     groupedTimes[rotationWeekNum] = new ClassTimeGroup(
                         rotationWeekNum,
                         rotationWeek == null ? null
-                            : rotationWeek == 0 ? Catalog.GetString("Weekly")
-                            : Catalog.GetString("Week {0}", User.Current.Settings.IsRotationScheduleLettered ? Humanize.NumberToLetter(rotationWeek.Value) : rotationWeek.ToString()),
+                            : rotationWeek == 0 ? Mvx.IoCProvider.Resolve<ICatalog>().GetString("Weekly")
+                            : Mvx.IoCProvider.Resolve<ICatalog>().GetString("Week {0}", User.Current.Settings.IsRotationScheduleLettered ? Humanize.NumberToLetter(rotationWeek.Value) : rotationWeek.ToString()),
                         UserColors.GetColor(cls.GetColor(User.Current), extendedColors).Color,
                         timeVm
                     );

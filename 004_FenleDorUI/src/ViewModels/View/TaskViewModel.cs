@@ -20,7 +20,7 @@ using FenleDor.Utility;
 namespace FenleDor.UI.ViewModels.View
 {
     using System.Linq;
-    using ObjectModel;
+    using FenleDor.ObjectModel;
     using Task = FenleDor.Data.Task;
 
     /// <summary>

@@ -1,6 +1,7 @@
 using System;
 using MvvmCross.ViewModels.Attributes;
 using System.Threading.Tasks;
+using Task = System.Threading.Tasks.Task;
 using System.Windows.Input;
 using MvvmCross.Commands;
 using FenleDor.Authorization;

@@ -1,12 +1,4 @@
-using Android.Content;
-using Android.Content.Res;
-using Android.Runtime;
-using Android.Text;
-using Android.Util;
-using Android.Views;
-using Android.Widget;
-
-namespace FenleDor.Droid.Widgets
+namespace FenleDor.Data.UI
 {
     /// <summary>
     /// Each value is a code point in the Unicode private use area of the icon font, so it draws
@@ -40,6 +32,10 @@ namespace FenleDor.Droid.Widgets
         School      = '\ue020',
         Holiday     = '\ue023',
         Pushes      = '\ue009',
-        Notification = '\ue00D'
+        Notification = '\ue00D',
+        Today       = '\ue022',
+        All         = '\ue024',
+        Tasks       = Task,
+        Exams       = Exam
     }
 }

@@ -1,0 +1,11 @@
+using System;
+
+namespace FenleDor
+{
+    [Flags]
+    public enum ContextualDateOptions
+    {
+        None = 0,
+        OmitYearWhenCurrent = 1
+    }
+}

@@ -1,0 +1,6 @@
+namespace FenleDor.Data.Caching
+{
+    public interface ICache
+    {
+    }
+}

@@ -1,0 +1,8 @@
+namespace FenleDor.Data
+{
+    public enum ClassType
+    {
+        OneOff = 0,
+        Recurring = 1
+    }
+}

@@ -1,0 +1,8 @@
+namespace FenleDor.Data.Filters
+{
+    public enum ExamFilterOption
+    {
+        Upcoming,
+        All
+    }
+}

@@ -1,0 +1,9 @@
+namespace FenleDor.Data.Filters
+{
+    public enum TaskFilterOption
+    {
+        Current,
+        Past,
+        Incomplete
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace FenleDor.Data
+{
+    public interface IDbRow
+    {
+        Guid Guid { get; set; }
+    }
+}

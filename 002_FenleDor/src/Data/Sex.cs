@@ -1,0 +1,8 @@
+namespace FenleDor.Data
+{
+    public enum Sex
+    {
+        Male = 0,
+        Female = 1
+    }
+}

@@ -1,0 +1,8 @@
+namespace FenleDor.Data
+{
+    public enum UserType
+    {
+        Student = 0,
+        Teacher = 1
+    }
+}

@@ -1,0 +1,8 @@
+namespace FenleDor.ObjectModel
+{
+    public enum SortDirection
+    {
+        Ascending,
+        Descending
+    }
+}

@@ -1,0 +1,9 @@
+namespace FenleDor.Reminders
+{
+    public enum ReminderType
+    {
+        Class,
+        Exam,
+        Task
+    }
+}

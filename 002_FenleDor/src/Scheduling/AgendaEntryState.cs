@@ -1,0 +1,9 @@
+namespace FenleDor.Scheduling
+{
+    public enum AgendaEntryState
+    {
+        Past,
+        Current,
+        Future
+    }
+}

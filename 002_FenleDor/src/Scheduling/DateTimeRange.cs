@@ -1,0 +1,24 @@
+using System;
+
+namespace FenleDor.Scheduling
+{
+    /// <summary>
+    ///     A span of dates, written as "5 September 2024 - 20 December 2024".
+    /// </summary>
+    public class DateTimeRange
+    {
+        private readonly DateTime _start;
+        private readonly DateTime _end;
+
+        public DateTimeRange(DateTime start, DateTime end)
+        {
+            _start = start;
+            _end = end;
+        }
+
+        public override string ToString()
+        {
+            return String.Format("{0:m} {0:yyyy} - {1:m} {1:yyyy}", _start, _end);
+        }
+    }
+}

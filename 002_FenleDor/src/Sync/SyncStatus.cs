@@ -1,0 +1,9 @@
+namespace FenleDor.Sync
+{
+    public enum SyncStatus
+    {
+        Idle,
+        Starting,
+        InProgress
+    }
+}

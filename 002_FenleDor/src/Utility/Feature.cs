@@ -1,0 +1,22 @@
+namespace FenleDor.Utility
+{
+    public enum Feature
+    {
+        Classes,
+        Subjects,
+        SubjectManagement,
+        AcademicYears,
+        AcademicSchedules,
+        MultipleScheduleYears,
+        JoinClasses,
+        TeacherClasses,
+        CustomizableDashboard,
+        CustomizeDashboard,
+        ExtendedColors,
+        ExtraColors,
+        SubjectExtendedColors,
+        UserColors,
+        ColorPriority,
+        Mix
+    }
+}

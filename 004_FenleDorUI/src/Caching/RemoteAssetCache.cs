@@ -1,0 +1,6 @@
+namespace FenleDor.UI.Caching
+{
+    public class RemoteAssetCache : IRemoteAssetCache
+    {
+    }
+}

@@ -1,0 +1,8 @@
+namespace FenleDor.UI.Data
+{
+    public enum SortOrder
+    {
+        Ascending,
+        Descending
+    }
+}

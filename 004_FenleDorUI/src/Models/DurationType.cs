@@ -1,0 +1,11 @@
+namespace FenleDor.UI.Models
+{
+    public enum DurationType
+    {
+        Minute,
+        Hour,
+        Day,
+        Week,
+        Month
+    }
+}

@@ -1,0 +1,9 @@
+namespace FenleDor.UI.Reactive
+{
+    public enum TimeUnit
+    {
+        Second,
+        Minute,
+        Hour
+    }
+}

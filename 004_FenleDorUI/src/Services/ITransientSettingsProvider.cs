@@ -1,0 +1,9 @@
+namespace FenleDor.UI.Services
+{
+    /// <summary>
+    /// Named by the platform's fragments; shared code calls no member of it.
+    /// </summary>
+    public interface ITransientSettingsProvider
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace FenleDor.UI.ViewModels.Settings
+{
+    public interface ISettingsViewModel
+    {
+        void SaveChanges();
+    }
+}

@@ -1,0 +1,181 @@
+// Stands in for Android.App.Activity (Mono.Android). The host drives the lifecycle through the Perform* calls, as
+// Android would; the activity keeps its content in its Window, and its menu, result and finishing state.
+using System;
+using Android.Content;
+using Android.Content.PM;
+using Android.OS;
+using Android.Runtime;
+using Android.Views;
+
+namespace Android.App
+{
+    public class Activity : ContextThemeWrapper
+    {
+        Window _window;
+
+        public Activity()
+        {
+        }
+
+        protected Activity(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
+        {
+        }
+
+        public Intent Intent { get; set; } = new Intent();
+
+        public Application Application => (Application)Application.Context;
+
+        public Window Window => _window ??= new Window(this);
+
+        public virtual LayoutInflater LayoutInflater => LayoutInflater.From(this);
+
+        public virtual MenuInflater MenuInflater => new MenuInflater(this);
+
+        public View CurrentFocus { get; internal set; }
+
+        public string Title { get; set; }
+
+        public ScreenOrientation RequestedOrientation { get; set; } = ScreenOrientation.Unspecified;
+
+        public IWindowManager WindowManager { get; } = new WindowManagerImpl();
+
+        public bool IsFinishing { get; private set; }
+
+        public bool IsDestroyed { get; private set; }
+
+        public Result ResultCode { get; private set; } = Result.Canceled;
+
+        public Intent ResultData { get; private set; }
+
+        public IMenu Menu { get; private set; }
+
+        // lifecycle, called by the host
+
+        public void PerformCreate(Bundle savedInstanceState)
+        {
+            OnCreate(savedInstanceState);
+            OnPostCreate(savedInstanceState);
+        }
+
+        public void PerformStart() => OnStart();
+
+        public void PerformRestart() => OnRestart();
+
+        public void PerformResume()
+        {
+            OnResume();
+            InvalidateOptionsMenu();
+        }
+
+        public void PerformPause() => OnPause();
+
+        public void PerformStop() => OnStop();
+
+        public void PerformDestroy()
+        {
+            OnDestroy();
+            IsDestroyed = true;
+        }
+
+        public void PerformNewIntent(Intent intent) => OnNewIntent(intent);
+
+        public void PerformActivityResult(int requestCode, Result resultCode, Intent data) => OnActivityResult(requestCode, resultCode, data);
+
+        public Bundle PerformSaveInstanceState()
+        {
+            var outState = new Bundle();
+            OnSaveInstanceState(outState);
+            return outState;
+        }
+
+        protected virtual void OnCreate(Bundle savedInstanceState)
+        {
+        }
+
+        protected virtual void OnPostCreate(Bundle savedInstanceState)
+        {
+        }
+
+        protected virtual void OnStart()
+        {
+        }
+
+        protected virtual void OnRestart()
+        {
+        }
+
+        protected virtual void OnResume()
+        {
+        }
+
+        protected virtual void OnPause()
+        {
+        }
+
+        protected virtual void OnStop()
+        {
+        }
+
+        protected virtual void OnDestroy()
+        {
+        }
+
+        protected virtual void OnNewIntent(Intent intent)
+        {
+        }
+
+        protected virtual void OnSaveInstanceState(Bundle outState)
+        {
+        }
+
+        protected virtual void OnActivityResult(int requestCode, [GeneratedEnum] Result resultCode, Intent data)
+        {
+        }
+
+        public virtual void OnBackPressed() => Finish();
+
+        public virtual bool OnCreateOptionsMenu(IMenu menu) => true;
+
+        public virtual bool OnPrepareOptionsMenu(IMenu menu) => true;
+
+        public virtual bool OnOptionsItemSelected(IMenuItem item) => false;
+
+        public virtual void OnConfigurationChanged(Content.Res.Configuration newConfig)
+        {
+        }
+
+        public virtual void OnActionModeStarted(ActionMode mode)
+        {
+        }
+
+        public virtual void SetContentView(int layoutResID) => SetContentView(LayoutInflater.Inflate(layoutResID, null));
+
+        public virtual void SetContentView(View view) => Window.SetContentView(view);
+
+        public View FindViewById(int id) => Window.DecorView.FindViewById(id);
+
+        public T FindViewById<T>(int id) where T : View => Window.DecorView.FindViewById<T>(id);
+
+        public virtual void Finish() => IsFinishing = true;
+
+        public void SetResult(Result resultCode) => SetResult(resultCode, null);
+
+        public void SetResult(Result resultCode, Intent data)
+        {
+            ResultCode = resultCode;
+            ResultData = data;
+        }
+
+        public void RunOnUiThread(Action action) => action();
+
+        /// <summary>Builds the options menu again, as Android does when the menu is next shown.</summary>
+        public virtual void InvalidateOptionsMenu()
+        {
+            Menu = new Menu(this);
+            if (OnCreateOptionsMenu(Menu))
+                OnPrepareOptionsMenu(Menu);
+        }
+
+        public virtual void StartActivityForResult(Intent intent, int requestCode) => StartActivity(intent);
+    }
+}

@@ -1,0 +1,28 @@
+// Stands in for Android.App.NotificationManager (Mono.Android): Notifications holds what is posted, by id.
+using System.Collections.Generic;
+
+namespace Android.App
+{
+    public class NotificationManager : Java.Lang.Object
+    {
+        public Dictionary<int, Notification> Notifications { get; } = new Dictionary<int, Notification>();
+
+        public void Notify(int id, Notification notification)
+        {
+            lock (Notifications)
+                Notifications[id] = notification;
+        }
+
+        public void Cancel(int id)
+        {
+            lock (Notifications)
+                Notifications.Remove(id);
+        }
+
+        public void CancelAll()
+        {
+            lock (Notifications)
+                Notifications.Clear();
+        }
+    }
+}

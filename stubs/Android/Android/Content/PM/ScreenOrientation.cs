@@ -1,0 +1,12 @@
+// Stands in for Android.Content.PM.ScreenOrientation (Mono.Android).
+namespace Android.Content.PM
+{
+    public enum ScreenOrientation
+    {
+        Unspecified = -1,
+        Landscape = 0,
+        Portrait = 1,
+        Sensor = 4,
+        Nosensor = 5
+    }
+}

@@ -1,0 +1,12 @@
+// Stands in for Android.Content.Res.Configuration (Mono.Android).
+namespace Android.Content.Res
+{
+    public class Configuration : Java.Lang.Object
+    {
+        public Orientation Orientation { get; set; } = Orientation.Portrait;
+
+        public int ScreenWidthDp { get; set; } = 360;
+
+        public int ScreenHeightDp { get; set; } = 640;
+    }
+}

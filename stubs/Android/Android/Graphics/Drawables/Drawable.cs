@@ -1,0 +1,38 @@
+// Stands in for Android.Graphics.Drawables.Drawable (Mono.Android): bounds and state, nothing is drawn.
+using System;
+using Android.Content.Res;
+using Android.Runtime;
+
+namespace Android.Graphics.Drawables
+{
+    public abstract class Drawable : Java.Lang.Object
+    {
+        protected Drawable()
+        {
+        }
+
+        protected Drawable(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
+        {
+        }
+
+        public Rect Bounds { get; } = new Rect();
+
+        public virtual int IntrinsicWidth => -1;
+
+        public virtual int IntrinsicHeight => -1;
+
+        public virtual int Alpha { get; set; } = 255;
+
+        public ColorStateList TintList { get; private set; }
+
+        public void SetBounds(int left, int top, int right, int bottom) => Bounds.Set(left, top, right, bottom);
+
+        public virtual Drawable Mutate() => this;
+
+        public virtual void SetTintList(ColorStateList tint) => TintList = tint;
+
+        public virtual void Draw(Canvas canvas)
+        {
+        }
+    }
+}

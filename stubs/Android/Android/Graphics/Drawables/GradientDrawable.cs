@@ -1,0 +1,16 @@
+// Stands in for Android.Graphics.Drawables.GradientDrawable (Mono.Android).
+namespace Android.Graphics.Drawables
+{
+    public class GradientDrawable : Drawable
+    {
+        public Color Color { get; private set; }
+
+        public float CornerRadius { get; set; }
+
+        public void SetColor(int argb) => Color = new Color(argb);
+
+        public void SetStroke(int width, Color color)
+        {
+        }
+    }
+}

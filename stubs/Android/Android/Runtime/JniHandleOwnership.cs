@@ -1,0 +1,10 @@
+// Stands in for Android.Runtime.JniHandleOwnership (Mono.Android): who owns a handle passed to a peer.
+namespace Android.Runtime
+{
+    public enum JniHandleOwnership
+    {
+        DoNotTransfer = 0,
+        TransferLocalRef = 1,
+        TransferGlobalRef = 2
+    }
+}

@@ -1,0 +1,7 @@
+// Stands in for Android.Text.IEditable (Mono.Android).
+namespace Android.Text
+{
+    public interface IEditable : ISpannable
+    {
+    }
+}

@@ -1,0 +1,11 @@
+// Stands in for Android.Text.SpanTypes (Mono.Android).
+namespace Android.Text
+{
+    public enum SpanTypes
+    {
+        InclusiveExclusive = 17,
+        InclusiveInclusive = 18,
+        ExclusiveExclusive = 33,
+        ExclusiveInclusive = 34
+    }
+}

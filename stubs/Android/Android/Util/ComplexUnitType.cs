@@ -1,0 +1,11 @@
+// Stands in for Android.Util.ComplexUnitType (Mono.Android).
+namespace Android.Util
+{
+    public enum ComplexUnitType
+    {
+        Px = 0,
+        Dip = 1,
+        Sp = 2,
+        Pt = 3
+    }
+}

@@ -1,0 +1,21 @@
+// Stands in for Android.Views.InputMethods.InputMethodManager (Mono.Android): remembers whether the keyboard is shown.
+using Android.OS;
+
+namespace Android.Views.InputMethods
+{
+    public sealed class InputMethodManager : Java.Lang.Object
+    {
+        public bool IsSoftInputShown { get; private set; }
+
+        public bool ShowSoftInput(View view, ShowSoftInputFlags flags) => IsSoftInputShown = true;
+
+        public bool HideSoftInputFromWindow(IBinder windowToken, HideSoftInputFlags flags)
+        {
+            var wasShown = IsSoftInputShown;
+            IsSoftInputShown = false;
+            return wasShown;
+        }
+
+        public void ToggleSoftInput(ShowSoftInputFlags showFlags, HideSoftInputFlags hideFlags) => IsSoftInputShown = !IsSoftInputShown;
+    }
+}

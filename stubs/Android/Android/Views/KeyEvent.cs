@@ -1,0 +1,16 @@
+// Stands in for Android.Views.KeyEvent (Mono.Android).
+namespace Android.Views
+{
+    public class KeyEvent : Java.Lang.Object
+    {
+        public KeyEvent(KeyEventActions action, Keycode code)
+        {
+            Action = action;
+            KeyCode = code;
+        }
+
+        public KeyEventActions Action { get; }
+
+        public Keycode KeyCode { get; }
+    }
+}

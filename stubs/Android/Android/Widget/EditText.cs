@@ -1,0 +1,27 @@
+// Stands in for Android.Widget.EditText (Mono.Android).
+using System;
+using Android.Content;
+using Android.Runtime;
+using Android.Util;
+
+namespace Android.Widget
+{
+    public class EditText : TextView
+    {
+        public EditText(Context context) : base(context)
+        {
+        }
+
+        public EditText(Context context, IAttributeSet attrs) : base(context, attrs)
+        {
+        }
+
+        public EditText(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr)
+        {
+        }
+
+        protected EditText(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
+        {
+        }
+    }
+}

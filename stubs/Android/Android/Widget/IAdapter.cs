@@ -1,0 +1,17 @@
+// Stands in for Android.Widget.IAdapter (Mono.Android).
+using Android.Runtime;
+using Android.Views;
+
+namespace Android.Widget
+{
+    public interface IAdapter : IJavaObject
+    {
+        int Count { get; }
+
+        Java.Lang.Object GetItem(int position);
+
+        long GetItemId(int position);
+
+        View GetView(int position, View convertView, ViewGroup parent);
+    }
+}

@@ -1,0 +1,7 @@
+// Stands in for Android.Widget.IListAdapter (Mono.Android).
+namespace Android.Widget
+{
+    public interface IListAdapter : IAdapter
+    {
+    }
+}

@@ -1,0 +1,114 @@
+// Stands in for AndroidX.Fragment.App.FragmentManager (Xamarin.AndroidX.Fragment): the fragments of an activity;
+// committing a transaction runs each added fragment up to resumed (its view put into its container) and each
+// removed one down to detached.
+using System.Collections.Generic;
+using System.Linq;
+using Android.App;
+using Android.Views;
+
+namespace AndroidX.Fragment.App
+{
+    public class FragmentManager : Java.Lang.Object
+    {
+        readonly FragmentActivity _activity;
+        readonly List<Fragment> _fragments = new List<Fragment>();
+        readonly Stack<List<Fragment>> _backStack = new Stack<List<Fragment>>();
+
+        internal FragmentManager(FragmentActivity activity)
+        {
+            _activity = activity;
+        }
+
+        public IList<Fragment> Fragments => _fragments.ToList();
+
+        public int BackStackEntryCount => _backStack.Count;
+
+        public FragmentTransaction BeginTransaction() => new FragmentTransaction(this);
+
+        public Fragment FindFragmentByTag(string tag) => _fragments.LastOrDefault(f => f.Tag == tag);
+
+        public Fragment FindFragmentById(int id) => _fragments.LastOrDefault(f => f.Id == id);
+
+        public bool ExecutePendingTransactions() => true;
+
+        public bool PopBackStackImmediate()
+        {
+            if (_backStack.Count == 0)
+                return false;
+            var added = _backStack.Pop();
+            foreach (var fragment in added)
+                Remove(fragment);
+            return true;
+        }
+
+        public void PopBackStack() => PopBackStackImmediate();
+
+        internal void Add(int containerViewId, Fragment fragment, string tag)
+        {
+            fragment.Id = containerViewId;
+            fragment.Tag = tag;
+            fragment.FragmentManager = this;
+            fragment.Activity = _activity;
+            _fragments.Add(fragment);
+            fragment.OnAttach(_activity);
+            fragment.OnCreate(null);
+            var container = containerViewId == 0 ? null : _activity.FindViewById<ViewGroup>(containerViewId);
+            if (fragment is DialogFragment dialogFragment)
+                dialogFragment.CreateDialog(container);
+            else
+            {
+                fragment.View = fragment.OnCreateView(_activity.LayoutInflater, container, null);
+                if (fragment.View != null)
+                {
+                    container?.AddView(fragment.View);
+                    fragment.OnViewCreated(fragment.View, null);
+                }
+            }
+            fragment.OnActivityCreated(null);
+            fragment.OnStart();
+            fragment.OnResume();
+            fragment.IsResumed = true;
+            if (fragment.HasOptionsMenu)
+                _activity.InvalidateOptionsMenu();
+        }
+
+        internal void Remove(Fragment fragment)
+        {
+            if (!_fragments.Remove(fragment))
+                return;
+            fragment.IsResumed = false;
+            fragment.OnPause();
+            fragment.OnStop();
+            if (fragment.View != null)
+            {
+                (fragment.View.Parent as ViewGroup)?.RemoveView(fragment.View);
+                fragment.OnDestroyView();
+                fragment.View = null;
+            }
+            fragment.OnDestroy();
+            fragment.OnDetach();
+            fragment.Activity = null;
+        }
+
+        internal void Replace(int containerViewId, Fragment fragment, string tag)
+        {
+            foreach (var old in _fragments.Where(f => f.Id == containerViewId).ToList())
+                Remove(old);
+            Add(containerViewId, fragment, tag);
+        }
+
+        internal void PushBackStack(List<Fragment> added) => _backStack.Push(added);
+
+        /// <summary>The menu items of the resumed fragments that have one, as the activity builds its menu.</summary>
+        internal void CreateOptionsMenu(IMenu menu, MenuInflater inflater)
+        {
+            foreach (var fragment in _fragments.Where(f => f.HasOptionsMenu).ToList())
+            {
+                fragment.OnCreateOptionsMenu(menu, inflater);
+                fragment.OnPrepareOptionsMenu(menu);
+            }
+        }
+
+        internal bool OptionsItemSelected(IMenuItem item) => _fragments.Where(f => f.HasOptionsMenu).ToList().Any(f => f.OnOptionsItemSelected(item));
+    }
+}

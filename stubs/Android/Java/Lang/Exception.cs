@@ -1,0 +1,14 @@
+// Stands in for Java.Lang.Exception (Mono.Android).
+namespace Java.Lang
+{
+    public class Exception : Throwable
+    {
+        public Exception()
+        {
+        }
+
+        public Exception(string detailMessage) : base(detailMessage)
+        {
+        }
+    }
+}

@@ -1,0 +1,14 @@
+// Stands in for Java.Lang.IllegalArgumentException (Mono.Android).
+namespace Java.Lang
+{
+    public class IllegalArgumentException : RuntimeException
+    {
+        public IllegalArgumentException()
+        {
+        }
+
+        public IllegalArgumentException(string detailMessage) : base(detailMessage)
+        {
+        }
+    }
+}

@@ -1,0 +1,14 @@
+// Stands in for Java.Lang.IllegalStateException (Mono.Android).
+namespace Java.Lang
+{
+    public class IllegalStateException : RuntimeException
+    {
+        public IllegalStateException()
+        {
+        }
+
+        public IllegalStateException(string detailMessage) : base(detailMessage)
+        {
+        }
+    }
+}

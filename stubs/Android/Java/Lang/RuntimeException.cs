@@ -1,0 +1,14 @@
+// Stands in for Java.Lang.RuntimeException (Mono.Android).
+namespace Java.Lang
+{
+    public class RuntimeException : Exception
+    {
+        public RuntimeException()
+        {
+        }
+
+        public RuntimeException(string detailMessage) : base(detailMessage)
+        {
+        }
+    }
+}

@@ -1,0 +1,166 @@
+// Part of the stand-in for the planner's web API: its accounts, schools and the rows users push,
+// loaded from seed.json and kept in memory. Every stored change takes the next value of one clock,
+// which is the sync timestamp clients send back.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Security.Cryptography;
+using System.Text;
+using System.Text.Json.Nodes;
+using Microsoft.AspNetCore.Http;
+
+namespace ApiServer
+{
+    public class ApiStore
+    {
+        private readonly object _lock = new object();
+        private readonly JsonArray _accounts;
+        private readonly JsonArray _schools;
+        private readonly Dictionary<string, JsonObject> _tokens = new Dictionary<string, JsonObject>();
+        private readonly Dictionary<(int UserId, string Table), Dictionary<string, JsonObject>> _rows = new Dictionary<(int, string), Dictionary<string, JsonObject>>();
+        private long _clock;
+
+        public ApiStore(string seedJson)
+        {
+            var seed = JsonNode.Parse(seedJson);
+            _accounts = seed["accounts"].AsArray();
+            _schools = seed["schools"].AsArray();
+        }
+
+        public JsonObject FindByPassword(string email, string password)
+        {
+            var account = Accounts.FirstOrDefault(x => string.Equals((string)x["user"]["email"], email, StringComparison.OrdinalIgnoreCase));
+
+            if (account == null || password == null) return null;
+
+            var hash = Rfc2898DeriveBytes.Pbkdf2(Encoding.UTF8.GetBytes(password), Encoding.UTF8.GetBytes((string)account["password_salt"]), 10000, HashAlgorithmName.SHA256, 32);
+
+            return Convert.ToHexString(hash).Equals((string)account["password_hash"], StringComparison.OrdinalIgnoreCase) ? account : null;
+        }
+
+        public JsonObject FindByExternalToken(string kind, string token)
+        {
+            return Accounts.FirstOrDefault(x => x[kind].AsArray().Any(t => (string)t == token));
+        }
+
+        public string IssueToken(JsonObject account)
+        {
+            var token = Convert.ToHexString(RandomNumberGenerator.GetBytes(24));
+
+            lock (_lock) _tokens[token] = account;
+
+            return token;
+        }
+
+        public JsonObject FindByToken(string token)
+        {
+            lock (_lock) return token != null && _tokens.TryGetValue(token, out var account) ? account : null;
+        }
+
+        public void RevokeToken(string token)
+        {
+            lock (_lock) _tokens.Remove(token);
+        }
+
+        public JsonObject FindSchool(JsonObject account, int id)
+        {
+            return account["user"]["school"]?["id"]?.GetValue<int>() == id
+                ? _schools.Select(x => x.AsObject()).FirstOrDefault(x => (int)x["id"] == id)
+                : null;
+        }
+
+        public JsonNode SetupUser(JsonObject account, JsonObject settings)
+        {
+            lock (_lock)
+            {
+                var user = account["user"];
+                user["setup_at"] = DateTime.UtcNow.ToString("o");
+                if (settings != null) user["settings"] = settings.DeepClone();
+                account["user_timestamp"] = ++_clock;
+
+                return user.DeepClone();
+            }
+        }
+
+        public void AddPushToken(JsonObject account, string registrationId)
+        {
+            lock (_lock)
+            {
+                var tokens = (account["push_tokens"] ??= new JsonArray()).AsArray();
+                if (!tokens.Any(x => (string)x == registrationId)) tokens.Add(registrationId);
+            }
+        }
+
+        /// <summary>
+        /// Stores the pushed rows and user settings, then answers with every row of the user's
+        /// tables stored after the client's timestamp (the pushed ones included) and the user when
+        /// it changed since then.
+        /// </summary>
+        public JsonObject Sync(JsonObject account, JsonObject body)
+        {
+            lock (_lock)
+            {
+                var userId = (int)account["user"]["id"];
+                var since = long.TryParse((string)body["timestamp"], out var t) ? t : 0;
+
+                foreach (var (table, rows) in body["tables"]?.AsObject() ?? new JsonObject())
+                {
+                    foreach (var row in rows.AsArray().Select(x => x.DeepClone().AsObject()))
+                    {
+                        row["timestamp"] = (++_clock).ToString();
+                        Table(userId, table)[(string)row["guid"]] = row;
+                    }
+                }
+
+                if (body["user_settings"] is JsonObject settings)
+                {
+                    account["user"]["settings"] = settings.DeepClone();
+                    account["user_timestamp"] = ++_clock;
+                }
+
+                var changed = new JsonObject();
+                foreach (var table in _rows.Where(x => x.Key.UserId == userId))
+                {
+                    changed[table.Key.Table] = new JsonArray(table.Value.Values.Where(x => long.Parse((string)x["timestamp"]) > since).Select(x => x.DeepClone()).ToArray());
+                }
+
+                var response = new JsonObject { ["timestamp"] = _clock.ToString(), ["tables"] = changed };
+                if ((long?)account["user_timestamp"] > since) response["user"] = account["user"].DeepClone();
+
+                return response;
+            }
+        }
+
+        /// <summary>
+        /// The school's classes that match, narrowed to the schedule_guid when one is given (a class
+        /// with no year or term is kept); with_related_data adds each class's subject.
+        /// </summary>
+        public static JsonArray Classes(JsonObject school, IQueryCollection query, Func<JsonObject, bool> match)
+        {
+            var schedule = (string)query["schedule_guid"];
+            var classes = school["classes"].AsArray().Select(x => x.DeepClone().AsObject())
+                .Where(match)
+                .Where(x => schedule == null || (x["year_guid"] == null && x["term_guid"] == null) || (string)x["year_guid"] == schedule || (string)x["term_guid"] == schedule)
+                .ToList();
+
+            if (query["with_related_data"] == "true")
+            {
+                foreach (var c in classes)
+                {
+                    c["subject"] = school["subjects"].AsArray().FirstOrDefault(s => (string)s["guid"] == (string)c["subject_guid"])?.DeepClone();
+                }
+            }
+
+            return new JsonArray(classes.ToArray<JsonNode>());
+        }
+
+        private IEnumerable<JsonObject> Accounts => _accounts.Select(x => x.AsObject());
+
+        private Dictionary<string, JsonObject> Table(int userId, string table)
+        {
+            if (!_rows.TryGetValue((userId, table), out var rows)) _rows[(userId, table)] = rows = new Dictionary<string, JsonObject>();
+
+            return rows;
+        }
+    }
+}

@@ -1,0 +1,8 @@
+// Stand-in for MvvmCross's IMvxBindingContextOwner, written for this project.
+namespace MvvmCross.Binding.BindingContext
+{
+    public interface IMvxBindingContextOwner
+    {
+        IMvxBindingContext BindingContext { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+// Stand-in for MvvmCross's IMvxDataConsumer, written for this project.
+namespace MvvmCross.Base
+{
+    public interface IMvxDataConsumer
+    {
+        object DataContext { get; set; }
+    }
+}

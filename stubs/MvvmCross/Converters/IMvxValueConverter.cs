@@ -1,0 +1,13 @@
+// Stand-in for MvvmCross's IMvxValueConverter, written for this project.
+using System;
+using System.Globalization;
+
+namespace MvvmCross.Converters
+{
+    public interface IMvxValueConverter
+    {
+        object Convert(object value, Type targetType, object parameter, CultureInfo culture);
+
+        object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture);
+    }
+}

@@ -1,0 +1,21 @@
+// Stand-in for MvvmCross's IMvxInteraction<T> / MvxInteraction<T>, written for this project.
+using System;
+using MvvmCross.Base;
+
+namespace MvvmCross.ViewModels
+{
+    public interface IMvxInteraction<T>
+    {
+        event EventHandler<MvxValueEventArgs<T>> Requested;
+    }
+
+    public class MvxInteraction<T> : IMvxInteraction<T>
+    {
+        public event EventHandler<MvxValueEventArgs<T>> Requested;
+
+        public void Raise(T request)
+        {
+            Requested?.Invoke(this, new MvxValueEventArgs<T>(request));
+        }
+    }
+}
