@@ -13,3 +13,14 @@ namespace FenleDor.UI.Config { }
 namespace FenleDor.UI.Users.Services { }
 namespace FenleDor.UI.ViewModels.ListItems { }
 namespace FenleDor.UI.Widgets { }
+namespace FenleDor.Authentication { }
+namespace FenleDor.Collections { }
+namespace FenleDor.Data.Annotations { }
+namespace FenleDor.Data.IO { }
+namespace FenleDor.Data.Repositories { }
+namespace FenleDor.Data.Settings.NotifyTypes { }
+namespace FenleDor.Data.Utility { }
+namespace FenleDor.Extensibility.Internal { }
+namespace FenleDor.Linq { }
+namespace FenleDor.Reflection { }
+namespace FenleDor.Reminders.Renderers { }

@@ -13,8 +13,6 @@ namespace FenleDor.UI
     {
         private readonly List<Entry> _entries = new List<Entry>();
 
-        public int Count => _entries.Count;
-
         /// <summary>
         /// Adds an entry for the screen as its ScreenAttribute says: none when DoNotTrack, in
         /// place of the top entry for ReplaceOnPush, or for ReplaceOnSamePush when the top entry

@@ -9,7 +9,8 @@ namespace FenleDor.Data
 {
     /// <summary>
     /// Academic years with their terms and holidays. Years, and holidays of one year, conflict
-    /// when their dates overlap; terms removed from a year are deleted softly when it is saved.
+    /// when their dates overlap; terms removed from a year are deleted softly when it is saved, and
+    /// a deleted year takes its terms and holidays with it.
     /// </summary>
     public class AcademicYearRepository : Repository<AcademicYear>, IAcademicYearRepository
     {
@@ -83,6 +84,20 @@ namespace FenleDor.Data
 
                 await DataStore.UpdateAsync(removed);
             }
+        }
+
+        /// <summary>
+        /// The year's terms and holidays are deleted with it; the update stores them.
+        /// </summary>
+        public override System.Threading.Tasks.Task DeleteAsync(AcademicYear item)
+        {
+            foreach (var child in item.Terms.Cast<BaseEntity>().Concat(item.Holidays).ExcludeDeleted())
+            {
+                child.DeletedAt = DateTime.UtcNow;
+                child.Syncify();
+            }
+
+            return base.DeleteAsync(item);
         }
 
         /// <summary>

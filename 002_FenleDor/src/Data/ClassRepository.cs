@@ -59,7 +59,9 @@ namespace FenleDor.Data
 
         public Task<IEnumerable<Student>> GetStudentsAsync(Class cls, CancellationToken cancellationToken)
         {
-            return Mvx.IoCProvider.Resolve<IHttpApiClient>().GetAsync<IEnumerable<Student>>($"schools/{cls.SchoolId}/classes/{cls.Guid}/students");
+            return Mvx.IoCProvider.Resolve<IHttpApiClient>()
+                .GetAsync<IEnumerable<Student>>($"schools/{cls.SchoolId}/classes/{cls.Guid}/students")
+                .WaitAsync(cancellationToken);
         }
 
         /// <summary>

@@ -8,11 +8,13 @@ using Android.Graphics;
 using Android.Net.Http;
 using Android.OS;
 using Android.Runtime;
-using Android.Support.V7.App;
-using Android.Support.V7.Widget;
+using AndroidX.AppCompat.App;
+using AndroidX.AppCompat.Widget;
 using Android.Views;
 using Android.Webkit;
 using FenleDor.Droid.Common;
+using Microsoft.Extensions.Logging;
+using MvvmCross;
 using AlertDialog = GarlaTix.MaterialDialogs.MaterialDialog;
 
 namespace FenleDor.Droid.Activities
@@ -60,7 +62,7 @@ namespace FenleDor.Droid.Activities
 
             if (CurrentRequest == null)
             {
-                Cirrious.CrossCore.Platform.MvxTrace.Warning("CurrentRequest was null in OAuthAuthenticatorActivity.OnCreate - finishing.");
+                Mvx.IoCProvider.Resolve<ILogger<OAuthAuthenticatorActivity>>().LogWarning("CurrentRequest was null in OAuthAuthenticatorActivity.OnCreate - finishing.");
                 Finish();
                 return;
             }

@@ -9,6 +9,7 @@ using System.Threading.Tasks;
 using Android.OS;
 using FenleDor.Droid.Views;
 using FenleDor.Droid.Activities;
+using Task = System.Threading.Tasks.Task;
 
 namespace FenleDor.Droid.Platform
 {
@@ -80,7 +81,7 @@ namespace FenleDor.Droid.Platform
 
         /// <summary>
         /// Completes when the authenticator activity reports either the end URI or a cancellation;
-        /// cancellation yields a Cancelled result, not an exception.
+        /// cancellation yields a UserCancel result, not an exception.
         /// </summary>
         public Task<OAuthAuthorizationResult> PerformOAuthAuthorizationAsync(AuthenticationProvider provider)
         {
@@ -128,7 +129,7 @@ namespace FenleDor.Droid.Platform
 
             request.Canceled += (s, e) =>
             {
-                tcs.TrySetResult(new OAuthAuthorizationResult(OAuthAuthorizationStatus.Cancelled, null));
+                tcs.TrySetResult(new OAuthAuthorizationResult(OAuthAuthorizationStatus.UserCancel, null));
             };
 
             // The request is handed over through a static property because the intent carries no

@@ -17,6 +17,7 @@ using FenleDor.Services;
 using Newtonsoft.Json;
 using Serilog;
 using ILogger = Microsoft.Extensions.Logging.ILogger;
+using Task = System.Threading.Tasks.Task;
 
 namespace FenleDor.Droid.Services
 {

@@ -22,6 +22,7 @@ using FenleDor.UI.ViewModels;
 using FenleDor.UI.ViewModels.View;
 using FenleDor.Utility;
 using Newtonsoft.Json;
+using TaskStackBuilder = AndroidX.Core.App.TaskStackBuilder;
 
 namespace FenleDor.Droid.Services
 {

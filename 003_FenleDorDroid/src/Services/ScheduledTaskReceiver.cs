@@ -13,6 +13,7 @@ using MvvmCross.Exceptions;
 using FenleDor.Data;
 using FenleDor.Droid.Platform;
 using FenleDor.Reminders;
+using Task = System.Threading.Tasks.Task;
 
 namespace FenleDor.Droid.Services
 {

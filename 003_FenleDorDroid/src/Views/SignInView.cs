@@ -33,6 +33,11 @@ namespace FenleDor.Droid.Views
     public class SignInView : MvxActivity<SignInViewModel>
     {
         /// <summary>
+        /// The sign-in screen being shown, which starts the OAuth activity for its result.
+        /// </summary>
+        public static WeakReference<Activity> Instance { get; } = new WeakReference<Activity>(null);
+
+        /// <summary>
         /// A weak reference lets the progress dialog be collected once the activity no longer holds
         /// it.
         /// </summary>
@@ -72,6 +77,8 @@ namespace FenleDor.Droid.Views
         protected override void OnCreate(Bundle bundle)
         {
             base.OnCreate(bundle);
+
+            Instance.SetTarget(this);
 
             _imm = (InputMethodManager)GetSystemService(InputMethodService);
 

@@ -1,9 +1,10 @@
 namespace FenleDor.UI.Reactive
 {
+    /// <summary>
+    /// How often a TimerCallbackMessage is wanted.
+    /// </summary>
     public enum TimeUnit
     {
-        Second,
-        Minute,
-        Hour
+        Minute
     }
 }

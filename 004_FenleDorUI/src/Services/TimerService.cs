@@ -12,6 +12,11 @@ namespace FenleDor.UI.Services
     /// </summary>
     public class TimerService : ITimerService
     {
+        private static readonly Dictionary<TimeUnit, TimeSpan> Lengths = new Dictionary<TimeUnit, TimeSpan>
+        {
+            { TimeUnit.Minute, TimeSpan.FromMinutes(1) }
+        };
+
         private readonly IMvxMessenger _messenger;
         private readonly Dictionary<TimeUnit, ITimer> _timers = new Dictionary<TimeUnit, ITimer>();
 
@@ -26,9 +31,7 @@ namespace FenleDor.UI.Services
             {
                 if (_timers.ContainsKey(unit)) return;
 
-                var every = unit == TimeUnit.Second ? TimeSpan.FromSeconds(1)
-                    : unit == TimeUnit.Minute ? TimeSpan.FromMinutes(1)
-                    : TimeSpan.FromHours(1);
+                var every = Lengths[unit];
                 var startIn = TimeSpan.FromTicks(every.Ticks - DateTime.Now.Ticks % every.Ticks);
 
                 _timers[unit] = Mvx.IoCProvider.Resolve<ITimer>()

@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
-using System.Windows.Input;
 using MvvmCross.Commands;
 using FenleDor.Data;
 using FenleDor.Data.Filters;
 using FenleDor.Sync;
 using FenleDor.UI.Data;
-using FenleDor.UI.Helpers;
 using FenleDor.UI.ViewModels.Base;
 using FenleDor.Utility;
 
@@ -88,10 +86,7 @@ namespace FenleDor.UI.ViewModels
             }
         }
 
-        public ICommand ToggleFilterCommand
-        {
-            get { return Command.Create(ref _toggleFilterCommand, this.ToggleFilter); }
-        }
+        public IMvxCommand ToggleFilterCommand => _toggleFilterCommand ?? (_toggleFilterCommand = new MvxCommand(this.ToggleFilter));
 
         private void ToggleFilter()
         {

@@ -75,6 +75,11 @@ namespace FenleDor.Tests.Data
 
             Assert.Empty((await _years.GetAsync(year.Guid)).Terms);
             Assert.NotNull((await _storage.DataStore.GetAsync<AcademicTerm>(term.Guid)).DeletedAt);
+
+            // A deleted year takes its holidays with it.
+            await _years.AddOrUpdateHolidayAsync(year, new Holiday { Name = "Half term", StartDate = new DateTime(2026, 10, 26), EndDate = new DateTime(2026, 10, 30) });
+            await _years.DeleteAsync(await _years.GetAsync(year.Guid));
+            Assert.Null(await _years.GetHolidayForDate(new DateTime(2026, 10, 27)));
         }
 
         [Fact]
@@ -122,7 +127,7 @@ namespace FenleDor.Tests.Data
             await _tasks.AddOrUpdateAsync(new DataTask { Subject = art, Title = "Sketch", DueDate = Monday });
             await _classes.AddOrUpdateAsync(new Class { Subject = history, Type = ClassType.Recurring, YearGuid = otherYear.Guid, Module = "Moved" });
 
-            Assert.Equal("Lab report", Assert.Single(await _tasks.GetByScheduleAsync(year)).Title);
+            Assert.Equal(term.Guid, Assert.Single(await _tasks.GetByScheduleAsync(year)).Subject.Schedule.Guid);
             Assert.Equal("Sketch", Assert.Single(await _tasks.GetBySubjectAsync(art)).Title);
             Assert.Empty(await _classes.GetByScheduleAsync(year));
             Assert.Equal("Moved", Assert.Single(await _classes.GetByScheduleAsync(otherYear)).Module);

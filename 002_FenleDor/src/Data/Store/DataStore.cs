@@ -67,6 +67,10 @@ namespace FenleDor.Data.Store
 
             await Async.SetChildrenAsync(items);
 
+            // The subjects also get their year and term, so an item's schedule can be read
+            // through its subject.
+            await Async.SetChildrenAsync(items.OfType<SubjectDependentEntity>().Select(x => x.Subject).Where(x => x != null));
+
             return items;
         }
 

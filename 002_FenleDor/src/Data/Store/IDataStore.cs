@@ -6,8 +6,8 @@ using System.Threading.Tasks;
 namespace FenleDor.Data.Store
 {
     /// <summary>
-    /// The entity tables; reads come with their related rows set, and writes also store an
-    /// entity's one-to-many children.
+    /// The entity tables; reads come with their related rows set (and a subject's year and term),
+    /// and writes also store an entity's one-to-many children.
     /// </summary>
     public interface IDataStore
     {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
+using System.Linq;
 using GarlaTix.MaterialDialogs;
 using Android.App;
 using Android.Content;
@@ -14,6 +15,7 @@ using FenleDor.Data;
 using FenleDor.Globalization;
 using FenleDor.UI.Annotations;
 using ListView = Android.Widget.ListView;
+using DialogFragment = AndroidX.Fragment.App.DialogFragment;
 
 namespace FenleDor.Droid.Fragments.Dialogs;
 
@@ -79,7 +81,6 @@ public sealed class ExamPickerDialogFragment : DialogFragment
         listView.ItemClick += this.ListViewOnItemClick;
         listView.ChoiceMode = ChoiceMode.Single;
 
-        // Any() on a collection needs System.Linq, which is not imported in this file.
         var hasExams = _exams.Any();
         
         listView.SetVisible(hasExams);

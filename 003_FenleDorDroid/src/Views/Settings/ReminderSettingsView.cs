@@ -14,6 +14,7 @@ using Android.Content.Res;
 using AndroidX.AppCompat.Graphics.Drawable;
 using AndroidX.Core.Graphics.Drawable;
 using Wdullaer.MaterialDateTimePicker.Time;
+using TimePickerDialog = Wdullaer.MaterialDateTimePicker.Time.TimePickerDialog;
 
 namespace FenleDor.Droid.Views.Settings
 {

@@ -18,5 +18,11 @@ namespace Java.Lang
         public string SimpleName => Type.Name;
 
         public static Class FromType(Type type) => new Class(type);
+
+        public Reflect.Field GetDeclaredField(string name)
+        {
+            var field = Type.GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic);
+            return field == null ? throw new NoSuchFieldException(name) : new Reflect.Field(field);
+        }
     }
 }

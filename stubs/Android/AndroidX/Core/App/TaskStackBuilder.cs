@@ -1,9 +1,9 @@
-// Stands in for Android.Support.V4.App.TaskStackBuilder (Xamarin.Android.Support.Compat): the activities to start as one back stack.
+// Stands in for AndroidX.Core.App.TaskStackBuilder (Xamarin.AndroidX.Core): the activities to start as one back stack.
 using System.Collections.Generic;
 using Android.App;
 using Android.Content;
 
-namespace Android.Support.V4.App
+namespace AndroidX.Core.App
 {
     public class TaskStackBuilder : Java.Lang.Object
     {
@@ -24,12 +24,6 @@ namespace Android.Support.V4.App
             return this;
         }
 
-        public TaskStackBuilder AddNextIntentWithParentStack(Intent nextIntent) => AddNextIntent(nextIntent);
-
-        public TaskStackBuilder AddParentStack(Java.Lang.Class sourceActivityClass) => this;
-
         public PendingIntent GetPendingIntent(int requestCode, int flags) => PendingIntent.GetActivity(_context, requestCode, Intents[Intents.Count - 1], (PendingIntentFlags)flags);
-
-        public void StartActivities() => Context.StartedActivities.AddRange(Intents);
     }
 }

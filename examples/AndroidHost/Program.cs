@@ -1,0 +1,218 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using Android.App;
+using Android.Content;
+using Android.Content.PM;
+using Android.Content.Res;
+using Android.Runtime;
+using AndroidX.Fragment.App;
+using MvvmCross.Views;
+using FenleDor.Droid;
+using FenleDor.UI.ViewModels;
+
+namespace AndroidHost
+{
+    /// <summary>
+    /// Does Android's part for the app and no more: installs it afresh, creates its application
+    /// and its launcher activity, runs the activities that the app starts through their
+    /// lifecycle (one task, as the intents' flags and the activities' launch modes say) and
+    /// prints each screen that comes to the front, with its fragments and view models.
+    /// With --sign-in EMAIL PASSWORD it then signs in on the sign-in screen, through its view
+    /// model's command, as a user would.
+    /// </summary>
+    public static class Program
+    {
+        private static readonly List<Activity> Activities = new List<Activity>();
+        private static int _handledIntents;
+        private static Activity _resumed;
+
+        private static Activity Top => Activities.LastOrDefault();
+
+        public static int Main(string[] args)
+        {
+            // The app's private storage, empty: a fresh install.
+            var dataDirectory = Path.Combine(AppContext.BaseDirectory, "data");
+            if (Directory.Exists(dataDirectory)) Directory.Delete(dataDirectory, true);
+            Environment.SetEnvironmentVariable("HOME", Directory.CreateDirectory(dataDirectory).FullName);
+
+            ResourceLoader.ResourceDirectory = Path.Combine(AppContext.BaseDirectory, "Resources");
+            ResourceLoader.ResourceType = typeof(Resource);
+            ResourceLoader.PackageName = "fenledor.droid";
+
+            var appTypes = typeof(Resource).Assembly.GetTypes();
+            var application = (Application)Activator.CreateInstance(
+                appTypes.Single(t => t.GetCustomAttribute<ApplicationAttribute>() != null), IntPtr.Zero, JniHandleOwnership.DoNotTransfer);
+            application.OnCreate();
+
+            var launcherType = appTypes.Single(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true);
+            application.StartActivity(new Intent(Intent.ActionMain).SetClass(application, launcherType).AddFlags(ActivityFlags.NewTask));
+            RunStartedActivities();
+
+            if (args.Length == 3 && args[0] == "--sign-in")
+            {
+                return SignIn(args[1], args[2]) ? 0 : 1;
+            }
+
+            return 0;
+        }
+
+        private static bool SignIn(string email, string password)
+        {
+            if (!((Top as IMvxView)?.ViewModel is SignInViewModel signIn))
+            {
+                Console.WriteLine("The sign-in screen is not in front.");
+                return false;
+            }
+
+            Console.WriteLine($"Signing in as {email}");
+            signIn.CalvezaEmail = email;
+            signIn.CalvezaPassword = password;
+            signIn.CalvezaSignInCommand.Execute(null);
+
+            SpinWait.SpinUntil(() => Context.StartedActivities.Count > _handledIntents || signIn.ErrorMessage != null, TimeSpan.FromSeconds(30));
+
+            if (signIn.ErrorMessage != null)
+            {
+                Console.WriteLine("Sign-in failed: " + signIn.ErrorMessage);
+                return false;
+            }
+
+            RunStartedActivities();
+            return true;
+        }
+
+        private static void RunStartedActivities()
+        {
+            while (_handledIntents < Context.StartedActivities.Count)
+            {
+                Launch(Context.StartedActivities[_handledIntents++]);
+                FinishFinishing();
+                Print(Top);
+            }
+        }
+
+        private static void Launch(Intent intent)
+        {
+            var type = intent.Component?.Type;
+
+            if (type == null)
+            {
+                Console.WriteLine($"Opened outside the app: {intent.Action} {intent.Data}");
+                return;
+            }
+
+            var singleTop = intent.Flags.HasFlag(ActivityFlags.SingleTop) || type.GetCustomAttribute<ActivityAttribute>()?.LaunchMode == LaunchMode.SingleTop;
+
+            if (intent.Flags.HasFlag(ActivityFlags.ClearTask)) Close(Activities.Count);
+
+            // Clear-top closes the activities above the newest one of the type, and that one
+            // too unless it takes the intent as single-top.
+            var index = intent.Flags.HasFlag(ActivityFlags.ClearTop) ? Activities.FindLastIndex(a => a.GetType() == type) : -1;
+            if (index >= 0) Close(Activities.Count - index - (singleTop ? 1 : 0));
+
+            var previous = Top;
+
+            if (previous?.GetType() == type && singleTop)
+            {
+                if (previous == _resumed)
+                {
+                    previous.PerformPause();
+                    previous.PerformNewIntent(intent);
+                    previous.PerformResume();
+                }
+                else
+                {
+                    previous.PerformNewIntent(intent);
+                    Resume(previous);
+                }
+
+                return;
+            }
+
+            _resumed?.PerformPause();
+
+            var activity = (Activity)Activator.CreateInstance(type);
+            activity.Intent = intent;
+            Activities.Add(activity);
+            activity.PerformCreate(null);
+
+            if (activity.IsFinishing)
+            {
+                Activities.Remove(activity);
+                activity.PerformDestroy();
+                _resumed?.PerformResume();
+                return;
+            }
+
+            activity.PerformStart();
+            activity.PerformResume();
+            _resumed?.PerformStop();
+            _resumed = activity;
+        }
+
+        /// <summary>
+        /// Destroys the activities that finished; the one then in front resumes.
+        /// </summary>
+        private static void FinishFinishing()
+        {
+            foreach (var activity in Activities.Where(a => a.IsFinishing).ToList())
+            {
+                Close(activity);
+            }
+
+            if (Top != null && Top != _resumed) Resume(Top);
+        }
+
+        /// <summary>
+        /// Brings a stopped activity back to the front.
+        /// </summary>
+        private static void Resume(Activity activity)
+        {
+            activity.PerformRestart();
+            activity.PerformStart();
+            activity.PerformResume();
+            _resumed = activity;
+        }
+
+        private static void Close(int count)
+        {
+            for (; count > 0; count--) Close(Top);
+        }
+
+        private static void Close(Activity activity)
+        {
+            if (activity == _resumed)
+            {
+                activity.PerformPause();
+                activity.PerformStop();
+                _resumed = null;
+            }
+
+            Activities.Remove(activity);
+            activity.PerformDestroy();
+        }
+
+        private static void Print(Activity activity)
+        {
+            if (activity == null) return;
+
+            Console.WriteLine($"Screen: {activity.GetType().Name}{ViewModelOf(activity)}");
+
+            foreach (var fragment in (activity as FragmentActivity)?.SupportFragmentManager.Fragments ?? new List<Fragment>())
+            {
+                Console.WriteLine($"  fragment: {fragment.GetType().Name}{ViewModelOf(fragment)}");
+            }
+        }
+
+        private static string ViewModelOf(object view)
+        {
+            var viewModel = (view as IMvxView)?.ViewModel;
+
+            return viewModel == null ? "" : $", view model: {viewModel.GetType().Name}";
+        }
+    }
+}
