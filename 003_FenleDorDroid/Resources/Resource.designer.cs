@@ -110,7 +110,9 @@ namespace FenleDor.Droid
 			public const int DefaultFilterMenu = 2131296497;
 			public const int DefaultStartTime = 2131296467;
 			public const int DurationStep = 2131296468;
+			public const int edit_actions = 2131296512;
 			public const int EditAcademicYearMenuItem = 2131296504;
+			public const int end_date = 2131296514;
 			public const int ExamsTimescale = 2131296424;
 			public const int FAB = 2131296379;
 			public const int FindSchoolClasses = 2131296477;
@@ -130,6 +132,7 @@ namespace FenleDor.Droid
 			public const int Next = 2131296491;
 			public const int NextButton = 2131296472;
 			public const int NoButton = 2131296473;
+			public const int overdue_task_list = 2131296511;
 			public const int PageTitle = 2131296413;
 			public const int Pager = 2131296350;
 			public const int PlaceholderHourLine = 2131296376;
@@ -148,6 +151,8 @@ namespace FenleDor.Droid
 			public const int Reminders_5Mins = 2131296501;
 			public const int Reminders_Never = 2131296500;
 			public const int RotationScheduleLettered = 2131296499;
+			public const int start_date = 2131296513;
+			public const int subject_list = 2131296516;
 			public const int SV_DayView_CalendarEntryAgenda = 2131296374;
 			public const int ScheduleName = 2131296414;
 			public const int SignOutOption = 2131296509;
@@ -170,6 +175,7 @@ namespace FenleDor.Droid
 			public const int Tasks = 2131296323;
 			public const int TasksTimescale = 2131296423;
 			public const int Teachers = 2131296480;
+			public const int term_list = 2131296515;
 			public const int TimetableInfoStep = 2131296470;
 			public const int Title = 2131296362;
 			public const int Toolbar = 2131296415;
@@ -306,7 +312,9 @@ namespace FenleDor.Droid
 		public partial class Layout
 		{
 			public const int academic_term = 2131427328;
+			public const int academic_term_input_view = 2131427406;
 			public const int academic_year = 2131427329;
+			public const int academic_year_input_view = 2131427407;
 			public const int academicschedule_picker_child = 2131427330;
 			public const int academicschedule_picker_group = 2131427331;
 			public const int actionbar_calendar_week = 2131427332;
@@ -315,6 +323,7 @@ namespace FenleDor.Droid
 			public const int calendar_actionbartitle = 2131427335;
 			public const int calendar_week_entry = 2131427336;
 			public const int class_input_view = 2131427337;
+			public const int class_view = 2131427408;
 			public const int color_circle = 2131427338;
 			public const int core_view = 2131427339;
 			public const int datetimepicker_new = 2131427340;
@@ -325,6 +334,7 @@ namespace FenleDor.Droid
 			public const int DrawerNavigationItem = 2131427345;
 			public const int EntityListFragment = 2131427346;
 			public const int exam_input_view = 2131427347;
+			public const int exam_view = 2131427409;
 			public const int Exams_View = 2131427348;
 			public const int force_update_view = 2131427349;
 			public const int fragment_calendar_month = 2131427350;
@@ -335,6 +345,7 @@ namespace FenleDor.Droid
 			public const int input_base_view = 2131427355;
 			public const int item_calendar_task = 2131427356;
 			public const int item_class = 2131427357;
+			public const int item_class_schedule_time = 2131427410;
 			public const int item_class_time = 2131427358;
 			public const int item_exam_model = 2131427359;
 			public const int item_name = 2131427360;
@@ -377,10 +388,12 @@ namespace FenleDor.Droid
 			public const int SignIn = 2131427396;
 			public const int subject_input_view = 2131427397;
 			public const int SubjectActionBarView = 2131427398;
+			public const int subjects_view = 2131427411;
 			public const int task_input_view = 2131427399;
 			public const int task_view = 2131427400;
 			public const int tasks = 2131427401;
 			public const int update_warning_view = 2131427402;
+			public const int upgrade_view = 2131427412;
 			public const int welcome_view = 2131427403;
 			public const int WelcomeWizard = 2131427404;
 			public const int wizard_join_classes = 2131427405;

@@ -25,7 +25,14 @@ namespace ApiServer
             var seed = JsonNode.Parse(seedJson);
             _accounts = seed["accounts"].AsArray();
             _schools = seed["schools"].AsArray();
+            App = seed["app"].AsObject();
         }
+
+        /// <summary>
+        /// The lowest app version the API still serves and the date by which older versions must
+        /// update.
+        /// </summary>
+        public JsonObject App { get; }
 
         public JsonObject FindByPassword(string email, string password)
         {
@@ -152,6 +159,16 @@ namespace ApiServer
             }
 
             return new JsonArray(classes.ToArray<JsonNode>());
+        }
+
+        /// <summary>
+        /// The school's students that the class lists; null when the school has no such class.
+        /// </summary>
+        public static JsonArray Students(JsonObject school, string classGuid)
+        {
+            var ids = school["classes"].AsArray().FirstOrDefault(x => (string)x["guid"] == classGuid)?["student_ids"].AsArray().Select(x => (int)x).ToList();
+
+            return ids == null ? null : new JsonArray(school["students"].AsArray().Where(x => ids.Contains((int)x["id"])).Select(x => x.DeepClone()).ToArray());
         }
 
         private IEnumerable<JsonObject> Accounts => _accounts.Select(x => x.AsObject());

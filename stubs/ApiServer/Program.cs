@@ -51,6 +51,8 @@ namespace ApiServer
                 return Results.NoContent();
             }));
 
+            app.MapGet("/app/version", () => Results.Json(store.App));
+            app.MapGet("/schools/{id:int}/classes/{guid}/students", (HttpContext ctx, int id, string guid) => FromSchool(store, ctx, id, school => ApiStore.Students(school, guid)));
             app.MapGet("/schools/{id:int}/teachers", (HttpContext ctx, int id) => FromSchool(store, ctx, id, school => school["teachers"]));
             app.MapGet("/schools/{id:int}/subjects", (HttpContext ctx, int id) => FromSchool(store, ctx, id, school => school["subjects"]));
             app.MapGet("/schools/{id:int}/teachers/classes", (HttpContext ctx, int id) => FromSchool(store, ctx, id, school =>
@@ -89,10 +91,11 @@ namespace ApiServer
             return Authorized(store, ctx, account =>
             {
                 var school = store.FindSchool(account, id);
+                if (school == null) return Error(StatusCodes.Status403Forbidden, "You do not belong to this school.");
 
-                return school == null
-                    ? Error(StatusCodes.Status403Forbidden, "You do not belong to this school.")
-                    : Results.Json(select(school).DeepClone());
+                var found = select(school);
+
+                return found == null ? Error(StatusCodes.Status404NotFound, "Not found.") : Results.Json(found.DeepClone());
             });
         }
 

@@ -7,7 +7,6 @@ using FenleDor.Droid.Common;
 using FenleDor.Droid.Platform;
 using FenleDor.Droid.Widgets;
 using FenleDor.UI.ViewModels.Calendar;
-using FenleDor.UI.ViewModels.ListItems;
 using MvvmCross;
 using Android.OS;
 using AndroidX.Fragment.App;

@@ -85,7 +85,7 @@ namespace FenleDor.Droid.Fragments
 			return view;
 		}
 
-		public override void OnConfigurationChanged(Configuration newConfig)
+		public override void OnConfigurationChanged(Android.Content.Res.Configuration newConfig)
 		{
 			base.OnConfigurationChanged(newConfig);
 

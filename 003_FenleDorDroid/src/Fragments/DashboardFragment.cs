@@ -30,7 +30,6 @@ using FenleDor.Globalization;
 using FenleDor.Scheduling;
 using MvvmCross.Platforms.Android.Binding.BindingContext;
 using FenleDor.UI.Models;
-using FenleDor.UI.Widgets;
 using Color = Android.Graphics.Color;
 using Fragment = AndroidX.Fragment.App.Fragment;
 using TabLayout = Google.Android.Material.Tabs.TabLayout;

@@ -17,7 +17,6 @@ using MvvmCross.Binding.BindingContext;
 using MvvmCross.Binding.Extensions;
 using MvvmCross.Platforms.Android.Binding.BindingContext;
 using FenleDor.Data;
-using FenleDor.Data.Extensions;
 using FenleDor.Data.Filters;
 using FenleDor.Data.UI;
 using FenleDor.Droid.Common;

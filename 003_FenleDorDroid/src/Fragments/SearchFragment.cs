@@ -1,4 +1,3 @@
-using Android.Support.V4.View;
 using Android.OS;
 using Android.Views;
 using Android.Widget;
@@ -8,9 +7,10 @@ using FenleDor.Data;
 using Android.Views.InputMethods;
 using Android.App;
 using Android.Content;
-using Cirrious.MvvmCross.Binding.Droid.BindingContext;
-using Cirrious.MvvmCross.Binding.Droid.Views;
-using System.Collections.Generic;
+using AndroidX.ViewPager.Widget;
+using MvvmCross.Platforms.Android.Binding.BindingContext;
+using FenleDor.Droid.Widgets;
+using ActionBar = AndroidX.AppCompat.App.ActionBar;
 
 namespace FenleDor.Droid.Fragments
 {
@@ -24,35 +24,23 @@ namespace FenleDor.Droid.Fragments
         { }
 
         public SearchFragment(SearchViewModel vm)
-            : base (vm)
-        { }
+        {
+            ViewModel = vm;
+        }
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
             var v = base.OnCreateView(inflater, container, savedInstanceState);
 
-            // The page order here fixes the tab order: classes, tasks, exams.
-            var filterPages = new List<FilterPagerAdapter.FilterPage>
-            {
-                new ClassesFilterPage(this.Activity)
-                {
-                    LayoutResId = Resource.Layout.SearchClassesFilter, 
-                    Title = this.GetString(Resource.String.classes),
-                },
-                new FilterPagerAdapter.FilterPage
-                {
-                    LayoutResId = Resource.Layout.SearchTasksFilter,
-                    Title = this.GetString(Resource.String.tasks)
-                },
-                new FilterPagerAdapter.FilterPage
-                {
-                    LayoutResId = Resource.Layout.SearchExamsFilter,
-                    Title = this.GetString(Resource.String.exams)
-                }
-            };
-
+            // The page order here fixes the tab order: classes, tasks, exams. Each page's list
+            // binds to the view model through the fragment's binding context.
             this._viewPager = v.FindViewById<ViewPager>(Resource.Id.Pager);
-            this._viewPager.Adapter = new FilterPagerAdapter(this, filterPages);
+            this._viewPager.Adapter = new MvxFixedPagerAdapter(
+                this.Activity,
+                (IMvxAndroidBindingContext)this.BindingContext,
+                new MvxFixedPagerAdapter.Page(this.Activity, Resource.String.classes, Resource.Layout.SearchClassesFilter),
+                new MvxFixedPagerAdapter.Page(this.Activity, Resource.String.tasks, Resource.Layout.SearchTasksFilter),
+                new MvxFixedPagerAdapter.Page(this.Activity, Resource.String.exams, Resource.Layout.SearchExamsFilter));
 
             return v;
         }
@@ -92,29 +80,6 @@ namespace FenleDor.Droid.Fragments
 
             // Other editor actions are left to the default handling.
             return false;
-        }
-
-        /// <summary>
-        /// The classes page needs a custom ClassAdapter for its list, so it holds the context to
-        /// create one.
-        /// </summary>
-        private class ClassesFilterPage : FilterPagerAdapter.FilterPage
-        {
-            private readonly Context _context;
-
-            public ClassesFilterPage(Context context)
-            {
-                this._context = context;
-            }
-
-            public override View InstantiateView(ViewGroup container, IMvxAndroidBindingContext bindingContext)
-            {
-                var v = base.InstantiateView(container, bindingContext);
-
-                v.FindViewById<MvxListView>(Resource.Id.ClassList).Adapter = new ClassAdapter(this._context, bindingContext);
-
-                return v;
-            }
         }
     }
 }

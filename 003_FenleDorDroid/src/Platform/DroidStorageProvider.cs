@@ -5,6 +5,7 @@ using System.Threading.Tasks;
 using Android.App;
 using Android.Content;
 using FenleDor.Data;
+using FenleDor.Data.Json;
 using Task = System.Threading.Tasks.Task;
 using Newtonsoft.Json;
 

@@ -1,6 +1,7 @@
 using FenleDor.UI.Reactive;
 using System;
 using System.Threading;
+using ITimer = FenleDor.UI.Reactive.ITimer;
 
 namespace FenleDor.Droid.Platform
 {

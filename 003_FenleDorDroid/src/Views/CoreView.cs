@@ -11,7 +11,7 @@ using AndroidX.Core.View;
 using AndroidX.DrawerLayout.Widget;
 using MvvmCross;
 using MvvmCross.Platforms.Android.Views;
-using MvvmCross.ViewModels;
+using MvvmCross.Navigation;
 using FenleDor.Droid.Fragments;
 using FenleDor.UI.ViewModels;
 using FenleDor.UI.ViewModels.Base;
@@ -21,8 +21,8 @@ namespace FenleDor.Droid.Views
 {
     /// <summary>
     /// The main screen: a toolbar, the navigation drawer and one fragment for the dashboard,
-    /// calendar, tasks, exams, schedule or settings. An intent carries the view model request in
-    /// the MvvmCross request extra; without one the dashboard is shown.
+    /// calendar, tasks, exams, schedule, search or settings. Each intent carries the view model
+    /// request of the fragment to show; without one the dashboard is shown.
     /// </summary>
     [Activity(LaunchMode = LaunchMode.SingleTop)]
     public class CoreView : AppCompatActivity
@@ -47,13 +47,13 @@ namespace FenleDor.Droid.Views
 
             _drawerLayout = FindViewById<DrawerLayout>(Resource.Id.drawer_layout);
             _drawerItems = FindViewById<DrawerNavigationItemsView>(Resource.Id.drawer_items);
-            _drawerItems.SelectionChanged += (s, e) => ShowFragment(new MvxViewModelRequest(e.SelectedItem.ViewModelType));
+            _drawerItems.SelectionChanged += (s, e) => Mvx.IoCProvider.Resolve<IMvxNavigationService>().Navigate(e.SelectedItem.ViewModelType);
             _drawerItems.SelectedItemClick += (s, e) => _drawerLayout.CloseDrawers();
 
             // A recreated activity gets its fragment back from the fragment manager.
             if (savedInstanceState == null)
             {
-                ShowFragment(GetRequest(Intent));
+                ShowFragmentFor(Intent);
             }
         }
 
@@ -61,38 +61,36 @@ namespace FenleDor.Droid.Views
         {
             base.OnNewIntent(intent);
 
-            ShowFragment(GetRequest(intent));
+            ShowFragmentFor(intent);
         }
 
         /// <summary>
-        /// Shows the fragment of the requested view model in place of the current one. The
-        /// fragment class is named after the view model: DashboardViewModel -> DashboardFragment.
+        /// Shows the fragment of the intent's view model in place of the current one. The fragment
+        /// class is named after the view model: DashboardViewModel -> DashboardFragment.
         /// </summary>
-        public void ShowFragment(MvxViewModelRequest request)
+        private void ShowFragmentFor(Intent intent)
         {
-            var fragmentName = request.ViewModelType.Name.Replace("ViewModel", "Fragment");
+            var loader = Mvx.IoCProvider.Resolve<IMvxAndroidViewModelLoader>();
+            var viewModel = (BaseViewModel)(loader.Load(intent, null) ?? loader.Load(intent, typeof(DashboardViewModel)));
+
+            var fragmentName = viewModel.GetType().Name.Replace("ViewModel", "Fragment");
             var fragmentType = typeof(CoreView).Assembly.GetTypes()
                 .Single(t => t.Name == fragmentName && typeof(BaseFragment).IsAssignableFrom(t));
 
             var fragment = (BaseFragment)Activator.CreateInstance(fragmentType);
-            fragment.ViewModel = (BaseViewModel)((request as MvxViewModelInstanceRequest)?.ViewModelInstance
-                                                 ?? Mvx.IoCProvider.Resolve<IMvxViewModelLoader>().LoadViewModel(request));
+            fragment.ViewModel = viewModel;
 
             SupportFragmentManager.BeginTransaction()
                 .Replace(Resource.Id.content_frame, fragment)
                 .Commit();
 
-            _drawerItems.SetSelectedIndexFromViewModel(request.ViewModelType);
             _drawerLayout.CloseDrawers();
-        }
 
-        private static MvxViewModelRequest GetRequest(Intent intent)
-        {
-            var serializedRequest = intent?.GetStringExtra(MvxAndroidViewPresenter.ViewModelRequestBundleKey);
-
-            return serializedRequest == null
-                ? MvxViewModelRequest<DashboardViewModel>.GetDefaultRequest()
-                : Mvx.IoCProvider.Resolve<IMvxNavigationSerializer>().Serializer.DeserializeObject<MvxViewModelRequest>(serializedRequest);
+            // Search has no drawer item, so the drawer keeps its selection.
+            if (!(viewModel is SearchViewModel))
+            {
+                _drawerItems.SetSelectedIndexFromViewModel(viewModel.GetType());
+            }
         }
 
         public override bool OnOptionsItemSelected(IMenuItem item)

@@ -80,7 +80,7 @@ namespace FenleDor.Droid.Views
                 // Each state maps by position to a colour: enabled uses the primary colour,
                 // pressed and focused use the light variant.
                 var linkTextColor = new ColorStateList(new[] { new[] { Android.Resource.Attribute.StateEnabled }, new[] { Android.Resource.Attribute.StatePressed }, new[] { Android.Resource.Attribute.StateFocused } },
-                                                       new[] { palette.PrimaryColor, palette.PrimaryColorLight, palette.PrimaryColorLight });
+                                                       new int[] { palette.PrimaryColor, palette.PrimaryColorLight, palette.PrimaryColorLight });
 
                 foreach (var textView in _textViewsWithLinks)
                     textView.SafeGet()?.SetLinkTextColor(linkTextColor);

@@ -9,7 +9,6 @@ using MvvmCross.Platforms.Android.Views.Fragments;
 using FenleDor.Data;
 using FenleDor.Droid.Common;
 using FenleDor.Droid.Widgets;
-using FenleDor.UI.Config;
 using FenleDor.UI.ViewModels;
 using FenleDor.UI.Models;
 using FenleDor.UI.Services;

@@ -18,10 +18,6 @@ namespace FenleDor.Droid.Widgets
         {
         }
 
-        public CalvezaCheckBox(Context context) : this(context, null)
-        {
-        }
-
         public CalvezaCheckBox(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }

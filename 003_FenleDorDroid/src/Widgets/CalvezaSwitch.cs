@@ -21,10 +21,6 @@ namespace FenleDor.Droid.Widgets
         {
         }
 
-        public CalvezaSwitch(Context context) : this(context, null)
-        {
-        }
-
         public CalvezaSwitch(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }

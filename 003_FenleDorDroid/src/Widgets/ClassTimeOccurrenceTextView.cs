@@ -20,10 +20,6 @@ namespace FenleDor.Droid.Widgets
         {
         }
 
-        public ClassTimeOccurrenceTextView(Context context) : this(context, null)
-        {
-        }
-
         public ClassTimeOccurrenceTextView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }

@@ -17,10 +17,6 @@ namespace FenleDor.Droid.Widgets
         {
         }
 
-        public ColorsLayout(Context context) : this(context, null)
-        {
-        }
-
         public ColorsLayout(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }

@@ -9,7 +9,6 @@ using GarlaTix.MaterialDialogs;
 using Android.Runtime;
 using Java.Lang;
 using FenleDor.Data;
-using FenleDor.Data.Annotations;
 using MvvmCross.Binding;
 using MvvmCross.Binding.Bindings.Target;
 using MvvmCross.Binding.Bindings.Target.Construction;

@@ -22,10 +22,6 @@ namespace FenleDor.Droid.Widgets
         {
         }
 
-        public Icon(Context context) : this(context, null)
-        {
-        }
-
         public Icon(Context context, IAttributeSet attrs) : base(context, attrs)
         {
             SetTypeface(_iconTypeface ?? (_iconTypeface = Typeface.CreateFromAsset(context.Assets, "fonts/CalvezaIcons.ttf")));

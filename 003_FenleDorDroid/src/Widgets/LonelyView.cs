@@ -17,10 +17,6 @@ namespace FenleDor.Droid.Widgets
         {
         }
 
-        public LonelyView(Context context) : this(context, null)
-        {
-        }
-
         public LonelyView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
             Gravity = GravityFlags.Center;

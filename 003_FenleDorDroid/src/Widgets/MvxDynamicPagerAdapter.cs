@@ -4,6 +4,7 @@ using Android.Content;
 using Android.Runtime;
 using Android.Views;
 using AndroidX.ViewPager.Widget;
+using MvvmCross.Binding.BindingContext;
 using MvvmCross.Platforms.Android.Binding.BindingContext;
 
 namespace FenleDor.Droid.Widgets
@@ -21,7 +22,7 @@ namespace FenleDor.Droid.Widgets
             _items = new BoundItems(NotifyDataSetChanged);
         }
 
-        public MvxDynamicPagerAdapter(Context context) : this(context, MvxAndroidBindingContextHelpers.Current())
+        public MvxDynamicPagerAdapter(Context context) : this(context, MvxBindingContextStackRegistration<IMvxAndroidBindingContext>.Current)
         {
         }
 

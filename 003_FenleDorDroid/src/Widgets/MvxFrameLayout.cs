@@ -26,12 +26,6 @@ namespace FenleDor.Droid.Widgets
             _children = new AdapterChildren(this, context, attrs, adapter);
         }
 
-        public IMvxAdapterWithChangedEvent Adapter
-        {
-            get => _children.Adapter;
-            set => _children.Adapter = value;
-        }
-
         public IEnumerable ItemsSource
         {
             get => _children.ItemsSource;

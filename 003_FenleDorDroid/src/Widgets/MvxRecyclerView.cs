@@ -4,6 +4,7 @@ using Android.Content;
 using Android.Runtime;
 using Android.Util;
 using AndroidX.RecyclerView.Widget;
+using MvvmCross.Binding.BindingContext;
 using MvvmCross.Platforms.Android.Binding.BindingContext;
 
 namespace FenleDor.Droid.Widgets
@@ -23,7 +24,7 @@ namespace FenleDor.Droid.Widgets
         public MvxRecyclerView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
             ItemTemplateId = ItemTemplateReader.Read(context, attrs);
-            Adapter = new MvxRecyclerAdapter(MvxAndroidBindingContextHelpers.Current());
+            Adapter = new MvxRecyclerAdapter(MvxBindingContextStackRegistration<IMvxAndroidBindingContext>.Current);
         }
 
         public int ItemTemplateId { get; }

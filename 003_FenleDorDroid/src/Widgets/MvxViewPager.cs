@@ -45,8 +45,7 @@ namespace FenleDor.Droid.Widgets
             set
             {
                 _adapter = value;
-                value.ItemTemplateId = _itemTemplateId;
-                value.ItemsSource = _itemsSource;
+                ApplyToAdapter();
                 base.Adapter = value;
 
                 if (_selectedItem != null)
@@ -62,11 +61,7 @@ namespace FenleDor.Droid.Widgets
             set
             {
                 _itemTemplateId = value;
-
-                if (_adapter != null)
-                {
-                    _adapter.ItemTemplateId = value;
-                }
+                ApplyToAdapter();
             }
         }
 
@@ -76,11 +71,7 @@ namespace FenleDor.Droid.Widgets
             set
             {
                 _itemsSource = value;
-
-                if (_adapter != null)
-                {
-                    _adapter.ItemsSource = value;
-                }
+                ApplyToAdapter();
             }
         }
 
@@ -122,6 +113,14 @@ namespace FenleDor.Droid.Widgets
             }
 
             return null;
+        }
+
+        private void ApplyToAdapter()
+        {
+            if (_adapter == null) return;
+
+            _adapter.ItemTemplateId = _itemTemplateId;
+            _adapter.ItemsSource = _itemsSource;
         }
 
         private void OnPageSelected()

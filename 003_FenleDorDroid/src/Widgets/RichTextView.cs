@@ -19,10 +19,6 @@ namespace FenleDor.Droid.Widgets
         {
         }
 
-        public RichTextView(Context context) : this(context, null)
-        {
-        }
-
         public RichTextView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
             MovementMethod = LinkMovementMethod.Instance;

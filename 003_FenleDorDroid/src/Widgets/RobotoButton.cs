@@ -16,10 +16,6 @@ namespace FenleDor.Droid.Widgets
         {
         }
 
-        public RobotoButton(Context context) : this(context, null)
-        {
-        }
-
         public RobotoButton(Context context, IAttributeSet attrs) : base(context, attrs)
         {
             this.SetRobotoTypeface(RobotoTypeface.Regular);

@@ -18,10 +18,6 @@ namespace FenleDor.Droid.Widgets
         {
         }
 
-        public RobotoTextView(Context context) : this(context, null)
-        {
-        }
-
         public RobotoTextView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
             this.SetRobotoTypeface(_robotoTypeface);

@@ -200,13 +200,11 @@ namespace FenleDor.Data.Settings
             if (this.Mode != TimetableMode.WeekRotation)
                 throw new InvalidOperationException("Cannot get current week when timetable mode is not Week");
 
-            // Compare only the date - not time (BUG: #467)
-            int setWeek = DateTimeFormat.GetWeekOfYear(this.Set);
-            int dateWeek = DateTimeFormat.GetWeekOfYear(date);
-            
             var weekCount = this.WeekCount.GetValueOrDefault(TimetableSettings.DefaultRotationWeekCount);
             var setRotationWeek = this.SetWeek.GetValueOrDefault(1);
-            int weekOffset = (dateWeek - setWeek);
+            // Whole weeks between the starts of the two weeks (dates only, not times), so the
+            // count runs on across New Year.
+            int weekOffset = (date.StartOfWeek() - this.Set.StartOfWeek()).Days / 7;
             // Adding weekCount keeps the result positive for dates before Set, since C# % keeps
             // the sign. Example: 2 weeks, SetWeek 1, offset -3 gives ((-1) + 1 + 2 - 1) % 2 + 1 =
             // 2.

@@ -17,6 +17,7 @@ using FenleDor.Data;
 using FenleDor.Droid.Common;
 using FenleDor.Droid.Widgets;
 using FenleDor.Extensions;
+using FenleDor.Globalization;
 using FenleDor.UI;
 using FenleDor.UI.Annotations;
 using FenleDor.Utility;

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using Android.Widget;
 using Android.Views;
 using FenleDor.Data;
+using FenleDor.Globalization;
 
 namespace FenleDor.Droid.Fragments.Dialogs
 {

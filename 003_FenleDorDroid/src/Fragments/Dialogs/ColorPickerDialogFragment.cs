@@ -14,6 +14,7 @@ using MvvmCross;
 using MvvmCross.Plugin.Color.Platforms.Android;
 using FenleDor.Data.UI;
 using FenleDor.Droid.Common;
+using FenleDor.Droid.Widgets;
 using DialogFragment = AndroidX.Fragment.App.DialogFragment;
 
 namespace FenleDor.Droid.Fragments.Dialogs

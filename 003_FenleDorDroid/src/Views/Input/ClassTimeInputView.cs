@@ -9,7 +9,6 @@ using Android.Widget;
 using FenleDor.Globalization;
 using FenleDor.UI.Annotations;
 using FenleDor.UI.ViewModels.Input;
-using FenleDor.UI.Views;
 using MvvmCross.Platforms.Android.Binding.BindingContext;
 using Android.Content;
 using FenleDor.Data;

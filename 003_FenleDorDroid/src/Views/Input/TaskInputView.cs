@@ -8,7 +8,6 @@ using FenleDor.Data;
 using FenleDor.Data.UI;
 using FenleDor.Droid.Fragments;
 using FenleDor.Globalization;
-using FenleDor.UI.Users.Services;
 using MvvmCross;
 using FenleDor.Droid.Common;
 using FenleDor.Droid.Fragments.Dialogs;

@@ -24,7 +24,6 @@ using Activity = Android.App.Activity;
 using AlertDialog = AndroidX.AppCompat.App.AlertDialog;
 using Context = Android.Content.Context;
 using MaterialDialog = GarlaTix.MaterialDialogs.MaterialDialog;
-using FenleDor.UI.ObjectModel;
 
 namespace FenleDor.Droid.Views.Settings
 {

@@ -7,7 +7,6 @@ using Android.Views;
 using Android.Widget;
 using GarlaTix.MaterialDialogs;
 using AndroidX.AppCompat.Widget;
-using FenleDor.Data.Annotations;
 using FenleDor.Data.Settings;
 using FenleDor.Droid.Common;
 using FenleDor.Droid.Widgets;

@@ -19,6 +19,7 @@ using MvvmCross.Platforms.Android.Views;
 using MvvmCross.ViewModels;
 using FenleDor.Data;
 using FenleDor.Data.Schools;
+using FenleDor.Globalization;
 using FenleDor.Droid.Common;
 using FenleDor.Droid.Fragments.Dialogs;
 using FenleDor.UI.ViewModels.Wizards;

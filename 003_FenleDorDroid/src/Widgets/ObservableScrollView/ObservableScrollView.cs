@@ -16,10 +16,6 @@ namespace FenleDor.Droid.Widgets.ObservableScrollView
         {
         }
 
-        public ObservableScrollView(Context context) : this(context, null)
-        {
-        }
-
         public ObservableScrollView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }

@@ -12,6 +12,7 @@ namespace Android.App
     public class Activity : ContextThemeWrapper
     {
         Window _window;
+        FragmentManager _fragmentManager;
 
         public Activity()
         {
@@ -26,6 +27,8 @@ namespace Android.App
         public Application Application => (Application)Application.Context;
 
         public Window Window => _window ??= new Window(this);
+
+        public FragmentManager FragmentManager => _fragmentManager ??= new FragmentManager(this);
 
         public virtual LayoutInflater LayoutInflater => LayoutInflater.From(this);
 
@@ -145,6 +148,10 @@ namespace Android.App
         }
 
         public virtual void OnActionModeStarted(ActionMode mode)
+        {
+        }
+
+        public virtual void OnActionModeFinished(ActionMode mode)
         {
         }
 

@@ -1,5 +1,7 @@
-// Stands in for Android.App.DialogFragment (Mono.Android), the framework dialog fragment the 007 binding builds on.
+// Stands in for Android.App.DialogFragment (Mono.Android), the framework dialog fragment (the 007 binding builds on
+// it): Show adds it to the activity's fragment manager and shows the dialog OnCreateDialog makes.
 using System;
+using Android.OS;
 using Android.Runtime;
 
 namespace Android.App
@@ -13,5 +15,21 @@ namespace Android.App
         protected DialogFragment(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
         {
         }
+
+        public Dialog Dialog { get; private set; }
+
+        public virtual Dialog OnCreateDialog(Bundle savedInstanceState) => new Dialog(Activity);
+
+        public void Show(FragmentManager manager, string tag)
+        {
+            manager.Add(this, tag);
+            Dialog = OnCreateDialog(null);
+            Dialog.DismissEvent += (s, e) => manager.Remove(this);
+            Dialog.Show();
+        }
+
+        public void Dismiss() => Dialog?.Dismiss();
+
+        public void DismissAllowingStateLoss() => Dismiss();
     }
 }

@@ -1,4 +1,4 @@
-// Stands in for Android.App.Fragment (Mono.Android), the framework fragment the 007 binding builds on.
+// Stands in for Android.App.Fragment (Mono.Android), the framework fragment (the 007 binding builds on it).
 using System;
 using Android.Runtime;
 
@@ -13,5 +13,11 @@ namespace Android.App
         protected Fragment(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
         {
         }
+
+        public Activity Activity { get; internal set; }
+
+        public string Tag { get; internal set; }
+
+        public bool RetainInstance { get; set; }
     }
 }

@@ -99,10 +99,35 @@ namespace Android.Views
                 var names = tag.Contains('.')
                     ? new[] { tag, tag.StartsWith("com.") ? tag.Substring(4) : tag }
                     : new[] { "Android.Widget." + tag, "Android.Views." + tag, "Android.Webkit." + tag };
-                type = AppDomain.CurrentDomain.GetAssemblies().SelectMany(Types)
+                Type Find() => AppDomain.CurrentDomain.GetAssemblies().SelectMany(Types)
                     .FirstOrDefault(t => typeof(View).IsAssignableFrom(t) && names.Any(n => string.Equals(n, t.FullName?.Replace('+', '.'), StringComparison.OrdinalIgnoreCase)));
-                return _types[tag] = type;
+                type = Find();
+                if (type == null && LoadReferences())
+                    type = Find();
+                if (type != null)
+                    _types[tag] = type;
+                return type;
             }
+        }
+
+        /// <summary>Loads the assemblies the loaded ones reference (a view class may live in one not used yet).</summary>
+        static bool LoadReferences()
+        {
+            var loaded = AppDomain.CurrentDomain.GetAssemblies();
+            var known = new HashSet<string>(loaded.Select(a => a.GetName().Name));
+            var any = false;
+            foreach (var reference in loaded.SelectMany(a => a.GetReferencedAssemblies()).Where(r => known.Add(r.Name)).ToList())
+            {
+                try
+                {
+                    System.Reflection.Assembly.Load(reference);
+                    any = true;
+                }
+                catch (System.IO.IOException)
+                {
+                }
+            }
+            return any;
         }
 
         static IEnumerable<Type> Types(System.Reflection.Assembly assembly)

@@ -7,6 +7,8 @@ namespace Android.Views.InputMethods
     {
         public bool IsSoftInputShown { get; private set; }
 
+        public static InputMethodManager FromContext(Content.Context context) => (InputMethodManager)context.GetSystemService(Content.Context.InputMethodService);
+
         public bool ShowSoftInput(View view, ShowSoftInputFlags flags) => IsSoftInputShown = true;
 
         public bool HideSoftInputFromWindow(IBinder windowToken, HideSoftInputFlags flags)
@@ -16,6 +18,6 @@ namespace Android.Views.InputMethods
             return wasShown;
         }
 
-        public void ToggleSoftInput(ShowSoftInputFlags showFlags, HideSoftInputFlags hideFlags) => IsSoftInputShown = !IsSoftInputShown;
+        public void ToggleSoftInputFromWindow(IBinder windowToken, ShowSoftInputFlags showFlags, HideSoftInputFlags hideFlags) => IsSoftInputShown = !IsSoftInputShown;
     }
 }

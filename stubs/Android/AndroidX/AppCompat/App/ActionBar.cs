@@ -75,7 +75,7 @@ namespace AndroidX.AppCompat.App
 
         public void Hide() => IsShowing = false;
 
-        public new class LayoutParams : ViewGroup.MarginLayoutParams
+        public class LayoutParams : ViewGroup.MarginLayoutParams
         {
             public LayoutParams(int gravity) : this(WrapContent, MatchParent)
             {

@@ -27,5 +27,8 @@ namespace AndroidX.RecyclerView.Widget
         public int Orientation { get; set; }
 
         public bool ReverseLayout { get; set; }
+
+        /// <summary>Nothing is laid out beyond the screen, so a scroll moves by all that was asked.</summary>
+        public virtual int ScrollVerticallyBy(int dy, RecyclerView.Recycler recycler, RecyclerView.State state) => Orientation == Vertical ? dy : 0;
     }
 }

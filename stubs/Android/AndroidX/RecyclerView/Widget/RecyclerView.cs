@@ -182,6 +182,10 @@ namespace AndroidX.RecyclerView.Widget
         {
         }
 
+        public sealed class Recycler : Java.Lang.Object
+        {
+        }
+
         public new class LayoutParams : MarginLayoutParams
         {
             public LayoutParams(int width, int height) : base(width, height)

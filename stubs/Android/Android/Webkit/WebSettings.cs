@@ -1,0 +1,10 @@
+// Stands in for Android.Webkit.WebSettings (Mono.Android).
+namespace Android.Webkit
+{
+    public class WebSettings : Java.Lang.Object
+    {
+        public bool JavaScriptEnabled { get; set; }
+
+        public bool DomStorageEnabled { get; set; }
+    }
+}
