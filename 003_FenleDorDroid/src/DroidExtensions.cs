@@ -1,4 +1,5 @@
 using System;
+using System.Windows.Input;
 using Android.Views;
 
 namespace FenleDor.Droid
@@ -27,6 +28,19 @@ namespace FenleDor.Droid
         public static void SetVisible(this View view, bool visible, ViewStates hiddenState = ViewStates.Gone)
         {
             view.Visibility = visible ? ViewStates.Visible : hiddenState;
+        }
+
+        /// <summary>
+        /// Runs a command that takes no parameter.
+        /// </summary>
+        public static void Execute(this ICommand command)
+        {
+            command.Execute(null);
+        }
+
+        public static bool CanExecute(this ICommand command)
+        {
+            return command.CanExecute(null);
         }
 
         /// <summary>

@@ -4,7 +4,7 @@ using Android.Graphics.Drawables;
 using Android.Util;
 using Android.Views;
 using Android.Views.Animations;
-using Castorflex.SmoothProgressBar;
+using Velsavo.SmoothProgressBar;
 using Cirrious.MvvmCross.Binding.Bindings;
 using Cirrious.MvvmCross.Droid.Views;
 using Cirrious.CrossCore;

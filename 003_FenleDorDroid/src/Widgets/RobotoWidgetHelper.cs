@@ -41,7 +41,7 @@ namespace FenleDor.Droid.Widgets
 
         public static void SetRobotoTypeface(this TextView textView, RobotoTypeface robotoTypeface)
         {
-            textView.SetTypeface(GetRobotoTypeface(textView.Context, robotoTypeface), TypefaceStyle.Normal);
+            textView.SetTypeface(GetRobotoTypeface(textView.Context, robotoTypeface));
         }
     }
 }
