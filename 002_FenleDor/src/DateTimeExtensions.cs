@@ -42,6 +42,11 @@ namespace FenleDor
             }
         }
 
+        public static bool IsToday(this DateTime date)
+        {
+            return date.Date == DateTimeEx.Today;
+        }
+
         public static DateTime StartOfDay(this DateTime date)
         {
             return date.Date;

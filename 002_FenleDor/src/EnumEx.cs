@@ -1,4 +1,6 @@
+using System;
 using System.Numerics;
+using System.Text.RegularExpressions;
 
 namespace FenleDor
 {
@@ -10,6 +12,14 @@ namespace FenleDor
         public static int GetSetFlagCount(int flags)
         {
             return BitOperations.PopCount((uint)flags);
+        }
+
+        /// <summary>
+        /// The value's name split into words, "WeekRotation" as "Week Rotation".
+        /// </summary>
+        public static string GetTitle(this Enum value)
+        {
+            return Regex.Replace(value.ToString(), "([a-z0-9])([A-Z])", "$1 $2");
         }
     }
 }

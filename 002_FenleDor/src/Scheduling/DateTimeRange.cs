@@ -16,6 +16,11 @@ namespace FenleDor.Scheduling
             _end = end;
         }
 
+        /// <summary>
+        /// The number of calendar days the range touches, both ends counted.
+        /// </summary>
+        public int CalendarDays => (_end.Date - _start.Date).Days + 1;
+
         public override string ToString()
         {
             return String.Format("{0:m} {0:yyyy} - {1:m} {1:yyyy}", _start, _end);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Windows.Input;
 using Android.Content;
 using Android.Runtime;
 using Android.Util;
@@ -36,6 +37,11 @@ namespace FenleDor.Droid.Widgets
             {
                 var old = Adapter;
 
+                if (old != null)
+                {
+                    old.OnItemClick -= AdapterOnItemClick;
+                }
+
                 if (ItemTemplateId != 0)
                 {
                     value.ItemTemplateId = ItemTemplateId;
@@ -43,14 +49,31 @@ namespace FenleDor.Droid.Widgets
 
                 value.ItemsSource = old?.ItemsSource;
 
+                value.OnItemClick += AdapterOnItemClick;
+
                 SetAdapter(value);
             }
         }
+
+        /// <summary>
+        /// Runs with the item of the row that was clicked.
+        /// </summary>
+        public ICommand ItemClick { get; set; }
 
         public IEnumerable ItemsSource
         {
             get => Adapter.ItemsSource;
             set => Adapter.ItemsSource = value;
+        }
+
+        private void AdapterOnItemClick(object sender, EventArgs e)
+        {
+            var item = ((MvxRecyclerViewHolder)sender).DataContext;
+
+            if (ItemClick?.CanExecute(item) == true)
+            {
+                ItemClick.Execute(item);
+            }
         }
     }
 }

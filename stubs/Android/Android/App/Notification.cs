@@ -6,6 +6,8 @@ namespace Android.App
 {
     public class Notification : Java.Lang.Object
     {
+        public int LedARGB { get; set; }
+
         public string ChannelId { get; private set; }
 
         public string Ticker { get; private set; }

@@ -7,6 +7,14 @@ namespace Android.App
     {
         public Dictionary<int, Notification> Notifications { get; } = new Dictionary<int, Notification>();
 
+        public List<NotificationChannel> Channels { get; } = new List<NotificationChannel>();
+
+        public void CreateNotificationChannel(NotificationChannel channel)
+        {
+            Channels.RemoveAll(c => c.Id == channel.Id);
+            Channels.Add(channel);
+        }
+
         public void Notify(int id, Notification notification)
         {
             lock (Notifications)

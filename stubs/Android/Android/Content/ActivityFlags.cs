@@ -12,6 +12,8 @@ namespace Android.Content
         ClearTop = 0x04000000,
         ReorderToFront = 0x00020000,
         NoAnimation = 0x00010000,
-        ClearTask = 0x00008000
+        ClearTask = 0x00008000,
+        ClearWhenTaskReset = 0x00080000,
+        IncludeStoppedPackages = 0x00000020
     }
 }

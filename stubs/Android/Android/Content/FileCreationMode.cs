@@ -4,6 +4,7 @@ namespace Android.Content
     public enum FileCreationMode
     {
         Private = 0,
+        MultiProcess = 4,
         Append = 32768
     }
 }

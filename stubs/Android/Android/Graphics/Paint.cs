@@ -20,6 +20,8 @@ namespace Android.Graphics
 
         public float StrokeWidth { get; set; }
 
+        public int Alpha { get => Color.A; set => Color = new Color(value, Color.R, Color.G, Color.B); }
+
         public float TextSize { get; set; } = 12f;
 
         public Align TextAlign { get; set; }

@@ -8,6 +8,7 @@ namespace Android.Graphics
     {
         AntiAlias = 1,
         UnderlineText = 8,
+        StrikeThruText = 16,
         SubpixelText = 128
     }
 }

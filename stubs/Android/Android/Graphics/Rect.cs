@@ -24,6 +24,10 @@ namespace Android.Graphics
 
         public int Height() => Bottom - Top;
 
+        public float ExactCenterX() => (Left + Right) * 0.5f;
+
+        public float ExactCenterY() => (Top + Bottom) * 0.5f;
+
         public void Set(int left, int top, int right, int bottom)
         {
             Left = left;

@@ -29,6 +29,8 @@ namespace Android.Views
 
         public static LayoutInflater From(Context context) => (LayoutInflater)context.GetSystemService(Context.LayoutInflaterService);
 
+        public static LayoutInflater FromContext(Context context) => From(context);
+
         public LayoutInflater CloneInContext(Context newContext) => new LayoutInflater(newContext) { Factory = Factory };
 
         public View Inflate(int resource, ViewGroup root) => Inflate(resource, root, root != null);

@@ -96,6 +96,10 @@ namespace Android.Views
 
         public virtual Drawable Background { get; set; }
 
+        public int ScrollX { get; private set; }
+
+        public int ScrollY { get; private set; }
+
         public virtual int Width => Right - Left;
 
         public virtual int Height => Bottom - Top;
@@ -274,6 +278,15 @@ namespace Android.Views
         {
             Parent = null;
             OnDetachedFromWindow();
+        }
+
+        public virtual void ScrollTo(int x, int y)
+        {
+            int oldX = ScrollX, oldY = ScrollY;
+            ScrollX = x;
+            ScrollY = y;
+            if (x != oldX || y != oldY)
+                OnScrollChanged(x, y, oldX, oldY);
         }
 
         protected virtual void OnScrollChanged(int l, int t, int oldl, int oldt)

@@ -94,6 +94,8 @@ namespace Android.Views
 
         protected virtual int GetChildDrawingOrder(int childCount, int i) => i;
 
+        protected void MeasureChild(View child, int parentWidthMeasureSpec, int parentHeightMeasureSpec) => child.Measure(parentWidthMeasureSpec, parentHeightMeasureSpec);
+
         protected void MeasureChildWithMargins(View child, int parentWidthMeasureSpec, int widthUsed, int parentHeightMeasureSpec, int heightUsed) =>
             child.Measure(parentWidthMeasureSpec, parentHeightMeasureSpec);
 

@@ -29,6 +29,8 @@ namespace Android.Webkit
 
         public string Url { get; private set; }
 
+        public string Title => Url;
+
         public List<string> LoadedUrls { get; } = new List<string>();
 
         public void SetWebViewClient(WebViewClient client) => _client = client;

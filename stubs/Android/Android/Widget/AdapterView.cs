@@ -29,6 +29,8 @@ namespace Android.Widget
 
         protected abstract Java.Lang.Object RawAdapter { get; set; }
 
+        public int Count => (RawAdapter as IAdapter)?.Count ?? 0;
+
         IOnItemClickListener _onItemClickListener;
 
         public IOnItemClickListener OnItemClickListener

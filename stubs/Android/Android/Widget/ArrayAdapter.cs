@@ -1,31 +1,26 @@
-// Stands in for Android.Widget.ArrayAdapter<T> (Mono.Android): an adapter over a list, each item shown as a text
-// view built from the given layout.
+// Stands in for Android.Widget.ArrayAdapter (Mono.Android): an adapter over a list, each item shown in a view built
+// from the given layout, its text (or the text view named by textViewResourceId) set to the item's text.
 using System;
+using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using Android.Content;
 using Android.Runtime;
 using Android.Views;
 
 namespace Android.Widget
 {
-    public class ArrayAdapter<T> : BaseAdapter<T>
+    public class ArrayAdapter : BaseAdapter
     {
-        readonly List<T> _objects;
         readonly int _resource;
+        readonly int _textViewResourceId;
 
-        public ArrayAdapter(Context context, int resource) : this(context, resource, new List<T>())
-        {
-        }
-
-        public ArrayAdapter(Context context, int resource, IList<T> objects)
+        public ArrayAdapter(Context context, int resource, int textViewResourceId, IList objects)
         {
             Context = context;
             _resource = resource;
-            _objects = new List<T>(objects);
-        }
-
-        public ArrayAdapter(Context context, int resource, T[] objects) : this(context, resource, (IList<T>)objects)
-        {
+            _textViewResourceId = textViewResourceId;
+            Objects = objects.Cast<object>().ToList();
         }
 
         protected ArrayAdapter(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
@@ -34,34 +29,20 @@ namespace Android.Widget
 
         public Context Context { get; }
 
-        public override int Count => _objects.Count;
+        internal List<object> Objects { get; }
 
-        public override T this[int position] => _objects[position];
+        public override int Count => Objects.Count;
 
-        public T GetItemAt(int position) => _objects[position];
-
-        public override Java.Lang.Object GetItem(int position) => _objects[position] as Java.Lang.Object ?? _objects[position]?.ToString();
+        public override Java.Lang.Object GetItem(int position) => Objects[position] as Java.Lang.Object ?? Objects[position]?.ToString();
 
         public override long GetItemId(int position) => position;
-
-        public void Add(T item)
-        {
-            _objects.Add(item);
-            NotifyDataSetChanged();
-        }
-
-        public void Clear()
-        {
-            _objects.Clear();
-            NotifyDataSetChanged();
-        }
 
         public override View GetView(int position, View convertView, ViewGroup parent)
         {
             var view = convertView ?? LayoutInflater.From(Context).Inflate(_resource, parent, false);
-            var text = view as TextView ?? view.FindViewById<TextView>(Android.Resource.Id.Text1);
+            var text = _textViewResourceId == 0 ? view as TextView : view.FindViewById<TextView>(_textViewResourceId);
             if (text != null)
-                text.Text = _objects[position]?.ToString();
+                text.Text = Objects[position]?.ToString();
             return view;
         }
     }

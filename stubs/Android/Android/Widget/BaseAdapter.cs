@@ -32,5 +32,7 @@ namespace Android.Widget
         public abstract View GetView(int position, View convertView, ViewGroup parent);
 
         public virtual void NotifyDataSetChanged() => DataSetChanged?.Invoke(this, EventArgs.Empty);
+
+        public virtual void NotifyDataSetInvalidated() => DataSetChanged?.Invoke(this, EventArgs.Empty);
     }
 }

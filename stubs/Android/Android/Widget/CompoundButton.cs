@@ -1,6 +1,7 @@
 // Stands in for Android.Widget.CompoundButton (Mono.Android): a button that keeps its checked state.
 using System;
 using Android.Content;
+using Android.Content.Res;
 using Android.Runtime;
 using Android.Util;
 
@@ -27,6 +28,8 @@ namespace Android.Widget
         }
 
         public event EventHandler<CheckedChangeEventArgs> CheckedChange;
+
+        public ColorStateList ButtonTintList { get; set; }
 
         public virtual bool Checked
         {

@@ -23,5 +23,9 @@ namespace Android.Widget
         protected ScrollView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
         {
         }
+
+        public bool FillViewport { get; set; }
+
+        public void SmoothScrollTo(int x, int y) => ScrollTo(x, y);
     }
 }

@@ -6,6 +6,7 @@ namespace Android.Content.PM
         Unspecified = -1,
         Landscape = 0,
         Portrait = 1,
+        User = 2,
         Sensor = 4,
         Nosensor = 5
     }

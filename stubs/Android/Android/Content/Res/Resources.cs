@@ -112,7 +112,7 @@ namespace Android.Content.Res
                 if (value == null)
                     return false;
                 outValue.String = value;
-                outValue.Data = value.StartsWith("#") ? Color.ParseColor(value).ToArgb : (int)_resources.DisplayMetrics.ToPixels(value);
+                outValue.Data = value.StartsWith("#") ? Color.ParseColor(value).ToArgb() : (int)_resources.DisplayMetrics.ToPixels(value);
                 return true;
             }
 

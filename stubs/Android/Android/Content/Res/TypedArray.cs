@@ -29,6 +29,8 @@ namespace Android.Content.Res
 
         public string GetString(int index) => Text(index);
 
+        public string GetText(int index) => Text(index);
+
         public int GetInt(int index, int defValue) => int.TryParse(Text(index), out var value) ? value : defValue;
 
         public int GetInteger(int index, int defValue) => GetInt(index, defValue);
@@ -37,7 +39,7 @@ namespace Android.Content.Res
 
         public float GetFloat(int index, float defValue) => float.TryParse(Text(index), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out var value) ? value : defValue;
 
-        public int GetColor(int index, int defValue) => Text(index) is string text && text.StartsWith("#") ? Color.ParseColor(text).ToArgb : defValue;
+        public int GetColor(int index, int defValue) => Text(index) is string text && text.StartsWith("#") ? Color.ParseColor(text).ToArgb() : defValue;
 
         public float GetDimension(int index, float defValue) => Text(index) is string text ? Resources.App.DisplayMetrics.ToPixels(text) : defValue;
 

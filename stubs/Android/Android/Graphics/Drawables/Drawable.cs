@@ -27,7 +27,13 @@ namespace Android.Graphics.Drawables
 
         public void SetBounds(int left, int top, int right, int bottom) => Bounds.Set(left, top, right, bottom);
 
+        public ColorFilter ColorFilter { get; private set; }
+
         public virtual Drawable Mutate() => this;
+
+        public void SetAlpha(int alpha) => Alpha = alpha;
+
+        public void SetColorFilter(Color color, PorterDuff.Mode mode) => ColorFilter = new ColorFilter(color, mode);
 
         public virtual void SetTintList(ColorStateList tint) => TintList = tint;
 

@@ -3,5 +3,6 @@ namespace Android.Views.Accessibility
 {
     public sealed class AccessibilityEvent : Java.Lang.Object
     {
+        public bool Checked { get; set; }
     }
 }

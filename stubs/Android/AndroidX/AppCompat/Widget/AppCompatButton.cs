@@ -20,5 +20,7 @@ namespace AndroidX.AppCompat.Widget
         protected AppCompatButton(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
         {
         }
+
+        public Android.Content.Res.ColorStateList SupportBackgroundTintList { get; set; }
     }
 }

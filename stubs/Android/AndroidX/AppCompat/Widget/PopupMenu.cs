@@ -20,6 +20,10 @@ namespace AndroidX.AppCompat.Widget
             Gravity = (GravityFlags)gravity;
         }
 
+        public PopupMenu(Context context, View anchor, int gravity, int popupStyleAttr, int popupStyleRes) : this(context, anchor, gravity)
+        {
+        }
+
         public event EventHandler<MenuItemClickEventArgs> MenuItemClick;
 
         public event EventHandler<DismissEventArgs> DismissEvent;

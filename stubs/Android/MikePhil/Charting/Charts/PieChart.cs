@@ -31,6 +31,8 @@ namespace MikePhil.Charting.Charts
 
         public Description Description { get; set; } = new Description();
 
+        public string CenterText { get; set; }
+
         public float HoleRadius { get; set; } = 50f;
 
         public float TransparentCircleRadius { get; set; } = 55f;

@@ -1,0 +1,19 @@
+// Stands in for Android.App.NotificationChannel (Mono.Android).
+namespace Android.App
+{
+    public class NotificationChannel : Java.Lang.Object
+    {
+        public NotificationChannel(string id, string name, NotificationImportance importance)
+        {
+            Id = id;
+            Name = name;
+            Importance = importance;
+        }
+
+        public string Id { get; }
+
+        public string Name { get; }
+
+        public NotificationImportance Importance { get; }
+    }
+}
