@@ -19,6 +19,7 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Serialization;
 using FenleDor.Data.Serialization;
 using FenleDor.Utility;
+using FenleDor.Services;
 
 namespace FenleDor.UI
 {
@@ -85,6 +86,7 @@ namespace FenleDor.UI
             Mvx.IoCProvider.LazyConstructAndRegisterSingleton<IUpgradeService, UpgradeService>();
             Mvx.IoCProvider.LazyConstructAndRegisterSingleton<IRemoteAssetCache, RemoteAssetCache>();
             Mvx.IoCProvider.LazyConstructAndRegisterSingleton<IFeatureService, FeatureService>();
+            Mvx.IoCProvider.LazyConstructAndRegisterSingleton<IForceUpdateService, ForceUpdateService>();
 
             // Registered last so the start object runs only after all services above exist.
             RegisterCustomAppStart<CalvezaAppStart>();

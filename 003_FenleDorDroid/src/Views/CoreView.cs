@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using Android.App;
 using Android.Content;
 using Android.Content.PM;
@@ -65,17 +64,13 @@ namespace FenleDor.Droid.Views
         }
 
         /// <summary>
-        /// Shows the fragment of the intent's view model in place of the current one. The fragment
-        /// class is named after the view model: DashboardViewModel -> DashboardFragment.
+        /// Shows the fragment of the intent's view model in place of the current one.
         /// </summary>
         private void ShowFragmentFor(Intent intent)
         {
             var loader = Mvx.IoCProvider.Resolve<IMvxAndroidViewModelLoader>();
             var viewModel = (BaseViewModel)(loader.Load(intent, null) ?? loader.Load(intent, typeof(DashboardViewModel)));
-
-            var fragmentName = viewModel.GetType().Name.Replace("ViewModel", "Fragment");
-            var fragmentType = typeof(CoreView).Assembly.GetTypes()
-                .Single(t => t.Name == fragmentName && typeof(BaseFragment).IsAssignableFrom(t));
+            var fragmentType = Mvx.IoCProvider.Resolve<MvxAndroidViewsContainer>().GetViewType(viewModel.GetType());
 
             var fragment = (BaseFragment)Activator.CreateInstance(fragmentType);
             fragment.ViewModel = viewModel;

@@ -104,9 +104,13 @@ namespace FenleDor.Droid.Widgets
         /// </summary>
         public MvxViewPagerItem GetCurrentItemView()
         {
+            if (_adapter == null || CurrentItem >= _adapter.Count) return null;
+
+            var current = _adapter.GetItem(CurrentItem);
+
             for (var i = 0; i < ChildCount; i++)
             {
-                if (GetChildAt(i) is MvxViewPagerItem view && Equals(view.DataContext, _selectedItem))
+                if (GetChildAt(i) is MvxViewPagerItem view && Equals(view.DataContext, current))
                 {
                     return view;
                 }

@@ -14,8 +14,6 @@ namespace Android
             public const int StateEnabled = 16842910;
             public const int StateFocused = 16842908;
             public const int StatePressed = 16842919;
-            public const int SelectableItemBackground = 16843534;
-            public const int ActionBarSize = 16843499;
 
             /// <summary>The attribute's XML name (colorControlNormal) for its id.</summary>
             internal static string NameOf(int id)
@@ -29,7 +27,6 @@ namespace Android
         {
             public const int Home = 16908332;
             public const int Content = 16908290;
-            public const int Text1 = 16908308;
         }
 
         public sealed class Drawable

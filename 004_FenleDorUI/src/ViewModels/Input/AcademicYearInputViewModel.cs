@@ -30,9 +30,9 @@ namespace FenleDor.UI.ViewModels.Input
 
         public override string ItemTypeName => "Academic Year";
 
-        public ICommand NewTermCommand => _newTermCommand ?? (_newTermCommand = new MvxAsyncCommand(() => ShowViewModel<AcademicTermInputViewModel>(new NavObject())));
+        public ICommand NewTermCommand => _newTermCommand ?? (_newTermCommand = new MvxAsyncCommand(() => ShowViewModel<AcademicTermInputViewModel>(new AcademicTermInputViewModel.NavObject())));
 
-        public ICommand EditTermCommand => _editTermCommand ?? (_editTermCommand = new MvxAsyncCommand<AcademicTerm>(t => ShowViewModel<AcademicTermInputViewModel>(new NavObject { Guid = t.Guid })));
+        public ICommand EditTermCommand => _editTermCommand ?? (_editTermCommand = new MvxAsyncCommand<AcademicTerm>(t => ShowViewModel<AcademicTermInputViewModel>(new AcademicTermInputViewModel.NavObject { Guid = t.Guid })));
 
         protected override async Task InitImpl(NavObject navObject)
         {

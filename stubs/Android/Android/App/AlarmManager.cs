@@ -27,8 +27,6 @@ namespace Android.App
 
         public void SetRepeating(AlarmType type, long triggerAtMillis, long intervalMillis, PendingIntent operation) => Add(type, triggerAtMillis, intervalMillis, operation);
 
-        public void SetInexactRepeating(AlarmType type, long triggerAtMillis, long intervalMillis, PendingIntent operation) => Add(type, triggerAtMillis, intervalMillis, operation);
-
         public void Cancel(PendingIntent operation)
         {
             lock (Alarms)

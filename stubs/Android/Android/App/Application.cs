@@ -25,9 +25,5 @@ namespace Android.App
         public virtual void OnCreate()
         {
         }
-
-        public virtual void OnTerminate()
-        {
-        }
     }
 }

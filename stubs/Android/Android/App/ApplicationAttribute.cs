@@ -11,7 +11,5 @@ namespace Android.App
         public string Icon { get; set; }
 
         public string Theme { get; set; }
-
-        public bool AllowBackup { get; set; }
     }
 }

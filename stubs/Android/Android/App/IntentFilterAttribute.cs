@@ -14,11 +14,5 @@ namespace Android.App
         public string[] Actions { get; }
 
         public string[] Categories { get; set; }
-
-        public string DataScheme { get; set; }
-
-        public string DataHost { get; set; }
-
-        public int Priority { get; set; }
     }
 }

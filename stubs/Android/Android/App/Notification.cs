@@ -72,19 +72,11 @@ namespace Android.App
         {
             public string BigContentTitle { get; private set; }
 
-            public string SummaryText { get; private set; }
-
             public List<string> Lines { get; } = new List<string>();
 
             public InboxStyle SetBigContentTitle(string title)
             {
                 BigContentTitle = title;
-                return this;
-            }
-
-            public InboxStyle SetSummaryText(string text)
-            {
-                SummaryText = text;
                 return this;
             }
 

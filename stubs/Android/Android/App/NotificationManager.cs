@@ -26,11 +26,5 @@ namespace Android.App
             lock (Notifications)
                 Notifications.Remove(id);
         }
-
-        public void CancelAll()
-        {
-            lock (Notifications)
-                Notifications.Clear();
-        }
     }
 }

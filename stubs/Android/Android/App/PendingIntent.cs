@@ -28,8 +28,6 @@ namespace Android.App
 
         public static PendingIntent GetActivity(Context context, int requestCode, Intent intent, PendingIntentFlags flags) => new PendingIntent("activity", requestCode, intent, flags);
 
-        public static PendingIntent GetService(Context context, int requestCode, Intent intent, PendingIntentFlags flags) => new PendingIntent("service", requestCode, intent, flags);
-
         public void Cancel() => IsCancelled = true;
 
         public override bool Equals(object obj) =>

@@ -23,11 +23,5 @@ namespace Android.App
         public virtual void OnDestroy()
         {
         }
-
-        public virtual IBinder OnBind(Intent intent) => null;
-
-        public void StopSelf()
-        {
-        }
     }
 }

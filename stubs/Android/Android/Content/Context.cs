@@ -17,9 +17,6 @@ namespace Android.Content
         public const string PowerService = "power";
         public const string InputMethodService = "input_method";
         public const string LayoutInflaterService = "layout_inflater";
-        public const string WindowService = "window";
-        public const string ConnectivityService = "connectivity";
-        public const string VibratorService = "vibrator";
 
         static readonly Dictionary<string, Java.Lang.Object> _services = new Dictionary<string, Java.Lang.Object>();
         static readonly Dictionary<string, ISharedPreferences> _preferences = new Dictionary<string, ISharedPreferences>();

@@ -11,8 +11,6 @@ namespace Android.Content
         public const string ActionSend = "android.intent.action.SEND";
         public const string ActionChooser = "android.intent.action.CHOOSER";
         public const string ActionBootCompleted = "android.intent.action.BOOT_COMPLETED";
-        public const string CategoryLauncher = "android.intent.category.LAUNCHER";
-        public const string CategoryDefault = "android.intent.category.DEFAULT";
         public const string ExtraEmail = "android.intent.extra.EMAIL";
         public const string ExtraSubject = "android.intent.extra.SUBJECT";
         public const string ExtraText = "android.intent.extra.TEXT";
@@ -85,18 +83,6 @@ namespace Android.Content
             return this;
         }
 
-        public Intent SetComponent(ComponentName component)
-        {
-            Component = component;
-            return this;
-        }
-
-        public Intent SetFlags(ActivityFlags flags)
-        {
-            Flags = flags;
-            return this;
-        }
-
         public Intent AddFlags(ActivityFlags flags)
         {
             Flags |= flags;
@@ -125,25 +111,9 @@ namespace Android.Content
 
         public Intent PutExtra(string name, IParcelable value) => Put(name, value);
 
-        public Intent PutExtras(Bundle extras)
-        {
-            (Extras ??= new Bundle()).PutAll(extras);
-            return this;
-        }
-
         public bool HasExtra(string name) => Extras?.ContainsKey(name) == true;
 
         public string GetStringExtra(string name) => Extras?.GetString(name);
-
-        public int GetIntExtra(string name, int defaultValue) => Extras == null ? defaultValue : Extras.GetInt(name, defaultValue);
-
-        public long GetLongExtra(string name, long defaultValue) => Extras == null ? defaultValue : Extras.GetLong(name, defaultValue);
-
-        public bool GetBooleanExtra(string name, bool defaultValue) => Extras == null ? defaultValue : Extras.GetBoolean(name, defaultValue);
-
-        public string[] GetStringArrayExtra(string name) => Extras?.GetStringArray(name);
-
-        public Bundle GetBundleExtra(string name) => Extras?.GetBundle(name);
 
         public static Intent CreateChooser(Intent target, string title) => new Intent(ActionChooser).PutExtra(ExtraIntent, target).PutExtra(ExtraTitle, title);
     }

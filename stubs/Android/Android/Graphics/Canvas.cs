@@ -45,24 +45,10 @@ namespace Android.Graphics
         {
         }
 
-        public void DrawCircle(float cx, float cy, float radius, Paint paint)
-        {
-        }
-
-        public void DrawBitmap(Bitmap bitmap, float left, float top, Paint paint)
-        {
-        }
-
         public int Save() => 1;
-
-        public void Restore()
-        {
-        }
 
         public void Translate(float dx, float dy)
         {
         }
-
-        public bool ClipRect(Rect rect) => true;
     }
 }

@@ -48,19 +48,7 @@ namespace Android.Graphics
 
         public static Color White => new Color(-1);
 
-        public static Color Black => new Color(255, 0, 0, 0);
-
         public static Color Argb(int a, int r, int g, int b) => new Color(a, r, g, b);
-
-        public static Color Rgb(int r, int g, int b) => new Color(r, g, b);
-
-        public static int GetAlphaComponent(int color) => (color >> 24) & 0xff;
-
-        public static int GetRedComponent(int color) => (color >> 16) & 0xff;
-
-        public static int GetGreenComponent(int color) => (color >> 8) & 0xff;
-
-        public static int GetBlueComponent(int color) => color & 0xff;
 
         public static Color ParseColor(string colorString)
         {

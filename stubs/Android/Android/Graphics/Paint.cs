@@ -44,8 +44,6 @@ namespace Android.Graphics
 
         public float Descent() => TextSize * 0.2f;
 
-        public float MeasureText(string text) => text.Length * TextSize * 0.5f;
-
         public void GetTextBounds(string text, int start, int end, Rect bounds) => bounds.Set(0, (int)Ascent(), (int)Math.Ceiling((end - start) * TextSize * 0.5f), (int)Descent());
 
         public enum Align

@@ -17,8 +17,6 @@ namespace Android.Graphics
 
         public static Typeface Default { get; } = new Typeface("sans-serif", TypefaceStyle.Normal);
 
-        public static Typeface DefaultBold { get; } = new Typeface("sans-serif", TypefaceStyle.Bold);
-
         public static Typeface CreateFromAsset(AssetManager assets, string path) => new Typeface(path, TypefaceStyle.Normal);
 
         public static Typeface Create(string familyName, TypefaceStyle style) => new Typeface(familyName, style);

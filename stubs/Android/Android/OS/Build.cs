@@ -7,8 +7,6 @@ namespace Android.OS
 
         public static string Model { get; } = "Host";
 
-        public static string Brand { get; } = "generic";
-
         public static class VERSION
         {
             public static BuildVersionCodes SdkInt { get; } = BuildVersionCodes.UpsideDownCake;

@@ -59,15 +59,7 @@ namespace Android.OS
 
         public void PutBoolean(string key, bool value) => Put(key, value);
 
-        public void PutDouble(string key, double value) => Put(key, value);
-
         public void PutStringArray(string key, string[] value) => Put(key, value);
-
-        public void PutIntArray(string key, int[] value) => Put(key, value);
-
-        public void PutBundle(string key, Bundle value) => Put(key, value);
-
-        public void PutParcelable(string key, IParcelable value) => Put(key, value);
 
         public string GetString(string key) => GetValue<string>(key, null);
 
@@ -85,14 +77,6 @@ namespace Android.OS
 
         public bool GetBoolean(string key, bool defaultValue) => GetValue(key, defaultValue);
 
-        public double GetDouble(string key) => GetValue(key, 0d);
-
         public string[] GetStringArray(string key) => GetValue<string[]>(key, null);
-
-        public int[] GetIntArray(string key) => GetValue<int[]>(key, null);
-
-        public Bundle GetBundle(string key) => GetValue<Bundle>(key, null);
-
-        public Java.Lang.Object GetParcelable(string key) => GetValue<Java.Lang.Object>(key, null);
     }
 }

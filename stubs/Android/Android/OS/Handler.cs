@@ -10,10 +10,6 @@ namespace Android.OS
         {
         }
 
-        public Handler(Looper looper)
-        {
-        }
-
         public bool Post(Action action)
         {
             action();
@@ -29,13 +25,5 @@ namespace Android.OS
         public bool PostDelayed(Action action, long delayMillis) => Post(action);
 
         public bool PostDelayed(IRunnable r, long delayMillis) => Post(r);
-
-        public void RemoveCallbacks(IRunnable r)
-        {
-        }
-
-        public void RemoveCallbacksAndMessages(Java.Lang.Object token)
-        {
-        }
     }
 }

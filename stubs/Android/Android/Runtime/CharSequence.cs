@@ -9,8 +9,6 @@ namespace Android.Runtime
     {
         public static IntPtr ToLocalJniHandle(ICharSequence value) => JNIEnv.ToLocalJniHandle(value);
 
-        public static IntPtr ToLocalJniHandle(string value) => JNIEnv.NewString(value);
-
         public static ICharSequence[] ArrayFromStringArray(string[] values) => values?.Select(v => v == null ? null : (ICharSequence)new Java.Lang.String(v)).ToArray();
     }
 }

@@ -20,8 +20,6 @@ namespace Android.Runtime
         static readonly Dictionary<string, Func<IntPtr, object[], object>> _natives = new Dictionary<string, Func<IntPtr, object[], object>>();
         static long _lastHandle;
 
-        public static IntPtr Handle => IntPtr.Zero;
-
         /// <summary>Gives the Java method <paramref name="name"/> of a class a managed body.</summary>
         public static void RegisterNatives(string jniClassName, string name, Func<IntPtr, object[], object> body)
         {
@@ -108,11 +106,6 @@ namespace Android.Runtime
             return cachedHandle;
         }
 
-        public static IntPtr FindClass(Type type)
-        {
-            return FindClass(GetJniName(type));
-        }
-
         static IntPtr MemberId(string name, string signature)
         {
             lock (_members)
@@ -180,8 +173,6 @@ namespace Android.Runtime
         }
 
         public static IntPtr ToLocalJniHandle(IJavaObject value) => value == null ? IntPtr.Zero : value.Handle;
-
-        public static IntPtr ToJniHandle(IJavaObject value) => ToLocalJniHandle(value);
 
         // construction
 
@@ -295,8 +286,6 @@ namespace Android.Runtime
 
         public static long CallLongMethod(IntPtr obj, IntPtr methodId, params JValue[] args) => As<long>(Invoke(obj, methodId, args));
 
-        public static float CallFloatMethod(IntPtr obj, IntPtr methodId, params JValue[] args) => As<float>(Invoke(obj, methodId, args));
-
         public static IntPtr CallObjectMethod(IntPtr obj, IntPtr methodId, params JValue[] args) => ToHandle(Invoke(obj, methodId, args));
 
         public static IntPtr CallObjectMethod(IntPtr obj, IntPtr methodId, JValue* args) => ToHandle(Invoke(obj, methodId, args));
@@ -308,10 +297,6 @@ namespace Android.Runtime
         public static bool CallNonvirtualBooleanMethod(IntPtr obj, IntPtr klass, IntPtr methodId, params JValue[] args) => As<bool>(Invoke(obj, methodId, args));
 
         public static int CallNonvirtualIntMethod(IntPtr obj, IntPtr klass, IntPtr methodId, params JValue[] args) => As<int>(Invoke(obj, methodId, args));
-
-        public static long CallNonvirtualLongMethod(IntPtr obj, IntPtr klass, IntPtr methodId, params JValue[] args) => As<long>(Invoke(obj, methodId, args));
-
-        public static float CallNonvirtualFloatMethod(IntPtr obj, IntPtr klass, IntPtr methodId, params JValue[] args) => As<float>(Invoke(obj, methodId, args));
 
         public static IntPtr CallNonvirtualObjectMethod(IntPtr obj, IntPtr klass, IntPtr methodId, params JValue[] args) => ToHandle(Invoke(obj, methodId, args));
 
@@ -342,8 +327,6 @@ namespace Android.Runtime
 
         public static float GetFloatField(IntPtr obj, IntPtr fieldId) => As<float>(Field(obj, fieldId));
 
-        public static IntPtr GetStaticObjectField(IntPtr klass, IntPtr fieldId) => GetObjectField(klass, fieldId);
-
         public static int GetStaticIntField(IntPtr klass, IntPtr fieldId) => GetIntField(klass, fieldId);
 
         public static float GetStaticFloatField(IntPtr klass, IntPtr fieldId) => GetFloatField(klass, fieldId);
@@ -357,8 +340,6 @@ namespace Android.Runtime
         public static void SetField(IntPtr obj, IntPtr fieldId, long value) => Store(obj, fieldId, value);
 
         public static void SetField(IntPtr obj, IntPtr fieldId, float value) => Store(obj, fieldId, value);
-
-        public static void SetStaticField(IntPtr klass, IntPtr fieldId, IntPtr value) => SetField(klass, fieldId, value);
 
         public static void SetStaticField(IntPtr klass, IntPtr fieldId, int value) => Store(klass, fieldId, value);
 
@@ -380,8 +361,6 @@ namespace Android.Runtime
             Array.Copy(source, result, source.Length);
             return result;
         }
-
-        public static T[] GetArray<T>(IntPtr array) => (T[])GetArray(array, JniHandleOwnership.DoNotTransfer, typeof(T));
 
         public static void CopyArray<T>(IntPtr source, T[] destination)
         {

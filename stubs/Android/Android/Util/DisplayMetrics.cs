@@ -18,8 +18,6 @@ namespace Android.Util
 
         public float Xdpi { get; set; } = 320f;
 
-        public float Ydpi { get; set; } = 320f;
-
         /// <summary>A dimension such as "16dp", "14sp" or "3px" in pixels.</summary>
         internal float ToPixels(string dimension)
         {

@@ -5,8 +5,6 @@ namespace Android.Util
     {
         public int Data { get; set; }
 
-        public int ResourceId { get; set; }
-
         public string String { get; set; }
 
         public static int ComplexToDimensionPixelSize(int data, DisplayMetrics metrics) => data;

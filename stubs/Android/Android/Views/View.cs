@@ -16,7 +16,6 @@ namespace Android.Views
     public partial class View : Java.Lang.Object
     {
         readonly List<IOnClickListener> _clickListeners = new List<IOnClickListener>();
-        readonly Dictionary<int, Java.Lang.Object> _keyedTags = new Dictionary<int, Java.Lang.Object>();
         float _x, _y;
 
         public View(Context context)
@@ -67,8 +66,6 @@ namespace Android.Views
         public virtual bool Focusable { get; set; }
 
         public virtual bool FocusableInTouchMode { get; set; }
-
-        public virtual bool Activated { get; set; }
 
         public virtual bool IsFocused { get; private set; }
 
@@ -128,8 +125,6 @@ namespace Android.Views
 
         protected virtual int SuggestedMinimumHeight => 0;
 
-        public bool IsAttachedToWindow => Parent != null;
-
         public Animations.Animation Animation { get; private set; }
 
         public virtual void SetOnClickListener(IOnClickListener listener)
@@ -156,10 +151,6 @@ namespace Android.Views
         public View FindViewWithTag(Java.Lang.Object tag) => FindViewWithTagTraversal(tag);
 
         protected internal virtual View FindViewWithTagTraversal(Java.Lang.Object tag) => Equals(Tag, tag) || Tag?.ToString() == tag?.ToString() ? this : null;
-
-        public Java.Lang.Object GetTag(int key) => _keyedTags.TryGetValue(key, out var tag) ? tag : null;
-
-        public void SetTag(int key, Java.Lang.Object tag) => _keyedTags[key] = tag;
 
         public virtual void SetBackgroundColor(Color color) => Background = new ColorDrawable(color);
 
@@ -242,10 +233,6 @@ namespace Android.Views
         {
         }
 
-        public void PostInvalidate()
-        {
-        }
-
         public void RefreshDrawableState()
         {
         }
@@ -306,8 +293,6 @@ namespace Android.Views
         public virtual bool DispatchPopulateAccessibilityEvent(Accessibility.AccessibilityEvent e) => false;
 
         public virtual bool DispatchHoverEvent(MotionEvent e) => false;
-
-        public virtual bool OnTouchEvent(MotionEvent e) => false;
 
         public bool RequestFocus()
         {

@@ -34,8 +34,6 @@ namespace Android.Views
 
         public View GetChildAt(int index) => index >= 0 && index < _children.Count ? _children[index] : null;
 
-        public int IndexOfChild(View child) => _children.IndexOf(child);
-
         public virtual void AddView(View child) => AddView(child, -1);
 
         public virtual void AddView(View child, int index) => AddView(child, index, child.LayoutParameters ?? GenerateDefaultLayoutParams());
@@ -58,8 +56,6 @@ namespace Android.Views
             if (_children.Remove(view))
                 view.Detach();
         }
-
-        public virtual void RemoveViewAt(int index) => RemoveView(_children[index]);
 
         public virtual void RemoveAllViews()
         {
@@ -106,7 +102,6 @@ namespace Android.Views
         public class LayoutParams : Java.Lang.Object
         {
             public const int MatchParent = -1;
-            public const int FillParent = -1;
             public const int WrapContent = -2;
 
             public LayoutParams(int width, int height)

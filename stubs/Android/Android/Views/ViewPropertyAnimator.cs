@@ -38,8 +38,6 @@ namespace Android.Views
 
         public ViewPropertyAnimator SetDuration(long duration) => this;
 
-        public ViewPropertyAnimator SetStartDelay(long delay) => this;
-
         public ViewPropertyAnimator SetInterpolator(ITimeInterpolator interpolator) => this;
 
         public void Start()

@@ -7,8 +7,6 @@ namespace Android.Views
     {
         public event EventHandler GlobalLayout;
 
-        public bool IsAlive => true;
-
         public void DispatchOnGlobalLayout() => GlobalLayout?.Invoke(this, EventArgs.Empty);
     }
 }

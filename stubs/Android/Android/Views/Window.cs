@@ -16,10 +16,6 @@ namespace Android.Views
 
         public Color StatusBarColor { get; private set; }
 
-        public Color NavigationBarColor { get; private set; }
-
-        public SoftInput SoftInputMode { get; private set; }
-
         public WindowManagerFlags Flags { get; private set; }
 
         public void SetContentView(View view)
@@ -31,12 +27,6 @@ namespace Android.Views
 
         public void SetStatusBarColor(Color color) => StatusBarColor = color;
 
-        public void SetNavigationBarColor(Color color) => NavigationBarColor = color;
-
-        public void SetSoftInputMode(SoftInput mode) => SoftInputMode = mode;
-
         public void AddFlags(WindowManagerFlags flags) => Flags |= flags;
-
-        public void ClearFlags(WindowManagerFlags flags) => Flags &= ~flags;
     }
 }

@@ -4,7 +4,5 @@ namespace Android.Webkit
     public class WebSettings : Java.Lang.Object
     {
         public bool JavaScriptEnabled { get; set; }
-
-        public bool DomStorageEnabled { get; set; }
     }
 }

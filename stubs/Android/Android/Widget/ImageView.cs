@@ -29,19 +29,11 @@ namespace Android.Widget
 
         public Drawable Drawable { get; private set; }
 
-        public int ImageResource { get; private set; }
-
         public Matrix ImageMatrix { get; set; }
 
         public ScaleType Scale { get; private set; }
 
         public virtual void SetImageDrawable(Drawable drawable) => Drawable = drawable;
-
-        public virtual void SetImageResource(int resId)
-        {
-            ImageResource = resId;
-            Drawable = Resources.GetDrawable(resId);
-        }
 
         public virtual void SetImageBitmap(Bitmap bm) => Drawable = new ColorDrawable();
 

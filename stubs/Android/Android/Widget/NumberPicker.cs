@@ -28,8 +28,6 @@ namespace Android.Widget
 
         public int MaxValue { get; set; }
 
-        public bool WrapSelectorWheel { get; set; }
-
         public int Value
         {
             get => _value;

@@ -15,8 +15,6 @@ namespace Java.Lang
 
         public string Name => JNIEnv.GetJniName(Type).Replace('/', '.');
 
-        public string SimpleName => Type.Name;
-
         public static Class FromType(Type type) => new Class(type);
 
         public Reflect.Field GetDeclaredField(string name)

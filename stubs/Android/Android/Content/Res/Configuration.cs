@@ -4,9 +4,5 @@ namespace Android.Content.Res
     public class Configuration : Java.Lang.Object
     {
         public Orientation Orientation { get; set; } = Orientation.Portrait;
-
-        public int ScreenWidthDp { get; set; } = 360;
-
-        public int ScreenHeightDp { get; set; } = 640;
     }
 }

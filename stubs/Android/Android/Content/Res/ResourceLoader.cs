@@ -56,6 +56,19 @@ namespace Android.Content.Res
 
         public static int IdOf(string kind, string name) => (int?)Fields(kind).FirstOrDefault(f => f.Name == name)?.GetValue(null) ?? 0;
 
+        /// <summary>
+        /// The attribute at <paramref name="index"/> of a Resource.Styleable array, named by the Styleable constant
+        /// "&lt;array&gt;_&lt;attr&gt;" of that index ("EnumPicker_android_text" -> "text").
+        /// </summary>
+        public static string StyleableAttribute(int[] styleable, int index)
+        {
+            var fields = ResourceType?.GetNestedType("Styleable")?.GetFields(BindingFlags.Public | BindingFlags.Static) ?? new FieldInfo[0];
+            var array = fields.FirstOrDefault(f => ReferenceEquals(f.GetValue(null), styleable));
+            var constant = array == null ? null : fields.FirstOrDefault(f => f.FieldType == typeof(int) && f.Name.StartsWith(array.Name + "_") && (int)f.GetValue(null) == index);
+            var name = constant?.Name.Substring(array.Name.Length + 1);
+            return name != null && name.StartsWith("android_") ? name.Substring(8) : name;
+        }
+
         /// <summary>The XML file of a resource kept in its own file: ("Layout", "layout", id) or ("Menu", "menu", id).</summary>
         public static XElement Document(string kind, string folder, int id)
         {

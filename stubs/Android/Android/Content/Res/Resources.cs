@@ -76,10 +76,6 @@ namespace Android.Content.Res
 
         public int GetDimensionPixelSize(int id) => (int)Math.Round(GetDimension(id));
 
-        public int GetDimensionPixelOffset(int id) => (int)GetDimension(id);
-
-        public int GetInteger(int id) => int.Parse(ResourceLoader.Resolve(ResourceLoader.Value("Integer", id, "integer")?.Value.Trim() ?? "0"));
-
         public bool GetBoolean(int id) => ResourceLoader.Resolve(ResourceLoader.Value("Boolean", id, "bool")?.Value.Trim()) == "true";
 
         public Drawable GetDrawable(int id) => new ColorDrawable();

@@ -19,7 +19,7 @@ namespace Android.Content.Res
 
         string Raw(int index)
         {
-            var name = index < _attrs.Length ? ResourceLoader.NameOf("Attribute", _attrs[index]) : null;
+            var name = index < _attrs.Length ? ResourceLoader.StyleableAttribute(_attrs, index) ?? ResourceLoader.NameOf("Attribute", _attrs[index]) : null;
             return name == null ? null : _set?.GetAttributeValue(null, name);
         }
 

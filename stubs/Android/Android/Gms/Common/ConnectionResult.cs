@@ -4,6 +4,5 @@ namespace Android.Gms.Common
     public class ConnectionResult : Java.Lang.Object
     {
         public const int Success = 0;
-        public const int ServiceMissing = 1;
     }
 }

@@ -11,10 +11,6 @@ namespace Android.Gms.Tasks
 
         public Java.Lang.Object Result { get; }
 
-        public bool IsComplete => true;
-
-        public bool IsSuccessful => true;
-
         internal static Task FromResult(Java.Lang.Object result) => new Task(result);
     }
 }

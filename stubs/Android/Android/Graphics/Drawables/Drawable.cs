@@ -15,17 +15,9 @@ namespace Android.Graphics.Drawables
         {
         }
 
-        public Rect Bounds { get; } = new Rect();
-
-        public virtual int IntrinsicWidth => -1;
-
-        public virtual int IntrinsicHeight => -1;
-
         public virtual int Alpha { get; set; } = 255;
 
         public ColorStateList TintList { get; private set; }
-
-        public void SetBounds(int left, int top, int right, int bottom) => Bounds.Set(left, top, right, bottom);
 
         public ColorFilter ColorFilter { get; private set; }
 

@@ -5,12 +5,6 @@ namespace Android.Graphics.Drawables
     {
         public Color Color { get; private set; }
 
-        public float CornerRadius { get; set; }
-
         public void SetColor(int argb) => Color = new Color(argb);
-
-        public void SetStroke(int width, Color color)
-        {
-        }
     }
 }

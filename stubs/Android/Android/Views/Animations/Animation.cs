@@ -11,8 +11,6 @@ namespace Android.Views.Animations
 
         public long Duration { get; set; }
 
-        public long StartOffset { get; set; }
-
         public bool FillAfter { get; set; }
 
         public IInterpolator Interpolator { get; set; }

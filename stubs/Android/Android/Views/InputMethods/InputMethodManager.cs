@@ -9,8 +9,6 @@ namespace Android.Views.InputMethods
 
         public static InputMethodManager FromContext(Content.Context context) => (InputMethodManager)context.GetSystemService(Content.Context.InputMethodService);
 
-        public bool ShowSoftInput(View view, ShowSoftInputFlags flags) => IsSoftInputShown = true;
-
         public bool HideSoftInputFromWindow(IBinder windowToken, HideSoftInputFlags flags)
         {
             var wasShown = IsSoftInputShown;

@@ -32,8 +32,6 @@ namespace AndroidX.AppCompat.Widget
 
         public string QueryHint { get; set; }
 
-        public bool Iconified { get; set; } = true;
-
         public void SetQuery(string query, bool submit)
         {
             _query = query ?? "";

@@ -28,8 +28,6 @@ namespace AndroidX.AppCompat.Widget
 
         public string Subtitle { get; set; }
 
-        public Drawable NavigationIcon { get; set; }
-
         public IMenu Menu => _menu ??= new Menu(Context);
 
         public void InflateMenu(int resId) => new MenuInflater(Context).Inflate(resId, Menu);

@@ -26,8 +26,6 @@ namespace AndroidX.DrawerLayout.Widget
 
         public void OpenDrawer(int gravity) => _open.Add(gravity);
 
-        public void CloseDrawer(int gravity) => _open.Remove(gravity);
-
         public void CloseDrawers() => _open.Clear();
 
         public bool IsDrawerOpen(int drawerGravity) => _open.Contains(drawerGravity);

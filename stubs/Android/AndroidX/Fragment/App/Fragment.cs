@@ -11,8 +11,6 @@ namespace AndroidX.Fragment.App
 {
     public class Fragment : Java.Lang.Object
     {
-        FragmentManager _childFragmentManager;
-
         public Fragment()
         {
         }
@@ -37,8 +35,6 @@ namespace AndroidX.Fragment.App
 
         public bool IsAdded => Activity != null;
 
-        public bool IsDetached => Activity == null;
-
         public bool IsResumed { get; internal set; }
 
         public bool IsVisible => IsAdded && View != null && View.Visibility == ViewStates.Visible;
@@ -49,10 +45,6 @@ namespace AndroidX.Fragment.App
 
         public FragmentManager FragmentManager { get; internal set; }
 
-        public FragmentManager ParentFragmentManager => FragmentManager;
-
-        public FragmentManager ChildFragmentManager => _childFragmentManager ??= new FragmentManager(Activity);
-
         public Fragment ParentFragment { get; internal set; }
 
         public string GetString(int resId) => Resources.GetString(resId);
@@ -61,10 +53,6 @@ namespace AndroidX.Fragment.App
 
         public void SetHasOptionsMenu(bool hasMenu) => HasOptionsMenu = hasMenu;
 
-        public virtual void OnAttach(Context context)
-        {
-        }
-
         public virtual void OnCreate(Bundle savedInstanceState)
         {
         }
@@ -72,10 +60,6 @@ namespace AndroidX.Fragment.App
         public virtual View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState) => null;
 
         public virtual void OnViewCreated(View view, Bundle savedInstanceState)
-        {
-        }
-
-        public virtual void OnActivityCreated(Bundle savedInstanceState)
         {
         }
 
@@ -100,10 +84,6 @@ namespace AndroidX.Fragment.App
         }
 
         public virtual void OnDestroy()
-        {
-        }
-
-        public virtual void OnDetach()
         {
         }
 

@@ -12,7 +12,6 @@ namespace AndroidX.Fragment.App
     {
         readonly FragmentActivity _activity;
         readonly List<Fragment> _fragments = new List<Fragment>();
-        readonly Stack<List<Fragment>> _backStack = new Stack<List<Fragment>>();
 
         internal FragmentManager(FragmentActivity activity)
         {
@@ -21,27 +20,11 @@ namespace AndroidX.Fragment.App
 
         public IList<Fragment> Fragments => _fragments.ToList();
 
-        public int BackStackEntryCount => _backStack.Count;
-
         public FragmentTransaction BeginTransaction() => new FragmentTransaction(this);
 
         public Fragment FindFragmentByTag(string tag) => _fragments.LastOrDefault(f => f.Tag == tag);
 
         public Fragment FindFragmentById(int id) => _fragments.LastOrDefault(f => f.Id == id);
-
-        public bool ExecutePendingTransactions() => true;
-
-        public bool PopBackStackImmediate()
-        {
-            if (_backStack.Count == 0)
-                return false;
-            var added = _backStack.Pop();
-            foreach (var fragment in added)
-                Remove(fragment);
-            return true;
-        }
-
-        public void PopBackStack() => PopBackStackImmediate();
 
         internal void Add(int containerViewId, Fragment fragment, string tag)
         {
@@ -50,7 +33,6 @@ namespace AndroidX.Fragment.App
             fragment.FragmentManager = this;
             fragment.Activity = _activity;
             _fragments.Add(fragment);
-            fragment.OnAttach(_activity);
             fragment.OnCreate(null);
             var container = containerViewId == 0 ? null : _activity.FindViewById<ViewGroup>(containerViewId);
             if (fragment is DialogFragment dialogFragment)
@@ -64,7 +46,6 @@ namespace AndroidX.Fragment.App
                     fragment.OnViewCreated(fragment.View, null);
                 }
             }
-            fragment.OnActivityCreated(null);
             fragment.OnStart();
             fragment.OnResume();
             fragment.IsResumed = true;
@@ -86,7 +67,6 @@ namespace AndroidX.Fragment.App
                 fragment.View = null;
             }
             fragment.OnDestroy();
-            fragment.OnDetach();
             fragment.Activity = null;
         }
 
@@ -96,8 +76,6 @@ namespace AndroidX.Fragment.App
                 Remove(old);
             Add(containerViewId, fragment, tag);
         }
-
-        internal void PushBackStack(List<Fragment> added) => _backStack.Push(added);
 
         /// <summary>The menu items of the resumed fragments that have one, as the activity builds its menu.</summary>
         internal void CreateOptionsMenu(IMenu menu, MenuInflater inflater)

@@ -8,8 +8,6 @@ namespace AndroidX.Fragment.App
     {
         readonly FragmentManager _manager;
         readonly List<Action> _operations = new List<Action>();
-        readonly List<Fragment> _added = new List<Fragment>();
-        bool _addToBackStack;
 
         internal FragmentTransaction(FragmentManager manager)
         {
@@ -26,7 +24,6 @@ namespace AndroidX.Fragment.App
 
         public FragmentTransaction Add(int containerViewId, Fragment fragment, string tag)
         {
-            _added.Add(fragment);
             return Then(() => _manager.Add(containerViewId, fragment, tag));
         }
 
@@ -36,35 +33,18 @@ namespace AndroidX.Fragment.App
 
         public FragmentTransaction Replace(int containerViewId, Fragment fragment, string tag)
         {
-            _added.Add(fragment);
             return Then(() => _manager.Replace(containerViewId, fragment, tag));
         }
 
         public FragmentTransaction Remove(Fragment fragment) => Then(() => _manager.Remove(fragment));
 
-        public FragmentTransaction AddToBackStack(string name)
-        {
-            _addToBackStack = true;
-            return this;
-        }
-
-        public FragmentTransaction SetCustomAnimations(int enter, int exit) => this;
-
-        public FragmentTransaction SetCustomAnimations(int enter, int exit, int popEnter, int popExit) => this;
-
-        public FragmentTransaction SetTransition(int transit) => this;
-
         public int Commit()
         {
             foreach (var operation in _operations)
                 operation();
-            if (_addToBackStack)
-                _manager.PushBackStack(_added);
-            return _manager.BackStackEntryCount;
+            return 0;
         }
 
         public int CommitAllowingStateLoss() => Commit();
-
-        public void CommitNow() => Commit();
     }
 }

@@ -51,21 +51,11 @@ namespace AndroidX.RecyclerView.Widget
 
         public virtual void SetLayoutManager(LayoutManager layout) => _layoutManager = layout;
 
-        public int ItemDecorationCount => _decorations.Count;
-
-        public ItemDecoration GetItemDecorationAt(int index) => _decorations[index];
-
         public virtual void AddItemDecoration(ItemDecoration decor) => _decorations.Add(decor);
-
-        public virtual void RemoveItemDecoration(ItemDecoration decor) => _decorations.Remove(decor);
 
         public void InvalidateItemDecorations() => RequestLayout();
 
         public int GetChildAdapterPosition(View child) => _holders.FindIndex(h => h.ItemView == child);
-
-        public ViewHolder GetChildViewHolder(View child) => _holders.Find(h => h.ItemView == child);
-
-        public ViewHolder FindViewHolderForAdapterPosition(int position) => position >= 0 && position < _holders.Count ? _holders[position] : null;
 
         void OnAdapterChanged(object sender, EventArgs e)
         {
@@ -95,12 +85,6 @@ namespace AndroidX.RecyclerView.Widget
             public View ItemView { get; }
 
             internal int Position { get; set; } = -1;
-
-            public int AdapterPosition => Position;
-
-            public int BindingAdapterPosition => Position;
-
-            public int LayoutPosition => Position;
 
             public int ItemViewType { get; internal set; }
         }
@@ -132,16 +116,6 @@ namespace AndroidX.RecyclerView.Widget
             public void NotifyDataSetChanged() => Changed?.Invoke(this, EventArgs.Empty);
 
             public void NotifyItemChanged(int position) => NotifyDataSetChanged();
-
-            public void NotifyItemInserted(int position) => NotifyDataSetChanged();
-
-            public void NotifyItemRemoved(int position) => NotifyDataSetChanged();
-
-            public void NotifyItemRangeChanged(int positionStart, int itemCount) => NotifyDataSetChanged();
-
-            public void NotifyItemRangeInserted(int positionStart, int itemCount) => NotifyDataSetChanged();
-
-            public void NotifyItemRangeRemoved(int positionStart, int itemCount) => NotifyDataSetChanged();
         }
 
         public abstract class LayoutManager : Java.Lang.Object

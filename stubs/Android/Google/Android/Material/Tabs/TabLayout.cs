@@ -28,11 +28,7 @@ namespace Google.Android.Material.Tabs
         {
         }
 
-        public int TabCount => _tabs.Count;
-
         public int SelectedTabPosition { get; private set; } = -1;
-
-        public Tab GetTabAt(int index) => index >= 0 && index < _tabs.Count ? _tabs[index] : null;
 
         public Tab NewTab() => new Tab(this);
 
