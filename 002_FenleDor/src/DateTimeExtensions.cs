@@ -47,6 +47,14 @@ namespace FenleDor
             return date.Date == DateTimeEx.Today;
         }
 
+        /// <summary>
+        /// Whether the day lies before today.
+        /// </summary>
+        public static bool IsPast(this DateTime date)
+        {
+            return date.Date < DateTimeEx.Today;
+        }
+
         public static DateTime StartOfDay(this DateTime date)
         {
             return date.Date;

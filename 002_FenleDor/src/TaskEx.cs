@@ -14,5 +14,13 @@ namespace FenleDor
         {
             return task.ConfigureAwait(false);
         }
+
+        /// <summary>
+        /// Waits for the task and returns its result.
+        /// </summary>
+        public static T GetResult<T>(this Task<T> task)
+        {
+            return task.GetAwaiter().GetResult();
+        }
     }
 }

@@ -11,6 +11,8 @@ namespace FenleDor.Data.UI
 
         public Color Color { get; }
 
+        public int Argb => Color.ToArgb();
+
         /// <summary>
         /// Premium colours are offered only to users with the extended colours feature.
         /// </summary>

@@ -1,5 +1,5 @@
 // Stands in for Android.App.AlarmManager (Mono.Android): Alarms lists the alarms now set; setting one again for an
-// equal pending intent replaces it, Cancel removes it.
+// equal pending intent replaces it, Cancel removes it and keeps the pending intent in Cancelled.
 using System.Collections.Generic;
 
 namespace Android.App
@@ -7,6 +7,8 @@ namespace Android.App
     public class AlarmManager : Java.Lang.Object
     {
         public List<Alarm> Alarms { get; } = new List<Alarm>();
+
+        public List<PendingIntent> Cancelled { get; } = new List<PendingIntent>();
 
         public bool CanScheduleExactAlarms() => true;
 
@@ -30,7 +32,10 @@ namespace Android.App
         public void Cancel(PendingIntent operation)
         {
             lock (Alarms)
+            {
                 Alarms.RemoveAll(a => a.Operation.Equals(operation));
+                Cancelled.Add(operation);
+            }
         }
 
         public sealed class Alarm

@@ -27,7 +27,7 @@ namespace Android.Runtime
                 _natives[jniClassName + "." + name] = body;
         }
 
-        /// <summary>The value a fluent call or a field store left under <paramref name="name"/>.</summary>
+        /// <summary>The value a fluent call or a field store left under <paramref name="name"/> (several arguments as one object[]).</summary>
         public static object GetFieldValue(IntPtr obj, string name)
         {
             var instance = Instance(obj);

@@ -54,7 +54,7 @@ namespace Android.Views
         {
             var attrs = new XmlAttributeSet(element);
             var tag = element.Name.LocalName == "view" ? (string)element.Attribute("class") : element.Name.LocalName;
-            var view = Factory?.OnCreateView(tag, Context, attrs) ?? CreateView(tag, attrs);
+            var view = Factory?.OnCreateView(tag, Context, attrs) ?? CreateView(tag, null, attrs);
             view.LayoutParameters = (parent ?? new FrameLayout(Context)).GenerateLayoutParams(attrs);
             Apply(view, attrs);
             if (view is ViewGroup group)
@@ -81,9 +81,10 @@ namespace Android.Views
             }
         }
 
-        View CreateView(string tag, IAttributeSet attrs)
+        /// <summary>The view for a layout tag, as the inflater makes it when its Factory makes none.</summary>
+        public View CreateView(string name, string prefix, IAttributeSet attrs)
         {
-            var type = ViewType(tag);
+            var type = ViewType(prefix + name);
             if (type == null)
                 return new FrameLayout(Context, attrs);
             var withAttrs = type.GetConstructor(new[] { typeof(Context), typeof(IAttributeSet) });

@@ -150,7 +150,7 @@ namespace Android.Views
 
         public View FindViewWithTag(Java.Lang.Object tag) => FindViewWithTagTraversal(tag);
 
-        protected internal virtual View FindViewWithTagTraversal(Java.Lang.Object tag) => Equals(Tag, tag) || Tag?.ToString() == tag?.ToString() ? this : null;
+        protected internal virtual View FindViewWithTagTraversal(Java.Lang.Object tag) => Tag != null && (Equals(Tag, tag) || Tag.ToString() == tag?.ToString()) ? this : null;
 
         public virtual void SetBackgroundColor(Color color) => Background = new ColorDrawable(color);
 
