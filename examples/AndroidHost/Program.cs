@@ -13,6 +13,7 @@ using AndroidX.Fragment.App;
 using MvvmCross.Views;
 using FenleDor.Droid;
 using FenleDor.UI.ViewModels;
+using Fragment = AndroidX.Fragment.App.Fragment;
 
 namespace AndroidHost
 {
@@ -202,7 +203,7 @@ namespace AndroidHost
 
             Console.WriteLine($"Screen: {activity.GetType().Name}{ViewModelOf(activity)}");
 
-            foreach (var fragment in (activity as FragmentActivity)?.SupportFragmentManager.Fragments ?? new List<Fragment>())
+            foreach (var fragment in (activity as FragmentActivity)?.SupportFragmentManager.Fragments ?? Array.Empty<Fragment>())
             {
                 Console.WriteLine($"  fragment: {fragment.GetType().Name}{ViewModelOf(fragment)}");
             }

@@ -1,5 +1,5 @@
 // Stands in for Android.Content.Context (Mono.Android). The device behind it is this process: system services are
-// kept per name, shared preferences per file name, and the activities, services and broadcasts the code starts are
+// kept per name, shared preferences per file name, and the activities and services the code starts are
 // kept in the public lists below for the host and the tests to read.
 using System;
 using System.Collections.Generic;
@@ -24,8 +24,6 @@ namespace Android.Content
         public static List<Intent> StartedActivities { get; } = new List<Intent>();
 
         public static List<Intent> StartedServices { get; } = new List<Intent>();
-
-        public static List<Intent> SentBroadcasts { get; } = new List<Intent>();
 
         protected Context()
         {
@@ -91,15 +89,18 @@ namespace Android.Content
             }
         }
 
-        public virtual void StartActivity(Intent intent) => StartedActivities.Add(intent);
+        public virtual void StartActivity(Intent intent)
+        {
+            lock (StartedActivities)
+                StartedActivities.Add(intent);
+        }
 
         public virtual ComponentName StartService(Intent service)
         {
-            StartedServices.Add(service);
+            lock (StartedServices)
+                StartedServices.Add(service);
             return service.Component;
         }
-
-        public virtual void SendBroadcast(Intent intent) => SentBroadcasts.Add(intent);
 
         public TypedArray ObtainStyledAttributes(int[] attrs) => new TypedArray(null, attrs);
 

@@ -22,7 +22,5 @@ namespace Android.Text
             }
             return result;
         }
-
-        public static ISpanned FromHtml(string source, FromHtmlOptions flags) => FromHtml(source);
     }
 }

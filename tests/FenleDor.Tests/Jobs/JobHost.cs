@@ -1,0 +1,218 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using Android.App;
+using Android.Content;
+using Android.Content.PM;
+using Android.Content.Res;
+using Android.Runtime;
+using Android.Views;
+using Android.Widget;
+using AndroidX.Fragment.App;
+using FenleDor.Configuration;
+using FenleDor.Droid;
+using FenleDor.Droid.Views;
+using FenleDor.Tests.Services;
+using FenleDor.UI;
+using FenleDor.UI.ViewModels;
+using GarlaTix.MaterialDialogs;
+using MvvmCross;
+using MvvmCross.Base;
+using MvvmCross.ViewModels;
+using MvvmCross.Views;
+using SQLite;
+using Xunit;
+using Task = System.Threading.Tasks.Task;
+
+namespace FenleDor.Tests.Jobs
+{
+    /// <summary>
+    /// The app started as Android starts it, on a fresh device, against its own API stand-in (so
+    /// no test sees another's server data): its home folder (files and the
+    /// SQLite database) is a new temporary folder, its preferences and the alarms and
+    /// notifications of the device are empty, no dialog shows, and its resources are 003's. Creates the
+    /// application, starts the launcher activity and then runs each activity the app starts
+    /// (create, start, resume; ClearTask closes the others, ClearTop those above the newest of its
+    /// type, and a single-top one in front takes the intent). Tests that use it go in [Collection(JobHost.Collection)].
+    /// </summary>
+    public sealed class JobHost : IDisposable
+    {
+        public const string Collection = "Jobs";
+
+        private static readonly string[] PreferenceFiles = { "IsolatedStorageSettings", "CALVEZA_REMINDERS" };
+
+        private readonly List<Activity> _activities = new List<Activity>();
+        private readonly string _home = Environment.GetEnvironmentVariable("HOME");
+        private readonly string _apiBaseUri = Environment.GetEnvironmentVariable(CalvezaConfig.ApiBaseUriVariable);
+        private readonly ApiServerFixture _api = new ApiServerFixture();
+        private int _handledIntents;
+
+        public JobHost()
+        {
+            MvxSingleton.ClearAllSingletons();
+
+            Folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "fenledor-" + Guid.NewGuid().ToString("N"))).FullName;
+            Environment.SetEnvironmentVariable("HOME", Folder);
+
+            ResourceLoader.ResourceDirectory = Path.Combine(AppContext.BaseDirectory, "Resources");
+            ResourceLoader.ResourceType = typeof(Resource);
+            ResourceLoader.PackageName = "fenledor.droid";
+
+            Application = new CalvezaApplication(IntPtr.Zero, JniHandleOwnership.DoNotTransfer);
+
+            foreach (var name in PreferenceFiles)
+            {
+                Application.GetSharedPreferences(name, FileCreationMode.Private).Edit().Clear().Commit();
+            }
+
+            Alarms.Clear();
+            Notifications.Clear();
+            Context.StartedActivities.Clear();
+            Dialog.Shown.Clear();
+
+            Application.OnCreate();
+            Application.StartActivity(new Intent(Intent.ActionMain).SetClass(Application, typeof(LauncherView)).AddFlags(ActivityFlags.NewTask));
+            RunStartedActivities();
+        }
+
+        public string Folder { get; }
+
+        public Application Application { get; }
+
+        public Activity Top => _activities.LastOrDefault();
+
+        /// <summary>
+        /// The view model in front: of the last fragment of the top activity, else of the activity.
+        /// </summary>
+        public IMvxViewModel Shown => ((Top as FragmentActivity)?.SupportFragmentManager.Fragments.LastOrDefault() as IMvxView ?? Top as IMvxView)?.ViewModel;
+
+        public List<AlarmManager.Alarm> Alarms => ((AlarmManager)Application.GetSystemService(Context.AlarmService)).Alarms;
+
+        public Dictionary<int, Notification> Notifications => ((NotificationManager)Application.GetSystemService(Context.NotificationService)).Notifications;
+
+        public List<Intent> StartedActivities => Context.StartedActivities;
+
+        /// <summary>
+        /// The dialog in front, as DroidDialogService shows them.
+        /// </summary>
+        public MaterialDialog ShownDialog => Dialog.Shown.OfType<MaterialDialog>().LastOrDefault();
+
+        /// <summary>
+        /// The title, message and button texts of the dialog in front.
+        /// </summary>
+        public string ShownDialogText
+        {
+            get
+            {
+                var view = (ViewGroup)ShownDialog.View;
+                return string.Join("\n", Enumerable.Range(0, view.ChildCount).Select(view.GetChildAt).OfType<TextView>().Select(t => t.Text));
+            }
+        }
+
+        /// <summary>
+        /// Taps a button of the dialog in front.
+        /// </summary>
+        public void Answer(DialogAction action)
+        {
+            ShownDialog.GetActionButton(action).PerformClick();
+            RunStartedActivities();
+        }
+
+        public INavigationService Navigation => Mvx.IoCProvider.Resolve<INavigationService>();
+
+        /// <summary>
+        /// Fills in the sign-in screen in front and taps its sign-in button; returns its view model
+        /// once a screen has been started or an error is shown.
+        /// </summary>
+        public SignInViewModel SignIn(string email, string password)
+        {
+            var signIn = (SignInViewModel)Shown;
+            var started = StartedActivities.Count;
+
+            signIn.CalvezaEmail = email;
+            signIn.CalvezaPassword = password;
+            signIn.CalvezaSignInCommand.Execute(null);
+
+            Assert.True(SpinWait.SpinUntil(() => StartedActivities.Count > started || signIn.ErrorMessage != null, TimeSpan.FromSeconds(30)));
+            RunStartedActivities();
+            return signIn;
+        }
+
+        /// <summary>
+        /// Navigates as the app does and returns the view model then in front.
+        /// </summary>
+        public async System.Threading.Tasks.Task<TViewModel> NavigateAsync<TViewModel>(object parameter = null) where TViewModel : IMvxViewModel
+        {
+            await Navigation.Navigate<TViewModel>(parameter);
+            RunStartedActivities();
+            return (TViewModel)Shown;
+        }
+
+        public void RunStartedActivities()
+        {
+            while (_handledIntents < StartedActivities.Count)
+            {
+                Launch(StartedActivities[_handledIntents++]);
+
+                foreach (var finished in _activities.Where(a => a.IsFinishing).ToList())
+                {
+                    Close(finished);
+                }
+            }
+        }
+
+        private void Launch(Intent intent)
+        {
+            var type = intent.Component?.Type;
+            if (type == null) return;
+
+            if (intent.Flags.HasFlag(ActivityFlags.ClearTask))
+            {
+                _activities.ToList().ForEach(Close);
+            }
+
+            var index = intent.Flags.HasFlag(ActivityFlags.ClearTop) ? _activities.FindLastIndex(a => a.GetType() == type) : -1;
+            if (index >= 0) _activities.Skip(index + 1).ToList().ForEach(Close);
+
+            var top = Top;
+            if (top?.GetType() == type && (intent.Flags.HasFlag(ActivityFlags.SingleTop) || type.GetCustomAttribute<ActivityAttribute>()?.LaunchMode == LaunchMode.SingleTop))
+            {
+                top.PerformNewIntent(intent);
+                return;
+            }
+
+            top?.PerformPause();
+
+            var activity = (Activity)Activator.CreateInstance(type);
+            activity.Intent = intent;
+            _activities.Add(activity);
+            activity.PerformCreate(null);
+
+            if (!activity.IsFinishing)
+            {
+                activity.PerformStart();
+                activity.PerformResume();
+            }
+        }
+
+        private void Close(Activity activity)
+        {
+            _activities.Remove(activity);
+            activity.PerformDestroy();
+        }
+
+        public void Dispose()
+        {
+            _activities.ToList().ForEach(Close);
+            MvxSingleton.ClearAllSingletons();
+            SQLiteAsyncConnection.ResetPool();
+            Environment.SetEnvironmentVariable("HOME", _home);
+            Environment.SetEnvironmentVariable(CalvezaConfig.ApiBaseUriVariable, _apiBaseUri);
+            _api.Dispose();
+            Directory.Delete(Folder, true);
+        }
+    }
+}
