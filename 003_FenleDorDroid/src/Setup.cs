@@ -28,8 +28,9 @@ namespace FenleDor.Droid
 {
     /// <summary>
     /// Joins the app and Android: the platform services, logging through Serilog to logcat
-    /// (standard error), the custom bindings and the presenter. Value converters (SchedulingModeText,
-    /// Visibility, ...) are found by name in this assembly, the app's and MvvmCross's.
+    /// (standard error), the custom bindings and the presenter. The value converters are found by
+    /// name in this assembly, the app's and MvvmCross's (Visibility). The app registers the HTTP
+    /// client factory.
     /// </summary>
     public class Setup : MvxAndroidSetup<App>
     {

@@ -35,10 +35,12 @@ namespace AndroidHost
 
         public static int Main(string[] args)
         {
-            // The app's private storage, empty: a fresh install.
+            // The app's private storage, empty: a fresh install. The app keeps its files in .NET's
+            // Personal folder, which is $HOME/Documents here.
             var dataDirectory = Path.Combine(AppContext.BaseDirectory, "data");
             if (Directory.Exists(dataDirectory)) Directory.Delete(dataDirectory, true);
-            Environment.SetEnvironmentVariable("HOME", Directory.CreateDirectory(dataDirectory).FullName);
+            Directory.CreateDirectory(Path.Combine(dataDirectory, "Documents"));
+            Environment.SetEnvironmentVariable("HOME", dataDirectory);
 
             ResourceLoader.ResourceDirectory = Path.Combine(AppContext.BaseDirectory, "Resources");
             ResourceLoader.ResourceType = typeof(Resource);
@@ -74,11 +76,11 @@ namespace AndroidHost
             signIn.CalvezaPassword = password;
             signIn.CalvezaSignInCommand.Execute(null);
 
-            SpinWait.SpinUntil(() => Context.StartedActivities.Count > _handledIntents || signIn.ErrorMessage != null, TimeSpan.FromSeconds(30));
+            var answered = SpinWait.SpinUntil(() => Context.StartedActivities.Count > _handledIntents || signIn.ErrorMessage != null, TimeSpan.FromSeconds(30));
 
-            if (signIn.ErrorMessage != null)
+            if (!answered || signIn.ErrorMessage != null)
             {
-                Console.WriteLine("Sign-in failed: " + signIn.ErrorMessage);
+                Console.WriteLine("Sign-in failed: " + (signIn.ErrorMessage ?? "no answer within 30 seconds"));
                 return false;
             }
 

@@ -15,10 +15,13 @@ namespace FenleDor.Droid.Presenters
     /// <summary>
     /// Shows each view model in the view that names it: an activity, a dialog fragment marked
     /// [MvxDialogFragmentPresentation], or a fragment (dashboard, calendar, tasks, exams, schedule,
-    /// search, settings), which goes into <see cref="CoreView"/>. The start screens are where the
-    /// app start and the app's presentation hints lead once the navigation back stack is cleared
-    /// (sign-in, the welcome screens, upgrade, forced update); each of them, and CoreView when
-    /// one of them is in front, starts a new task, so Back cannot return to the screens before.
+    /// search, settings), which goes into <see cref="CoreView"/>. The navigation service turns the
+    /// app's presentation hints into navigation: sign-out (AuthorizationChanged) to sign-in,
+    /// sign-in, upgrade and welcome (Authorized, UpgradeComplete, WelcomeWizardCompleted) to the
+    /// user's first screen after clearing its back stack, a deletion (EntityDeleted) to closing
+    /// the screen. So the start screens (sign-in, the welcome screens, upgrade, forced update),
+    /// and CoreView when one of them is in front, start a new task: Back cannot return to the
+    /// screens before.
     /// </summary>
     public class CalvezaViewPresenter : MvxAndroidViewPresenter
     {

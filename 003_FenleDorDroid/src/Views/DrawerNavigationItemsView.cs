@@ -145,7 +145,7 @@ namespace FenleDor.Droid.Views
             // leaving the old selection.
             if (matchingIndex == -1)
             {
-                throw new NotSupportedException("View model type '{0}' not found in drawer navigation items.".FormatWith(viewModelType.FullName));
+                throw new NotSupportedException("View model type '{0}' not found in drawer navigation items.".WithArgs(viewModelType.FullName));
             }
 
             this.SelectedIndex = matchingIndex;

@@ -54,7 +54,9 @@ namespace FenleDor.Tests.Jobs
         {
             MvxSingleton.ClearAllSingletons();
 
+            // The app's personal folder is $HOME/Documents here, and unset when that is missing.
             Folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "fenledor-" + Guid.NewGuid().ToString("N"))).FullName;
+            Directory.CreateDirectory(Path.Combine(Folder, "Documents"));
             Environment.SetEnvironmentVariable("HOME", Folder);
 
             ResourceLoader.ResourceDirectory = Path.Combine(AppContext.BaseDirectory, "Resources");
@@ -125,7 +127,7 @@ namespace FenleDor.Tests.Jobs
 
         /// <summary>
         /// Fills in the sign-in screen in front and taps its sign-in button; returns its view model
-        /// once a screen has been started or an error is shown.
+        /// once the next screen is in front or an error is shown.
         /// </summary>
         public SignInViewModel SignIn(string email, string password)
         {
@@ -136,8 +138,7 @@ namespace FenleDor.Tests.Jobs
             signIn.CalvezaPassword = password;
             signIn.CalvezaSignInCommand.Execute(null);
 
-            Assert.True(SpinWait.SpinUntil(() => StartedActivities.Count > started || signIn.ErrorMessage != null, TimeSpan.FromSeconds(30)));
-            RunStartedActivities();
+            Until(() => StartedActivities.Count > started || signIn.ErrorMessage != null);
             return signIn;
         }
 
@@ -149,6 +150,16 @@ namespace FenleDor.Tests.Jobs
             await Navigation.Navigate<TViewModel>(parameter);
             RunStartedActivities();
             return (TViewModel)Shown;
+        }
+
+        /// <summary>
+        /// Waits for what the app does in the background (commands are async void), then runs the
+        /// activities it started.
+        /// </summary>
+        public void Until(Func<bool> condition)
+        {
+            Assert.True(SpinWait.SpinUntil(condition, TimeSpan.FromSeconds(30)));
+            RunStartedActivities();
         }
 
         public void RunStartedActivities()

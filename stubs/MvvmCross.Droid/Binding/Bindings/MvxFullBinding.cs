@@ -69,7 +69,7 @@ namespace MvvmCross.Binding.Bindings
                     _sourceSubscriptions.Add(notifying.WeakSubscribe(SourceOnPropertyChanged));
                 }
 
-                current = current == null ? null : MvxReflection.FindProperty(current.GetType(), name)?.GetValue(current);
+                current = current == null ? null : MvxReflection.FindProperty(current.GetType(), name)?.GetMethod?.Invoke(current, null);
                 if (current == null) break;
             }
         }
@@ -91,7 +91,7 @@ namespace MvvmCross.Binding.Bindings
             holder = _dataContext;
             foreach (var name in _path.Take(_path.Length - 1))
             {
-                holder = holder == null ? null : MvxReflection.FindProperty(holder.GetType(), name)?.GetValue(holder);
+                holder = holder == null ? null : MvxReflection.FindProperty(holder.GetType(), name)?.GetMethod?.Invoke(holder, null);
             }
 
             return holder != null;
@@ -103,8 +103,9 @@ namespace MvvmCross.Binding.Bindings
             if (_path.Length == 0) return true;
 
             var property = TryGetLastHolder(out var holder) ? MvxReflection.FindProperty(holder.GetType(), _path[_path.Length - 1]) : null;
-            value = property?.GetValue(holder);
-            return property != null;
+            // A write-only property is left alone, as MvvmCross does.
+            value = property?.GetMethod?.Invoke(holder, null);
+            return property?.GetMethod != null;
         }
 
         private void UpdateTarget()
