@@ -115,10 +115,11 @@ namespace FenleDor.Tests.Jobs
         }
 
         /// <summary>
-        /// Taps a button of the dialog in front.
+        /// Waits for a dialog with the button in front (not a progress dialog) and taps the button.
         /// </summary>
         public void Answer(DialogAction action)
         {
+            Until(() => ShownDialog?.GetActionButton(action) != null);
             ShownDialog.GetActionButton(action).PerformClick();
             RunStartedActivities();
         }
@@ -153,13 +154,16 @@ namespace FenleDor.Tests.Jobs
         }
 
         /// <summary>
-        /// Waits for what the app does in the background (commands are async void), then runs the
-        /// activities it started.
+        /// Runs the activities that the app starts until the condition holds: the app's commands
+        /// work in the background (they are async void).
         /// </summary>
         public void Until(Func<bool> condition)
         {
-            Assert.True(SpinWait.SpinUntil(condition, TimeSpan.FromSeconds(30)));
-            RunStartedActivities();
+            Assert.True(SpinWait.SpinUntil(() =>
+            {
+                RunStartedActivities();
+                return condition();
+            }, TimeSpan.FromSeconds(30)));
         }
 
         public void RunStartedActivities()

@@ -19,7 +19,7 @@ namespace FenleDor.Tests.Jobs
             using (var host = new JobHost())
             {
                 Assert.IsType<SignInViewModel>(host.Shown);
-                var e = host.SignIn("tomas@example.org", "battery staple").ErrorMessage; System.IO.File.WriteAllText("/tmp/jobs-first-half.rln4/dbg.txt", "ERR " + e + " started: " + string.Join(",", host.StartedActivities.Select(i => i.Component?.Type?.Name + " " + i.Action + " " + i.Data)) + " shown " + host.Shown + " top " + host.Top);
+                host.SignIn("tomas@example.org", "battery staple");
                 Assert.IsType<DashboardViewModel>(host.Shown);
 
                 host.Application.StartActivity(new Intent(host.Application, typeof(LauncherView)).AddFlags(ActivityFlags.NewTask));
@@ -39,11 +39,7 @@ namespace FenleDor.Tests.Jobs
                 Assert.Equal("E-mail address or password is incorrect.", host.SignIn("amira@harbourside.example", "correct horses").ErrorMessage);
 
                 ((SignInViewModel)host.Shown).GoogleSignInCommand.Execute(null);
-                System.IO.File.WriteAllText("/tmp/jobs-first-half.rln4/dbg.txt", "can " + ((SignInViewModel)host.Shown).GoogleSignInCommand.CanExecute(null) + " err " + ((SignInViewModel)host.Shown).ErrorMessage + string.Join(",", host.StartedActivities.Select(i => i.Component?.Type?.Name + " " + i.Action + " " + i.Data)));
-                var expected = CalvezaConfig.Current.GetOAuthStartUri(AuthenticationProvider.Google);
-                var last = host.StartedActivities.Last();
-                var data = last.Data;
-                Assert.Equal(expected, data.ToString());
+                Assert.Equal(CalvezaConfig.Current.GetOAuthStartUri(AuthenticationProvider.Google), host.StartedActivities.Last().Data.ToString());
 
                 // The provider's page redirects back to the app with a code.
                 await host.NavigateAsync<SignInViewModel>(SignInViewModel.NavObject.ForOAuthResult(new OAuthWebFlowResult("oauth-code-amira")));
