@@ -20,6 +20,7 @@ using Newtonsoft.Json.Serialization;
 using FenleDor.Data.Serialization;
 using FenleDor.Utility;
 using FenleDor.Services;
+using FenleDor.Resources;
 
 namespace FenleDor.UI
 {
@@ -69,6 +70,7 @@ namespace FenleDor.UI
             Mvx.IoCProvider.RegisterType<IUserService, UserService>();
             Mvx.IoCProvider.LazyConstructAndRegisterSingleton<IAgendaScheduler, AgendaScheduler>();
             Mvx.IoCProvider.RegisterType<ICatalog, Catalog>();
+            Mvx.IoCProvider.RegisterType<ISchoolResource, SchoolResource>();
             // Only AcademicYear and Class have input caches; resolving the interface for another
             // type fails.
             Mvx.IoCProvider.LazyConstructAndRegisterSingleton<IInputCacheService<AcademicYear>, InputCacheService<AcademicYear>>();

@@ -11,7 +11,9 @@ namespace FenleDor.UI
 {
     /// <summary>
     /// Picks the first screen: the forced update once the app version may no longer run, the
-    /// data upgrade after an app update, sign-in without a user, else the user's first screen.
+    /// data upgrade after an app update, sign-in without a user, else the user's first screen; a
+    /// search from outside the app (a <see cref="SearchQueryHint"/>) shows its results in place
+    /// of the dashboard.
     /// </summary>
     public class CalvezaAppStart : MvxAppStart
     {
@@ -31,7 +33,14 @@ namespace FenleDor.UI
 
         protected override Task NavigateToFirstViewModel(object hint = null)
         {
-            return _navigationService.Navigate(GetFirstViewType());
+            var firstViewType = GetFirstViewType();
+
+            if (firstViewType == typeof(DashboardViewModel) && hint is SearchQueryHint { Mode: AppStartMode.Search } search)
+            {
+                return _navigationService.Navigate(typeof(SearchViewModel), search.QueryText);
+            }
+
+            return _navigationService.Navigate(firstViewType);
         }
 
         private Type GetFirstViewType()

@@ -29,7 +29,7 @@ namespace FenleDor.Configuration
 
         public virtual string WebAppUri => ApiBaseUri;
 
-        public virtual string AppVersionName => typeof(CalvezaConfig).Assembly.GetName().Version.ToString(3);
+        public virtual string AppVersionName => "5.0.9";
 
         public virtual string SignUpUri => WebAppUri + "sign-up";
         public virtual string PasswordResetUri => WebAppUri + "password/reset";

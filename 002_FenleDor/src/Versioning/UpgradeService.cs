@@ -9,8 +9,9 @@ using FenleDor.Data;
 namespace FenleDor.Versioning
 {
     /// <summary>
-    /// Compares the app version with the one stored by the last run and runs the upgrades of this
-    /// assembly (concrete <see cref="IUpgrade"/> types) that lie between them, oldest first.
+    /// Compares the app version with the one stored by the last run and runs the upgrades (concrete
+    /// <see cref="IUpgrade"/> types of the loaded FenleDor assemblies, the platform's included)
+    /// whose ToVersion lies after the stored version and no later than the app's, oldest first.
     /// </summary>
     public class UpgradeService : IUpgradeService
     {
@@ -37,10 +38,12 @@ namespace FenleDor.Versioning
 
         public async Task DoUpgradeAsync()
         {
-            var upgrades = typeof(UpgradeService).GetTypeInfo().Assembly.DefinedTypes
+            var upgrades = AppDomain.CurrentDomain.GetAssemblies()
+                .Where(x => x.GetName().Name.StartsWith("FenleDor", StringComparison.Ordinal))
+                .SelectMany(x => x.DefinedTypes)
                 .Where(x => typeof(IUpgrade).GetTypeInfo().IsAssignableFrom(x) && !x.IsAbstract && !x.IsInterface)
                 .Select(x => (IUpgrade)Activator.CreateInstance(x.AsType()))
-                .Where(x => PreviousAppVersion == null || (x.FromVersion >= PreviousAppVersion && x.ToVersion <= CurrentAppVersion))
+                .Where(x => PreviousAppVersion == null || (x.ToVersion > PreviousAppVersion && x.ToVersion <= CurrentAppVersion))
                 .OrderBy(x => x.FromVersion);
 
             foreach (var upgrade in upgrades)

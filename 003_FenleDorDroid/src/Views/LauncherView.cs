@@ -1,18 +1,21 @@
 using Android.App;
+using Android.Content;
 using Android.OS;
 using AndroidX.AppCompat.App;
 using MvvmCross;
 using MvvmCross.ViewModels;
 using FenleDor.Droid.Platform;
+using FenleDor.UI;
 
 namespace FenleDor.Droid.Views
 {
     /// <summary>
     /// The launcher's entry: sets up MvvmCross, lets the app start navigate to the first screen
-    /// (forced update, upgrade, sign-in, welcome or dashboard) and closes, so Back never returns
-    /// here.
+    /// (forced update, upgrade, sign-in, welcome or dashboard, or the results of a search from
+    /// outside the app) and closes, so Back never returns here.
     /// </summary>
     [Activity(Label = "FenleDor", MainLauncher = true)]
+    [IntentFilter(new[] { Intent.ActionSearch }, Categories = new[] { Intent.CategoryDefault })]
     public class LauncherView : AppCompatActivity
     {
         protected override void OnCreate(Bundle savedInstanceState)
@@ -21,7 +24,9 @@ namespace FenleDor.Droid.Views
 
             DroidBackgroundTaskHelper.EnsureInitialized(ApplicationContext);
 
-            Mvx.IoCProvider.Resolve<IMvxAppStart>().Start();
+            var hint = Intent.Action == Intent.ActionSearch ? new SearchQueryHint(AppStartMode.Search, Intent.GetStringExtra(SearchManager.Query)) : null;
+
+            Mvx.IoCProvider.Resolve<IMvxAppStart>().Start(hint);
 
             Finish();
         }

@@ -1,4 +1,8 @@
 using System;
+using System.Linq;
+using System.Threading;
+using FenleDor.Data;
+using FenleDor.UI;
 using FenleDor.UI.ViewModels;
 using FenleDor.UI.ViewModels.Schools;
 using FenleDor.UI.ViewModels.Wizards;
@@ -58,6 +62,34 @@ namespace FenleDor.Tests.UI
                 host.Storage.AddOrUpdateSetting("FORCE_UPDATE_APP_VERSION", JObject.FromObject(new { minimum_version = "99.0", deadline = DateTime.Today }));
 
                 Assert.Equal(typeof(ForceUpdateViewModel), Start(host));
+            }
+        }
+
+        [Fact]
+        public async Task ASearchFromOutsideTheAppShowsItsResultsToASetUpUserOnly()
+        {
+            var hint = new SearchQueryHint(AppStartMode.Search, "Maths");
+
+            using (var host = new UiHost())
+            {
+                await host.SignedInUserAsync(null);
+                Mvx.IoCProvider.Resolve<IMvxAppStart>().Start(hint);
+
+                Assert.Equal(typeof(WelcomeWizardViewModel), host.ShownType);
+            }
+
+            using (var host = new UiHost(buildViewModels: true))
+            {
+                User.Current = await host.SignedInUserAsync(DateTime.UtcNow);
+                var subject = new Subject { Name = "Maths", Color = "green" };
+                await Mvx.IoCProvider.Resolve<ISubjectRepository>().AddOrUpdateAsync(subject);
+                await Mvx.IoCProvider.Resolve<IExamRepository>().AddOrUpdateAsync(new Exam { Module = "Mock", Date = DateTime.Today.AddDays(1), Duration = 60, SubjectGuid = subject.Guid });
+
+                Mvx.IoCProvider.Resolve<IMvxAppStart>().Start(hint);
+
+                var search = Assert.IsType<SearchViewModel>(((MvxViewModelInstanceRequest)host.Shown.Last()).ViewModelInstance);
+                Assert.True(SpinWait.SpinUntil(() => search.Items.Count == 1, TimeSpan.FromSeconds(10)));
+                Assert.Equal("Maths", search.QueryText);
             }
         }
     }

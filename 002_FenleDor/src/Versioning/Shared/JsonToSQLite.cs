@@ -119,6 +119,10 @@ namespace FenleDor.Versioning.Shared
 
             var connection = store.GetConnection();
 
+            // The app's Classes table lacks columns of the V4 row shape (Created, Days, RotationWeek,
+            // ...); CreateTable adds them to the existing table.
+            connection.GetConnection().CreateTable<V4Class>();
+
             // The lock spans both the existence check and the inserts. Without it, rows written in
             // between could be inserted a second time under the same Guid.
             using (connection.Lock())

@@ -344,9 +344,9 @@ namespace FenleDor.Droid.Fragments.Dialogs
                 this._selectedSchedule = selectedSchedule;
                 this._years = years;
 
-                // Builds a plural format such as "{0:<plural>;<single>}" for PluralFormatProvider,
-                // with the plural form first and the singular form second.
-                this._termsFormat = "{0:" + dialog._context.GetString(Resource.String.plural_fmt_term) + ";" + dialog._context.GetString(Resource.String.plural_fmt_term_single) + "}";
+                // Builds a plural format such as "{0:<single>;<plural>}" for PluralFormatProvider,
+                // with the singular form first and the plural form second.
+                this._termsFormat = "{0:" + dialog._context.GetString(Resource.String.plural_fmt_term_single) + ";" + dialog._context.GetString(Resource.String.plural_fmt_term) + "}";
             }
             #endregion
 

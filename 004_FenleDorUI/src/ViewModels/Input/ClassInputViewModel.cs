@@ -562,10 +562,11 @@ namespace FenleDor.UI.ViewModels.Input
 
         private void SetInputItemDefaults()
         {
-            if (this.InputItem == null || this.User == null) return;
+            // Only a one-off class reads the user's settings; the user may still be loading.
+            if (this.InputItem == null || (this.User == null && this.InputClassType == ClassType.OneOff)) return;
 
             var isNew = this.IsNew;
-            var settings = this.User.Settings;
+            var settings = this.User?.Settings;
             
             if (this.InputClassType == ClassType.OneOff)
             {

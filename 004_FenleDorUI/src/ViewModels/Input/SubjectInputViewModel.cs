@@ -120,6 +120,11 @@ namespace FenleDor.UI.ViewModels.Input
 		}
 
 	    /// <summary>
+	    /// Navigation calls every Init; this one does nothing, so only the one below loads the item.
+	    /// </summary>
+	    public override void Init(InputViewModel<Subject>.NavObject navObject) { }
+
+	    /// <summary>
 	    /// Init is async void, so the caller does not wait for it; IsLoaded turns true only after
 	    /// the item, delete flag and colour are all in place.
 	    /// </summary>

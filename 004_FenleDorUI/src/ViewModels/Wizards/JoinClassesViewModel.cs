@@ -428,7 +428,7 @@ namespace FenleDor.UI.ViewModels.Wizards
 
                 // The wizard only moves on once the join succeeds. On failure it stays on step 3
                 // with Step4HasErrored set.
-                ChangeStep(1);
+                ChangeStep(1, noInternalEvents: true);
             }
             catch (System.Exception)
             {

@@ -1,5 +1,6 @@
 // Stands in for Android.App.Activity (Mono.Android). The host drives the lifecycle through the Perform* calls, as
-// Android would; the activity keeps its content in its Window, and its menu, result and finishing state.
+// Android would; the activity keeps its content in its Window, and its menu, result and finishing state. Its OnCreate,
+// OnResume and OnDestroy tell the application's activity lifecycle callbacks.
 using System;
 using Android.Content;
 using Android.Content.PM;
@@ -91,9 +92,7 @@ namespace Android.App
             return outState;
         }
 
-        protected virtual void OnCreate(Bundle savedInstanceState)
-        {
-        }
+        protected virtual void OnCreate(Bundle savedInstanceState) => Application.DispatchActivityLifecycle(c => c.OnActivityCreated(this, savedInstanceState));
 
         protected virtual void OnPostCreate(Bundle savedInstanceState)
         {
@@ -107,9 +106,7 @@ namespace Android.App
         {
         }
 
-        protected virtual void OnResume()
-        {
-        }
+        protected virtual void OnResume() => Application.DispatchActivityLifecycle(c => c.OnActivityResumed(this));
 
         protected virtual void OnPause()
         {
@@ -119,9 +116,7 @@ namespace Android.App
         {
         }
 
-        protected virtual void OnDestroy()
-        {
-        }
+        protected virtual void OnDestroy() => Application.DispatchActivityLifecycle(c => c.OnActivityDestroyed(this));
 
         protected virtual void OnNewIntent(Intent intent)
         {

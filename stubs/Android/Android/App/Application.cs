@@ -1,7 +1,10 @@
 // Stands in for Android.App.Application (Mono.Android): the app object; Application.Context is the one created last
-// (a plain one when the host has made none).
+// (a plain one when the host has made none). Its activity lifecycle callbacks hear of each activity's create, resume
+// and destroy.
 using System;
+using System.Collections.Generic;
 using Android.Content;
+using Android.OS;
 using Android.Runtime;
 
 namespace Android.App
@@ -9,6 +12,7 @@ namespace Android.App
     public class Application : ContextWrapper
     {
         static Application _current;
+        readonly List<IActivityLifecycleCallbacks> _callbacks = new List<IActivityLifecycleCallbacks>();
 
         public Application()
         {
@@ -24,6 +28,23 @@ namespace Android.App
 
         public virtual void OnCreate()
         {
+        }
+
+        public void RegisterActivityLifecycleCallbacks(IActivityLifecycleCallbacks callback) => _callbacks.Add(callback);
+
+        internal void DispatchActivityLifecycle(Action<IActivityLifecycleCallbacks> call)
+        {
+            foreach (var callback in _callbacks.ToArray())
+                call(callback);
+        }
+
+        public interface IActivityLifecycleCallbacks : IJavaObject
+        {
+            void OnActivityCreated(Activity activity, Bundle savedInstanceState);
+
+            void OnActivityResumed(Activity activity);
+
+            void OnActivityDestroyed(Activity activity);
         }
     }
 }

@@ -11,6 +11,8 @@ namespace Android.Content
         public const string ActionSend = "android.intent.action.SEND";
         public const string ActionChooser = "android.intent.action.CHOOSER";
         public const string ActionBootCompleted = "android.intent.action.BOOT_COMPLETED";
+        public const string ActionSearch = "android.intent.action.SEARCH";
+        public const string CategoryDefault = "android.intent.category.DEFAULT";
         public const string ExtraEmail = "android.intent.extra.EMAIL";
         public const string ExtraSubject = "android.intent.extra.SUBJECT";
         public const string ExtraText = "android.intent.extra.TEXT";

@@ -1,4 +1,5 @@
-// Stands in for Android.Views.View (Mono.Android): keeps the state the code sets and reads back; nothing is drawn.
+// Stands in for Android.Views.View (Mono.Android): keeps the state the code sets and reads back; nothing is drawn. A
+// view is attached to a window (OnAttachedToWindow) when its tree is put into a window's decor view.
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -255,15 +256,35 @@ namespace Android.Views
 
         protected virtual void OnDetachedFromWindow() => ViewDetachedFromWindow?.Invoke(this, EventArgs.Empty);
 
+        /// <summary>True while the view is in a window's view tree.</summary>
+        public bool IsAttachedToWindow { get; private set; }
+
         internal void Attach(IViewParent parent)
         {
             Parent = parent;
-            OnAttachedToWindow();
+            if ((parent as View)?.IsAttachedToWindow == true)
+                DispatchAttachedToWindow();
         }
 
         internal void Detach()
         {
             Parent = null;
+            DispatchDetachedFromWindow();
+        }
+
+        internal virtual void DispatchAttachedToWindow()
+        {
+            if (IsAttachedToWindow)
+                return;
+            IsAttachedToWindow = true;
+            OnAttachedToWindow();
+        }
+
+        internal virtual void DispatchDetachedFromWindow()
+        {
+            if (!IsAttachedToWindow)
+                return;
+            IsAttachedToWindow = false;
             OnDetachedFromWindow();
         }
 

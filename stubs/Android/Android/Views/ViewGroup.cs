@@ -51,6 +51,20 @@ namespace Android.Views
             child.Attach(this);
         }
 
+        internal override void DispatchAttachedToWindow()
+        {
+            base.DispatchAttachedToWindow();
+            foreach (var child in _children.ToArray())
+                child.DispatchAttachedToWindow();
+        }
+
+        internal override void DispatchDetachedFromWindow()
+        {
+            foreach (var child in _children.ToArray())
+                child.DispatchDetachedFromWindow();
+            base.DispatchDetachedFromWindow();
+        }
+
         public virtual void RemoveView(View view)
         {
             if (_children.Remove(view))

@@ -2,13 +2,15 @@
 using System.Collections.Generic;
 using System.Linq;
 using Android.App;
+using Android.OS;
 
 namespace MvvmCross.Platforms.Android
 {
     /// <summary>
-    /// Told by the Mvx activities of their lifecycle; knows the live activities and the top one.
+    /// Told of every activity's lifecycle through the application's activity lifecycle callbacks;
+    /// knows the live activities and the top one.
     /// </summary>
-    public class MvxAndroidLifetimeMonitor : IMvxAndroidCurrentTopActivity
+    public class MvxAndroidLifetimeMonitor : Java.Lang.Object, IMvxAndroidCurrentTopActivity, Application.IActivityLifecycleCallbacks
     {
         private readonly List<Activity> _activities = new List<Activity>();
 
@@ -19,11 +21,11 @@ namespace MvvmCross.Platforms.Android
         /// </summary>
         public IReadOnlyList<Activity> Activities => _activities.ToArray();
 
-        public void OnCreate(Activity activity) => MoveToTop(activity);
+        public void OnActivityCreated(Activity activity, Bundle savedInstanceState) => MoveToTop(activity);
 
-        public void OnResume(Activity activity) => MoveToTop(activity);
+        public void OnActivityResumed(Activity activity) => MoveToTop(activity);
 
-        public void OnDestroy(Activity activity) => _activities.Remove(activity);
+        public void OnActivityDestroyed(Activity activity) => _activities.Remove(activity);
 
         private void MoveToTop(Activity activity)
         {

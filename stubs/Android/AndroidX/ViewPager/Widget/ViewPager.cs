@@ -1,6 +1,7 @@
 // Stands in for AndroidX.ViewPager.Widget.ViewPager (Xamarin.AndroidX.ViewPager): shows its adapter's pages; the
 // pages around the current one (OffscreenPageLimit on each side) are instantiated into it, the others destroyed,
-// whenever the adapter, the data or the current item changes.
+// once it is attached to a window (as Android builds them on the first layout) and then whenever the adapter, the
+// data or the current item changes.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -105,9 +106,15 @@ namespace AndroidX.ViewPager.Widget
             _items.Clear();
         }
 
+        protected override void OnAttachedToWindow()
+        {
+            base.OnAttachedToWindow();
+            Populate();
+        }
+
         void Populate()
         {
-            if (_adapter == null)
+            if (_adapter == null || !IsAttachedToWindow)
                 return;
             int first = Math.Max(0, _currentItem - _offscreenPageLimit), last = Math.Min(_adapter.Count - 1, _currentItem + _offscreenPageLimit);
             foreach (var pair in _items.Where(p => p.Key < first || p.Key > last).ToList())

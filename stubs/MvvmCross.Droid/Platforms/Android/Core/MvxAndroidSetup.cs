@@ -22,10 +22,11 @@ namespace MvvmCross.Platforms.Android.Core
     /// Starts MvvmCross for the app in two steps, as MvxAndroidSetupSingleton.EnsureInitialized
     /// runs them. InitializePrimary: the container, the main-thread dispatcher, logging
     /// (ILoggerFactory from CreateLogFactory, ILogger&lt;T&gt;) and the activity lifetime monitor
-    /// (IMvxAndroidCurrentTopActivity), then InitializeFirstChance. InitializeSecondary: the
-    /// navigation serializer, view model loader, messenger, views container (request translator
-    /// and loader), the presenter from CreateViewPresenter, the view dispatcher, the navigation
-    /// service, the binding registries (then FillTargetFactories and FillValueConverters), then the
+    /// (IMvxAndroidCurrentTopActivity, fed by the application's activity lifecycle callbacks), then
+    /// InitializeFirstChance. InitializeSecondary: the navigation serializer, view model loader,
+    /// messenger, views container (request translator and loader), the presenter from
+    /// CreateViewPresenter, the view dispatcher, the navigation service, the binding registries
+    /// (then FillTargetFactories and FillValueConverters), then the
     /// app from CreateApp and its Initialize, then InitializeLastChance. The app start is not run
     /// here: the launcher activity runs it.
     /// </summary>
@@ -48,6 +49,7 @@ namespace MvvmCross.Platforms.Android.Core
             var lifetimeMonitor = new MvxAndroidLifetimeMonitor();
             iocProvider.RegisterSingleton(lifetimeMonitor);
             iocProvider.RegisterSingleton<IMvxAndroidCurrentTopActivity>(lifetimeMonitor);
+            ((global::Android.App.Application)ApplicationContext.ApplicationContext).RegisterActivityLifecycleCallbacks(lifetimeMonitor);
 
             InitializeFirstChance(iocProvider);
         }

@@ -60,7 +60,6 @@ namespace MvvmCross.Platforms.Android.Views
         {
             MvxAndroidSetupSingleton.EnsureSingletonAvailable(ApplicationContext).EnsureInitialized();
             base.OnCreate(bundle);
-            Mvx.IoCProvider.Resolve<MvxAndroidLifetimeMonitor>().OnCreate(this);
 
             if (ViewModel == null)
             {
@@ -74,7 +73,6 @@ namespace MvvmCross.Platforms.Android.Views
         protected override void OnResume()
         {
             base.OnResume();
-            Mvx.IoCProvider.Resolve<MvxAndroidLifetimeMonitor>().OnResume(this);
             ViewModel?.ViewAppeared();
         }
 
@@ -86,7 +84,6 @@ namespace MvvmCross.Platforms.Android.Views
 
         protected override void OnDestroy()
         {
-            Mvx.IoCProvider.Resolve<MvxAndroidLifetimeMonitor>().OnDestroy(this);
             _state.Destroyed(IsFinishing);
             base.OnDestroy();
         }
