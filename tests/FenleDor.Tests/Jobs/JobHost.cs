@@ -9,34 +9,33 @@ using Android.Content;
 using Android.Content.PM;
 using Android.Content.Res;
 using Android.Runtime;
-using Android.Views;
-using Android.Widget;
 using AndroidX.Fragment.App;
 using FenleDor.Configuration;
+using FenleDor.Data;
 using FenleDor.Droid;
 using FenleDor.Droid.Views;
+using FenleDor.Net;
+using FenleDor.Sync;
 using FenleDor.Tests.Services;
 using FenleDor.UI;
 using FenleDor.UI.ViewModels;
-using GarlaTix.MaterialDialogs;
 using MvvmCross;
 using MvvmCross.Base;
 using MvvmCross.ViewModels;
 using MvvmCross.Views;
 using SQLite;
 using Xunit;
-using Task = System.Threading.Tasks.Task;
 
 namespace FenleDor.Tests.Jobs
 {
     /// <summary>
-    /// The app started as Android starts it, on a fresh device, against its own API stand-in (so
-    /// no test sees another's server data): its home folder (files and the
-    /// SQLite database) is a new temporary folder, its preferences and the alarms and
-    /// notifications of the device are empty, no dialog shows, and its resources are 003's. Creates the
-    /// application, starts the launcher activity and then runs each activity the app starts
-    /// (create, start, resume; ClearTask closes the others, ClearTop those above the newest of its
-    /// type, and a single-top one in front takes the intent). Tests that use it go in [Collection(JobHost.Collection)].
+    /// The app started as Android starts it, on a fresh device with its own API stand-in (so no
+    /// test sees another's server data): the home folder (files and the SQLite database) is a new
+    /// temporary folder, the preferences, alarms, notifications and dialogs of the device are
+    /// empty, and the resources are 003's. Creates the application, starts the launcher activity
+    /// and then runs each activity that the app starts (create, start, resume; ClearTask closes
+    /// the others, ClearTop those above the newest of its type, and a single-top one in front
+    /// takes the intent). Tests that use it go in [Collection(JobHost.Collection)].
     /// </summary>
     public sealed class JobHost : IDisposable
     {
@@ -48,6 +47,7 @@ namespace FenleDor.Tests.Jobs
         private readonly string _home = Environment.GetEnvironmentVariable("HOME");
         private readonly string _apiBaseUri = Environment.GetEnvironmentVariable(CalvezaConfig.ApiBaseUriVariable);
         private readonly ApiServerFixture _api = new ApiServerFixture();
+        private readonly string _folder;
         private int _handledIntents;
 
         public JobHost()
@@ -55,9 +55,9 @@ namespace FenleDor.Tests.Jobs
             MvxSingleton.ClearAllSingletons();
 
             // The app's personal folder is $HOME/Documents here, and unset when that is missing.
-            Folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "fenledor-" + Guid.NewGuid().ToString("N"))).FullName;
-            Directory.CreateDirectory(Path.Combine(Folder, "Documents"));
-            Environment.SetEnvironmentVariable("HOME", Folder);
+            _folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "fenledor-" + Guid.NewGuid().ToString("N"))).FullName;
+            Directory.CreateDirectory(Path.Combine(_folder, "Documents"));
+            Environment.SetEnvironmentVariable("HOME", _folder);
 
             ResourceLoader.ResourceDirectory = Path.Combine(AppContext.BaseDirectory, "Resources");
             ResourceLoader.ResourceType = typeof(Resource);
@@ -80,8 +80,6 @@ namespace FenleDor.Tests.Jobs
             RunStartedActivities();
         }
 
-        public string Folder { get; }
-
         public Application Application { get; }
 
         public Activity Top => _activities.LastOrDefault();
@@ -98,35 +96,6 @@ namespace FenleDor.Tests.Jobs
         public List<Intent> StartedActivities => Context.StartedActivities;
 
         /// <summary>
-        /// The dialog in front, as DroidDialogService shows them.
-        /// </summary>
-        public MaterialDialog ShownDialog => Dialog.Shown.OfType<MaterialDialog>().LastOrDefault();
-
-        /// <summary>
-        /// The title, message and button texts of the dialog in front.
-        /// </summary>
-        public string ShownDialogText
-        {
-            get
-            {
-                var view = (ViewGroup)ShownDialog.View;
-                return string.Join("\n", Enumerable.Range(0, view.ChildCount).Select(view.GetChildAt).OfType<TextView>().Select(t => t.Text));
-            }
-        }
-
-        /// <summary>
-        /// Waits for a dialog with the button in front (not a progress dialog) and taps the button.
-        /// </summary>
-        public void Answer(DialogAction action)
-        {
-            Until(() => ShownDialog?.GetActionButton(action) != null);
-            ShownDialog.GetActionButton(action).PerformClick();
-            RunStartedActivities();
-        }
-
-        public INavigationService Navigation => Mvx.IoCProvider.Resolve<INavigationService>();
-
-        /// <summary>
         /// Fills in the sign-in screen in front and taps its sign-in button; returns its view model
         /// once the next screen is in front or an error is shown.
         /// </summary>
@@ -140,6 +109,7 @@ namespace FenleDor.Tests.Jobs
             signIn.CalvezaSignInCommand.Execute(null);
 
             Until(() => StartedActivities.Count > started || signIn.ErrorMessage != null);
+            WaitForSync();
             return signIn;
         }
 
@@ -148,7 +118,7 @@ namespace FenleDor.Tests.Jobs
         /// </summary>
         public async System.Threading.Tasks.Task<TViewModel> NavigateAsync<TViewModel>(object parameter = null) where TViewModel : IMvxViewModel
         {
-            await Navigation.Navigate<TViewModel>(parameter);
+            await Mvx.IoCProvider.Resolve<INavigationService>().Navigate<TViewModel>(parameter);
             RunStartedActivities();
             return (TViewModel)Shown;
         }
@@ -166,16 +136,34 @@ namespace FenleDor.Tests.Jobs
             }, TimeSpan.FromSeconds(30)));
         }
 
+        /// <summary>
+        /// Waits until the syncs that the app starts in the background (after signing in, after
+        /// each save) are over, so that their results do not land while the test reads a screen.
+        /// </summary>
+        public void WaitForSync()
+        {
+            var sync = Mvx.IoCProvider.Resolve<ISyncService>();
+
+            for (var quietSince = DateTime.UtcNow; DateTime.UtcNow - quietSince < TimeSpan.FromMilliseconds(200); Thread.Sleep(10))
+            {
+                if (sync.Status != SyncStatus.Idle) quietSince = DateTime.UtcNow;
+            }
+        }
+
+        /// <summary>
+        /// Launches the activities that the app started since; after each, those that finished
+        /// close and the one then in front resumes. A screen that finishes stays in front, marked
+        /// finishing, until the app starts another.
+        /// </summary>
         public void RunStartedActivities()
         {
             while (_handledIntents < StartedActivities.Count)
             {
                 Launch(StartedActivities[_handledIntents++]);
 
-                foreach (var finished in _activities.Where(a => a.IsFinishing).ToList())
-                {
-                    Close(finished);
-                }
+                var top = Top;
+                _activities.Where(a => a.IsFinishing).ToList().ForEach(Close);
+                if (Top != top) Top?.PerformResume();
             }
         }
 
@@ -221,13 +209,26 @@ namespace FenleDor.Tests.Jobs
 
         public void Dispose()
         {
+            // Signs the device out and lets a sync still running end: the next test's device
+            // shares the API address and the preferences, and must not get this one's data.
+            Mvx.IoCProvider.Resolve<IStorageProvider>().RemoveSetting(HttpApiClient.AccessTokenSettingKey);
+            WaitForSync();
+
             _activities.ToList().ForEach(Close);
             MvxSingleton.ClearAllSingletons();
             SQLiteAsyncConnection.ResetPool();
             Environment.SetEnvironmentVariable("HOME", _home);
             Environment.SetEnvironmentVariable(CalvezaConfig.ApiBaseUriVariable, _apiBaseUri);
             _api.Dispose();
-            Directory.Delete(Folder, true);
+            try
+            {
+                Directory.Delete(_folder, true);
+            }
+            catch (IOException)
+            {
+                // A sync or save still running in the background wrote after the test; the
+                // temporary folder stays.
+            }
         }
     }
 }

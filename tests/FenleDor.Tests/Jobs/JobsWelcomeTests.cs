@@ -4,7 +4,6 @@ using FenleDor.Data;
 using FenleDor.UI.ViewModels;
 using FenleDor.UI.ViewModels.Schools;
 using FenleDor.UI.ViewModels.Wizards;
-using GarlaTix.MaterialDialogs;
 using MvvmCross;
 using Xunit;
 using Task = System.Threading.Tasks.Task;
@@ -24,13 +23,14 @@ namespace FenleDor.Tests.Jobs
 
                 welcome.Settings.DefaultDuration = 0;
                 welcome.DoneCommand.Execute(null);
-                Assert.Contains("Something you've entered is not quite right", host.ShownDialogText);
-                host.Answer(DialogAction.Positive);
+                Assert.Contains("Something you've entered is not quite right", ShownDialog.Text);
+                ShownDialog.Press("OK");
 
                 welcome.Settings.DefaultDuration = 45;
                 welcome.Settings.DefaultStartTime = new TimeSpan(8, 15, 0);
                 welcome.DoneCommand.Execute(null);
-                host.Answer(DialogAction.Negative);
+                host.Until(() => ShownDialog.Text?.Contains("View Dashboard") == true);
+                ShownDialog.Press("View Dashboard");
 
                 host.Until(() => host.Shown is DashboardViewModel);
                 var settings = Mvx.IoCProvider.Resolve<IUserStore>().GetCurrentUser().Settings;

@@ -1,0 +1,68 @@
+using System;
+using System.Linq;
+using FenleDor.UI.ViewModels;
+using FenleDor.UI.ViewModels.Calendar;
+using Xunit;
+using Task = System.Threading.Tasks.Task;
+
+namespace FenleDor.Tests.Jobs
+{
+    [Collection(JobHost.Collection)]
+    public class JobsAgendaTests
+    {
+
+        [Fact]
+        public async Task Job06_TheDashboardShowsTodaysClassesAndWhatIsDueButNotWhatIsDoneOrPast()
+        {
+            using (var host = Timetable.SignedInHost())
+            {
+                var dashboard = await host.NavigateAsync<DashboardViewModel>();
+
+                host.Until(() => dashboard.Entries?.Any(e => e.Title == "Maths: Algebra") == true && dashboard.Exams?.Count > 0);
+                Assert.Equal(new[] { "Algebra sheet", "Sketchbook" }, dashboard.Tasks.Select(t => t.Title).OrderBy(t => t));
+                Assert.Equal("Algebra mock", dashboard.Exams.Single().Base.Module);
+            }
+        }
+
+        [Fact]
+        public async Task Job07_TheWeekCalendarShowsTheHolidayAndTheClassesOfEachRotationWeek()
+        {
+            using (var host = Timetable.SignedInHost())
+            {
+                var calendar = await host.NavigateAsync<CalendarWeekViewModel>(new CalendarViewModel.NavObject { Date = Timetable.HolidayStart });
+
+                foreach (var _ in new[] { 1, 2 })
+                {
+                    var week = calendar.SelectedWeek;
+                    // One day of each of the two weeks is in the holiday.
+                    host.Until(() => week.IsPopulated && week.Days.Count(d => d.Entries.Count > 0) == 6);
+                    var artWeek = week.CurrentRotationWeek == 2;
+
+                    Assert.All(week.Days, d => Assert.Equal(
+                        d.IsHoliday ? new string[0] : artWeek ? new[] { "Maths: Algebra", "Art" } : new[] { "Maths: Algebra" },
+                        d.Entries.Select(e => e.Title)));
+                    calendar.NextPeriodCommand.Execute(null);
+                }
+
+                Assert.Equal(new[] { Timetable.HolidayStart, Timetable.HolidayStart.AddDays(1) },
+                    calendar.Weeks.SelectMany(w => w.Days).Where(d => d.IsHoliday && d.HolidayName == "Half term").Select(d => d.Day).Distinct());
+            }
+        }
+
+        [Fact]
+        public async Task Job08_TheMonthCalendarShowsTheChosenDaysClassesAndTasks()
+        {
+            using (var host = Timetable.SignedInHost())
+            {
+                var calendar = await host.NavigateAsync<CalendarMonthViewModel>();
+                host.Until(() => calendar.SelectedMonth.IsPopulated);
+                var month = calendar.SelectedMonth;
+
+                calendar.ShowDayCommand.Execute(month.Days.First(d => d.Day == DateTime.Today.AddDays(3)));
+                host.Until(() => calendar.SelectedDayTasks?.Count == 1);
+                Assert.Equal("Sketchbook", calendar.SelectedDayTasks.Single().Title);
+                Assert.Contains(calendar.SelectedDay.Entries, e => e.Title == "Maths: Algebra");
+            }
+        }
+    }
+}

@@ -1,0 +1,113 @@
+using System;
+using System.Linq;
+using Android.Content;
+using Android.OS;
+using FenleDor.Data;
+using FenleDor.Data.Store;
+using FenleDor.Droid.Services;
+using FenleDor.Reminders;
+using FenleDor.Services;
+using FenleDor.Sync;
+using FenleDor.UI.ViewModels;
+using Firebase.Messaging;
+using MvvmCross;
+using Xunit;
+using Task = System.Threading.Tasks.Task;
+using DataTask = FenleDor.Data.Task;
+
+namespace FenleDor.Tests.Jobs
+{
+    [Collection(JobHost.Collection)]
+    public class JobsBackgroundTests
+    {
+        [Fact]
+        public async Task Job25_TheComingRemindersAreAlarmedAndEachAlarmPostsItsNotification()
+        {
+            using (var host = JobSteps.SignedIn())
+            {
+                await JobSteps.AddExamAndTasksAsync();
+
+                await Mvx.IoCProvider.Resolve<IReminderService>().RunAsync();
+
+                var reminders = host.AlarmedReminders();
+                Assert.Equal(new[] { ReminderType.Exam, ReminderType.Task }, reminders.Select(x => x.Type));
+                Assert.Equal(new[] { "Lab report", "Worksheet" }, reminders[1].Lines.OrderBy(x => x));
+
+                // A broadcast without a reminder (a stale alarm of an old version) posts nothing.
+                foreach (var intent in host.Alarms.Select(x => x.Operation.Intent).Append(new Intent(host.Application, typeof(ReminderBroadcastReceiver))))
+                {
+                    new ReminderBroadcastReceiver().OnReceive(host.Application, intent);
+                }
+
+                Assert.Equal(new[] { "2 tasks due tomorrow", "Chemistry: Paper 1" }, host.Notifications.Values.Select(x => x.ContentTitle).OrderBy(x => x));
+                Assert.EndsWith(" + 1 more", host.Notifications.Values.Single(x => x.ContentTitle.Contains("tasks")).ContentText);
+            }
+        }
+
+        [Fact]
+        public async Task Job26_AfterBootTheTimerIsArmedOnceAndEachTickRedoesTheReminders()
+        {
+            using (var host = JobSteps.SignedIn())
+            {
+                await JobSteps.AddExamAndTasksAsync();
+
+                // Android may deliver the boot broadcast again; the timer is still set once.
+                new OnBootReceiver().OnReceive(host.Application, new Intent(Intent.ActionBootCompleted));
+                new OnBootReceiver().OnReceive(host.Application, new Intent(Intent.ActionBootCompleted));
+                var timer = Assert.Single(host.Alarms);
+                Assert.Equal(TimeSpan.FromHours(12).TotalMilliseconds, timer.IntervalMillis);
+
+                new ScheduledTaskReceiver().OnReceive(host.Application, timer.Operation.Intent);
+                host.Until(() => host.AlarmedReminders().Length == 2);
+                Assert.Contains(timer, host.Alarms);
+            }
+        }
+
+        [Fact]
+        public async Task Job27_SyncPushesLocalChangesAndPullsTheServersIntoTheTaskList()
+        {
+            using (var host = JobSteps.SignedIn())
+            using (var tablet = JobSteps.OtherDevice("tomas@example.org", "battery staple"))
+            {
+                var chemistry = await JobSteps.AddSubjectAsync("Chemistry");
+                await Mvx.IoCProvider.Resolve<ITaskRepository>().AddOrUpdateAsync(new DataTask { SubjectGuid = chemistry.Guid, Title = "Lab report", DueDate = JobSteps.Tomorrow });
+                var list = await host.NavigateAsync<TasksViewModel>();
+                host.Until(() => list.Items.Count == 1);
+                host.WaitForSync();
+
+                await tablet.Sync.SyncAsync();
+                var fromTablet = new DataTask { Guid = Guid.NewGuid(), SubjectGuid = chemistry.Guid, Title = "Read chapter 4", DueDate = JobSteps.Tomorrow.AddDays(2), CreatedAt = DateTime.UtcNow, NeedsSyncing = true };
+                await tablet.DataStore.AddAsync(fromTablet);
+                await tablet.Sync.SyncAsync();
+                Assert.Contains(await tablet.DataStore.GetAsync<DataTask>(x => true), x => x.Title == "Lab report");
+
+                Mvx.IoCProvider.Resolve<ISyncService>().TrySync();
+                host.Until(() => list.Items.Any(x => x.Guid == fromTablet.Guid));
+                Assert.Equal(2, list.Items.Count);
+            }
+        }
+
+        [Fact]
+        public async Task Job28_TheTokenIsRegisteredAndADataMessageSyncsWhileANotificationMessageIsShown()
+        {
+            using (var host = JobSteps.SignedIn())
+            {
+                await Mvx.IoCProvider.Resolve<IPushNotificationService>().RegisterTokenAsync("fcm-second-token");
+                host.WaitForSync();
+
+                var pending = new Subject { Guid = Guid.NewGuid(), Name = "History", Color = "red", CreatedAt = DateTime.UtcNow, NeedsSyncing = true };
+                await Mvx.IoCProvider.Resolve<IDataStore>().AddAsync(pending);
+
+                foreach (var (key, value) in new[] { ("type", "sync"), ("gcm.n.title", "Planner news") })
+                {
+                    var bundle = new Bundle();
+                    bundle.PutString(key, value);
+                    new CalvezaFirebaseMessagingService().OnMessageReceived(new RemoteMessage(bundle));
+                }
+
+                host.Until(() => !Mvx.IoCProvider.Resolve<IDataStore>().GetAsync<Subject>(pending.Guid).Result.NeedsSyncing);
+                Assert.Equal("Planner news", Assert.Single(host.Notifications.Values).ContentTitle);
+            }
+        }
+    }
+}
