@@ -22,7 +22,7 @@ namespace FenleDor.Droid.Widgets
         {
             _owner = owner;
             _childAdded = childAdded;
-            ItemTemplateId = ItemTemplateReader.Read(context, attrs);
+            ItemTemplateId = MvxAttributeHelpers.ReadListItemTemplateId(context, attrs);
             Adapter = adapter;
         }
 

@@ -1,3 +1,4 @@
+using MvvmCross.Platforms.Android.Binding.Views;
 using System;
 using System.Collections;
 using System.Windows.Input;
@@ -24,7 +25,7 @@ namespace FenleDor.Droid.Widgets
 
         public MvxRecyclerView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
-            ItemTemplateId = ItemTemplateReader.Read(context, attrs);
+            ItemTemplateId = MvxAttributeHelpers.ReadListItemTemplateId(context, attrs);
             Adapter = new MvxRecyclerAdapter(MvxBindingContextStackRegistration<IMvxAndroidBindingContext>.Current);
         }
 

@@ -1,3 +1,4 @@
+using MvvmCross.Platforms.Android.Binding.Views;
 using System;
 using System.Collections;
 using Android.Content;
@@ -30,7 +31,7 @@ namespace FenleDor.Droid.Widgets
 
         public MvxViewPager(Context context, IAttributeSet attrs) : base(context, attrs)
         {
-            _itemTemplateId = ItemTemplateReader.Read(context, attrs);
+            _itemTemplateId = MvxAttributeHelpers.ReadListItemTemplateId(context, attrs);
             PageSelected += (s, e) => OnPageSelected();
         }
 

@@ -708,9 +708,17 @@ public class DashboardViewModel : BaseViewModel
         return true;
     }
 
-    public override void ViewAppeared()
+    public override async void ViewAppeared()
     {
         base.ViewAppeared();
+
+        // Before the API's deadline to update, the warning is shown once.
+        var remainingDays = _forceUpdateService.RemainingDaysForForceUpdate;
+
+        if (remainingDays > 0 && remainingDays < int.MaxValue && !_storageProvider.GetSetting<bool>("IS_APP_UPDATE_WARNING_DISPLAYED"))
+        {
+            await this.ShowViewModel<UpdateWarningViewModel>();
+        }
     }
 
     public async Task Invalidate()

@@ -17,6 +17,7 @@ using FenleDor.Droid.Views;
 using FenleDor.Net;
 using FenleDor.Sync;
 using FenleDor.Tests.Services;
+using FenleDor.Tests.TestSupport;
 using FenleDor.UI;
 using FenleDor.UI.ViewModels;
 using MvvmCross;
@@ -142,12 +143,7 @@ namespace FenleDor.Tests.Jobs
         /// </summary>
         public void WaitForSync()
         {
-            var sync = Mvx.IoCProvider.Resolve<ISyncService>();
-
-            for (var quietSince = DateTime.UtcNow; DateTime.UtcNow - quietSince < TimeSpan.FromMilliseconds(200); Thread.Sleep(10))
-            {
-                if (sync.Status != SyncStatus.Idle) quietSince = DateTime.UtcNow;
-            }
+            BackgroundWork.WaitUntilQuiet();
         }
 
         /// <summary>
@@ -212,6 +208,9 @@ namespace FenleDor.Tests.Jobs
             // Signs the device out and lets a sync still running end: the next test's device
             // shares the API address and the preferences, and must not get this one's data.
             Mvx.IoCProvider.Resolve<IStorageProvider>().RemoveSetting(HttpApiClient.AccessTokenSettingKey);
+            WaitForSync();
+            // The calendars load their neighbouring periods 750 ms after a change.
+            Thread.Sleep(800);
             WaitForSync();
 
             _activities.ToList().ForEach(Close);

@@ -18,7 +18,7 @@ namespace FenleDor.Tests.Jobs
             {
                 var dashboard = await host.NavigateAsync<DashboardViewModel>();
 
-                host.Until(() => dashboard.Entries?.Any(e => e.Title == "Maths: Algebra") == true && dashboard.Exams?.Count > 0);
+                host.Until(() => dashboard.Entries?.Any(e => e.Title == "Maths: Algebra") == true && dashboard.Exams?.Count > 0 && dashboard.Tasks?.Count() >= 2);
                 Assert.Equal(new[] { "Algebra sheet", "Sketchbook" }, dashboard.Tasks.Select(t => t.Title).OrderBy(t => t));
                 Assert.Equal("Algebra mock", dashboard.Exams.Single().Base.Module);
             }

@@ -46,7 +46,7 @@ namespace FenleDor.Tests.Jobs
         }
 
         [Fact]
-        public async Task Job24_AnOutdatedVersionIsWarnedUntilTheApisDeadlineAndThenOnlyOffersTheUpdate()
+        public void Job24_AnOutdatedVersionIsWarnedUntilTheApisDeadlineAndThenOnlyOffersTheUpdate()
         {
             using (var host = JobSteps.SignedIn())
             {
@@ -57,11 +57,15 @@ namespace FenleDor.Tests.Jobs
                 {
                     host.WaitForSync();
                     host.Restart();
-                    Assert.IsType<DashboardViewModel>(host.Shown);
+                    host.Until(() => host.Shown is UpdateWarningViewModel);
 
-                    var warning = await host.NavigateAsync<UpdateWarningViewModel>();
+                    var warning = (UpdateWarningViewModel)host.Shown;
                     Assert.Equal((new DateTime(2027, 3, 1) - DateTime.Today).Days, warning.RemainingDaysInForceUpdate);
                     Assert.Equal(DurationType.Month, warning.RemainingDurationInForceUpdate.DurationType);
+
+                    // The dashboard warns once.
+                    host.Restart();
+                    Assert.IsType<DashboardViewModel>(host.Shown);
 
                     // Later the API's deadline has passed.
                     Storage.AddOrUpdateSetting("FORCE_UPDATE_APP_VERSION", new JObject { ["minimum_version"] = "1.0.0", ["deadline"] = DateTime.Today.AddDays(-1) });

@@ -18,7 +18,8 @@ namespace FenleDor.Tests.TestSupport
     /// Files and settings of one device in a new temporary folder, with the app's SQLite database
     /// in it. Registers itself as IStorageProvider, its DataStore as IDataStore and
     /// ISingletonDataStore, and a signed-out SyncService (so the sync each saved change asks for
-    /// does nothing) with Mvx.IoCProvider.
+    /// does nothing) with Mvx.IoCProvider. Dispose waits until the app's background work is quiet,
+    /// then deletes the folder.
     /// </summary>
     public sealed class TempStorage : IStorageProvider, IDisposable
     {
@@ -76,8 +77,16 @@ namespace FenleDor.Tests.TestSupport
 
         public void Dispose()
         {
+            BackgroundWork.WaitUntilQuiet();
             DataStore.GetConnection().CloseAsync().Wait();
-            Directory.Delete(Folder, true);
+            try
+            {
+                Directory.Delete(Folder, true);
+            }
+            catch (IOException)
+            {
+                // Work an earlier test left running wrote after the wait; the temporary folder stays.
+            }
         }
     }
 }
