@@ -96,6 +96,7 @@ namespace FenleDor.Tests.Jobs
 
                 ClassTimeInputViewModel NewTime(DaysOfWeek days, int week, double start, double end)
                 {
+                    host.Until(() => host.Shown == input || host.Top.IsFinishing);
                     input.NewTimeCommand.Execute(null);
                     host.Until(() => host.Shown is ClassTimeInputViewModel { InputItem: not null } && !host.Top.IsFinishing);
                     var time = (ClassTimeInputViewModel)host.Shown;
