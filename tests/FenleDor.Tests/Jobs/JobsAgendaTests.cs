@@ -34,13 +34,13 @@ namespace FenleDor.Tests.Jobs
                 foreach (var _ in new[] { 1, 2 })
                 {
                     var week = calendar.SelectedWeek;
-                    // One day of each of the two weeks is in the holiday.
-                    host.Until(() => week.IsPopulated && week.Days.Count(d => d.Entries.Count > 0) == 6);
-                    var artWeek = week.CurrentRotationWeek == 2;
+                    string[] Expected(bool holiday) => holiday ? new string[0]
+                        : week.CurrentRotationWeek == 2 ? new[] { "Maths: Algebra", "Art" } : new[] { "Maths: Algebra" };
 
-                    Assert.All(week.Days, d => Assert.Equal(
-                        d.IsHoliday ? new string[0] : artWeek ? new[] { "Maths: Algebra", "Art" } : new[] { "Maths: Algebra" },
-                        d.Entries.Select(e => e.Title)));
+                    // One day of each of the two weeks is in the holiday; the week is read once it
+                    // shows what its rotation week holds, as it may still be filling.
+                    host.Until(() => week.IsPopulated && week.Days.Count(d => d.Entries.Count > 0) == 6
+                        && week.Days.All(d => Expected(d.IsHoliday).SequenceEqual(d.Entries.Select(e => e.Title))));
                     calendar.NextPeriodCommand.Execute(null);
                 }
 
