@@ -111,6 +111,7 @@ namespace FenleDor.Tests.Jobs
                 tooShort.InputItem.EndTime = TimeSpan.FromHours(12);
                 tooShort.SaveCommand.Execute(null);
                 NewTime(DaysOfWeek.Friday, 2, 14, 15);
+                host.Until(() => input.InputItem.Times.Count() == 2);
 
                 input.InputItem.Room = "Studio 2";
                 await ((MvvmCross.Commands.IMvxAsyncCommand)input.SaveCommand).ExecuteAsync();
