@@ -59,9 +59,8 @@ namespace FenleDor.Tests.Jobs
                 var month = calendar.SelectedMonth;
 
                 calendar.ShowDayCommand.Execute(month.Days.First(d => d.Day == DateTime.Today.AddDays(3)));
-                host.Until(() => calendar.SelectedDayTasks?.Count == 1);
+                host.Until(() => calendar.SelectedDayTasks?.Count == 1 && calendar.SelectedDay.Entries.Any(e => e.Title == "Maths: Algebra"));
                 Assert.Equal("Sketchbook", calendar.SelectedDayTasks.Single().Title);
-                Assert.Contains(calendar.SelectedDay.Entries, e => e.Title == "Maths: Algebra");
             }
         }
     }
