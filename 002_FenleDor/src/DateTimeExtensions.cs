@@ -70,7 +70,7 @@ namespace FenleDor
         /// </summary>
         public static DateTime StartOfWeek(this DateTime date)
         {
-            var offset = ((int)date.DayOfWeek - (int)DateTimeFormat.FirstDayOfWeek + 7) % 7;
+            var offset = L10n.GetDayIndex((int)date.DayOfWeek);
             return date.Date.AddDays(-offset);
         }
 

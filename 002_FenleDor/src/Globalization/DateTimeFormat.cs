@@ -46,7 +46,7 @@ namespace FenleDor.Globalization
             Enumerable.Range(0, 24).Select(h => DateTime.Today.AddHours(h).ToString(Is24Hour ? "HH:mm" : "h tt", Info)).ToArray();
 
         private static IEnumerable<DayOfWeek> WeekOrder =>
-            Enumerable.Range(0, 7).Select(i => (DayOfWeek)(((int)FirstDayOfWeek + i) % 7));
+            Enumerable.Range(0, 7).Select(L10n.GetDayFromIndex);
 
         public static string GetDayName(DayOfWeek day)
         {
