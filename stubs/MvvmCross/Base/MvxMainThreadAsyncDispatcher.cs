@@ -1,4 +1,4 @@
-// Stand-in for MvvmCross's main-thread dispatcher, written for this project: with no UI thread here it runs work inline.
+// Stand-in for MvvmCross's main-thread dispatcher, written for this project: it runs work inline (the Android one posts to the main looper).
 using System;
 using System.Diagnostics;
 using System.Threading.Tasks;

@@ -8,7 +8,9 @@ using Android.App;
 using Android.Content;
 using Android.Content.PM;
 using Android.Content.Res;
+using Android.OS;
 using Android.Runtime;
+using AndroidX.AppCompat.Widget;
 using AndroidX.Fragment.App;
 using FenleDor.Configuration;
 using FenleDor.Data;
@@ -17,9 +19,6 @@ using FenleDor.Droid.Views;
 using FenleDor.Net;
 using FenleDor.Sync;
 using FenleDor.Tests.Services;
-using FenleDor.Tests.TestSupport;
-using FenleDor.UI;
-using FenleDor.UI.ViewModels;
 using MvvmCross;
 using MvvmCross.Base;
 using MvvmCross.ViewModels;
@@ -31,24 +30,26 @@ namespace FenleDor.Tests.Jobs
 {
     /// <summary>
     /// The app started as Android starts it, on a fresh device with its own API stand-in (so no
-    /// test sees another's server data): the home folder (files and the SQLite database) is a new
-    /// temporary folder, the preferences, alarms, notifications and dialogs of the device are
-    /// empty, and the resources are 003's. Creates the application, starts the launcher activity
-    /// and then runs each activity that the app starts (create, start, resume; ClearTask closes
-    /// the others, ClearTop those above the newest of its type, and a single-top one in front
-    /// takes the intent). Tests that use it go in [Collection(JobHost.Collection)].
+    /// test sees another's server data): the home folder (files, preferences and the SQLite
+    /// database) is a new temporary folder, the alarms, notifications, dialogs and popups of the
+    /// device are empty, and the resources are 003's. The test's thread is the app's main thread:
+    /// what the app posts to it (awaits on it, bindings of changes made elsewhere) runs while the
+    /// test waits in <see cref="Until"/>. The host creates the application, starts the launcher
+    /// activity and runs each activity that the app starts (create, start, resume; the one below
+    /// pauses, then stops; ClearTask closes the others, ClearTop those above the newest of its
+    /// type, and a single-top one in front takes the intent); a closed activity pauses, stops and
+    /// is destroyed. Tests that use it go in [Collection(JobHost.Collection)].
     /// </summary>
     public sealed class JobHost : IDisposable
     {
         public const string Collection = "Jobs";
-
-        private static readonly string[] PreferenceFiles = { "IsolatedStorageSettings", "CALVEZA_REMINDERS" };
 
         private readonly List<Activity> _activities = new List<Activity>();
         private readonly string _home = Environment.GetEnvironmentVariable("HOME");
         private readonly string _apiBaseUri = Environment.GetEnvironmentVariable(CalvezaConfig.ApiBaseUriVariable);
         private readonly ApiServerFixture _api = new ApiServerFixture();
         private readonly string _folder;
+        private Activity _resumed;
         private int _handledIntents;
 
         public JobHost()
@@ -64,21 +65,18 @@ namespace FenleDor.Tests.Jobs
             ResourceLoader.ResourceType = typeof(Resource);
             ResourceLoader.PackageName = "fenledor.droid";
 
+            Looper.PrepareMainLooper();
             Application = new CalvezaApplication(IntPtr.Zero, JniHandleOwnership.DoNotTransfer);
-
-            foreach (var name in PreferenceFiles)
-            {
-                Application.GetSharedPreferences(name, FileCreationMode.Private).Edit().Clear().Commit();
-            }
 
             Alarms.Clear();
             Notifications.Clear();
             Context.StartedActivities.Clear();
             Dialog.Shown.Clear();
+            PopupMenu.Shown.Clear();
 
             Application.OnCreate();
             Application.StartActivity(new Intent(Intent.ActionMain).SetClass(Application, typeof(LauncherView)).AddFlags(ActivityFlags.NewTask));
-            RunStartedActivities();
+            Settle();
         }
 
         public Application Application { get; }
@@ -97,70 +95,65 @@ namespace FenleDor.Tests.Jobs
         public List<Intent> StartedActivities => Context.StartedActivities;
 
         /// <summary>
-        /// Fills in the sign-in screen in front and taps its sign-in button; returns its view model
-        /// once the next screen is in front or an error is shown.
-        /// </summary>
-        public SignInViewModel SignIn(string email, string password)
-        {
-            var signIn = (SignInViewModel)Shown;
-            var started = StartedActivities.Count;
-
-            signIn.CalvezaEmail = email;
-            signIn.CalvezaPassword = password;
-            signIn.CalvezaSignInCommand.Execute(null);
-
-            Until(() => StartedActivities.Count > started || signIn.ErrorMessage != null);
-            WaitForSync();
-            return signIn;
-        }
-
-        /// <summary>
-        /// Navigates as the app does and returns the view model then in front.
-        /// </summary>
-        public async System.Threading.Tasks.Task<TViewModel> NavigateAsync<TViewModel>(object parameter = null) where TViewModel : IMvxViewModel
-        {
-            await Mvx.IoCProvider.Resolve<INavigationService>().Navigate<TViewModel>(parameter);
-            RunStartedActivities();
-            return (TViewModel)Shown;
-        }
-
-        /// <summary>
-        /// Runs the activities that the app starts until the condition holds: the app's commands
-        /// work in the background (they are async void).
+        /// Runs the main thread (what the app posted to it, the activities it started) until the
+        /// condition holds, for 30 seconds at most.
         /// </summary>
         public void Until(Func<bool> condition)
         {
-            Assert.True(SpinWait.SpinUntil(() =>
+            var deadline = DateTime.UtcNow.AddSeconds(30);
+            for (RunOnce(); !condition(); RunOnce())
             {
-                RunStartedActivities();
-                return condition();
-            }, TimeSpan.FromSeconds(30)));
-        }
-
-        /// <summary>
-        /// Waits until the syncs that the app starts in the background (after signing in, after
-        /// each save) are over, so that their results do not land while the test reads a screen.
-        /// </summary>
-        public void WaitForSync()
-        {
-            BackgroundWork.WaitUntilQuiet();
-        }
-
-        /// <summary>
-        /// Launches the activities that the app started since; after each, those that finished
-        /// close and the one then in front resumes. A screen that finishes stays in front, marked
-        /// finishing, until the app starts another.
-        /// </summary>
-        public void RunStartedActivities()
-        {
-            while (_handledIntents < StartedActivities.Count)
-            {
-                Launch(StartedActivities[_handledIntents++]);
-
-                var top = Top;
-                _activities.Where(a => a.IsFinishing).ToList().ForEach(Close);
-                if (Top != top) Top?.PerformResume();
+                Assert.True(DateTime.UtcNow < deadline, "The screen did not come to the expected state within 30 seconds.");
+                Looper.MainLooper.WaitForMessage(10);
             }
+        }
+
+        /// <summary>
+        /// Runs the main thread until the app's background work is over: the sync service idle,
+        /// and nothing posted to the main thread for 200 ms.
+        /// </summary>
+        public void Settle()
+        {
+            var sync = Mvx.IoCProvider.TryResolve(out ISyncService service) ? service : null;
+            var quietSince = DateTime.UtcNow;
+            Until(() =>
+            {
+                if (sync?.Status > SyncStatus.Idle) quietSince = DateTime.UtcNow;
+                return DateTime.UtcNow - quietSince > TimeSpan.FromMilliseconds(200);
+            });
+        }
+
+        /// <summary>
+        /// Runs arrangement work (data stored behind the app's back) off the main thread while the
+        /// main thread goes on.
+        /// </summary>
+        public T Await<T>(Func<System.Threading.Tasks.Task<T>> work)
+        {
+            var task = System.Threading.Tasks.Task.Run(work);
+            Until(() => task.IsCompleted);
+            return task.GetAwaiter().GetResult();
+        }
+
+        public void Await(Func<System.Threading.Tasks.Task> work) => Await(async () =>
+        {
+            await work();
+            return true;
+        });
+
+        /// <summary>
+        /// One turn of the main thread: what is due, then the activities started since; after
+        /// each, those that finished close and the one then in front resumes.
+        /// </summary>
+        private void RunOnce()
+        {
+            Looper.MainLooper.RunPending();
+            do
+            {
+                if (_handledIntents < StartedActivities.Count) Launch(StartedActivities[_handledIntents++]);
+                _activities.Where(a => a.IsFinishing).ToList().ForEach(Close);
+                if (Top != null && Top != _resumed) Resume(Top);
+            }
+            while (_handledIntents < StartedActivities.Count);
         }
 
         private void Launch(Intent intent)
@@ -168,37 +161,71 @@ namespace FenleDor.Tests.Jobs
             var type = intent.Component?.Type;
             if (type == null) return;
 
+            var singleTop = intent.Flags.HasFlag(ActivityFlags.SingleTop) || type.GetCustomAttribute<ActivityAttribute>()?.LaunchMode == LaunchMode.SingleTop;
+
             if (intent.Flags.HasFlag(ActivityFlags.ClearTask))
             {
-                _activities.ToList().ForEach(Close);
+                _activities.AsEnumerable().Reverse().ToList().ForEach(Close);
             }
 
             var index = intent.Flags.HasFlag(ActivityFlags.ClearTop) ? _activities.FindLastIndex(a => a.GetType() == type) : -1;
-            if (index >= 0) _activities.Skip(index + 1).ToList().ForEach(Close);
+            if (index >= 0) _activities.Skip(index + (singleTop ? 1 : 0)).Reverse().ToList().ForEach(Close);
 
-            var top = Top;
-            if (top?.GetType() == type && (intent.Flags.HasFlag(ActivityFlags.SingleTop) || type.GetCustomAttribute<ActivityAttribute>()?.LaunchMode == LaunchMode.SingleTop))
+            if (Top?.GetType() == type && singleTop)
             {
+                var top = Top;
+                if (top == _resumed) top.PerformPause();
                 top.PerformNewIntent(intent);
+                Resume(top);
                 return;
             }
 
-            top?.PerformPause();
+            var previous = _resumed;
+            previous?.PerformPause();
 
             var activity = (Activity)Activator.CreateInstance(type);
             activity.Intent = intent;
             _activities.Add(activity);
             activity.PerformCreate(null);
 
-            if (!activity.IsFinishing)
+            if (activity.IsFinishing)
             {
-                activity.PerformStart();
-                activity.PerformResume();
+                _activities.Remove(activity);
+                activity.PerformDestroy();
+                previous?.PerformResume();
+                return;
             }
+
+            activity.PerformStart();
+            activity.PerformResume();
+            previous?.PerformStop();
+            _resumed = activity;
+        }
+
+        /// <summary>
+        /// Brings an activity to the front: a stopped one restarts first.
+        /// </summary>
+        private void Resume(Activity activity)
+        {
+            if (activity != _resumed)
+            {
+                activity.PerformRestart();
+                activity.PerformStart();
+            }
+
+            activity.PerformResume();
+            _resumed = activity;
         }
 
         private void Close(Activity activity)
         {
+            if (activity == _resumed)
+            {
+                activity.PerformPause();
+                activity.PerformStop();
+                _resumed = null;
+            }
+
             _activities.Remove(activity);
             activity.PerformDestroy();
         }
@@ -206,14 +233,15 @@ namespace FenleDor.Tests.Jobs
         public void Dispose()
         {
             // Signs the device out and lets a sync still running end: the next test's device
-            // shares the API address and the preferences, and must not get this one's data.
+            // shares the API address, and must not get this one's data. The calendars load their
+            // neighbouring periods 750 ms after a change.
             Mvx.IoCProvider.Resolve<IStorageProvider>().RemoveSetting(HttpApiClient.AccessTokenSettingKey);
-            WaitForSync();
-            // The calendars load their neighbouring periods 750 ms after a change.
+            Settle();
             Thread.Sleep(800);
-            WaitForSync();
+            Settle();
 
-            _activities.ToList().ForEach(Close);
+            _activities.AsEnumerable().Reverse().ToList().ForEach(Close);
+            Looper.QuitMainLooper();
             MvxSingleton.ClearAllSingletons();
             SQLiteAsyncConnection.ResetPool();
             Environment.SetEnvironmentVariable("HOME", _home);

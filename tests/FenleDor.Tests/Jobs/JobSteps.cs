@@ -3,25 +3,27 @@ using System.Linq;
 using Android.Content;
 using FenleDor.Data;
 using FenleDor.Data.Store;
+using FenleDor.Droid;
 using FenleDor.Droid.Views;
 using FenleDor.Reminders;
 using FenleDor.Tests.Services;
 using FenleDor.Sync;
+using FenleDor.UI;
+using FenleDor.UI.ViewModels;
 using FenleDor.UI.ViewModels.Base;
 using FenleDor.UI.ViewModels.Input;
 using MvvmCross;
 using MvvmCross.Base;
-using MvvmCross.Commands;
+using MvvmCross.ViewModels;
 using Newtonsoft.Json;
 using SQLite;
-using Task = System.Threading.Tasks.Task;
 using DataTask = FenleDor.Data.Task;
 
 namespace FenleDor.Tests.Jobs
 {
     /// <summary>
-    /// Steps that the job tests of the second half share: a signed-in device with data, opening
-    /// and saving an input screen, a restart of the app, another device of the same user.
+    /// Steps that the job tests share: signing in on the sign-in screen, a signed-in device with
+    /// data, a restart of the app, another device of the same user.
     /// </summary>
     public static class JobSteps
     {
@@ -35,6 +37,52 @@ namespace FenleDor.Tests.Jobs
         }
 
         /// <summary>
+        /// On the sign-in screen in front: opens the e-mail form, types the e-mail address and the
+        /// password and taps Sign in; returns once the next screen is in front or an error is shown.
+        /// </summary>
+        public static void SignIn(this JobHost host, string email, string password)
+        {
+            var signIn = host.Top;
+            var started = host.StartedActivities.Count;
+            if (!((SignInViewModel)host.Shown).ShowEmailSignIn) host.Tap(Resource.Id.signInToggle);
+            host.Type(Resource.Id.emailInput, email);
+            host.Type(Resource.Id.passwordInput, password);
+            Screen.Tap(host.Find<Android.Widget.Button>("Sign in"));
+
+            host.Until(() => host.Top != signIn || ShownDialog.Buttons.Length > 0);
+            host.Settle();
+        }
+
+        /// <summary>
+        /// Navigates as the app does (on its main thread) and returns the view model then in front.
+        /// </summary>
+        public static TViewModel Navigate<TViewModel>(this JobHost host, object parameter = null) where TViewModel : class, IMvxViewModel
+        {
+            var navigating = Mvx.IoCProvider.Resolve<INavigationService>().Navigate<TViewModel>(parameter);
+            host.Until(() => navigating.IsCompleted && host.Shown is TViewModel);
+            return (TViewModel)host.Shown;
+        }
+
+        public static T Open<T>(this JobHost host, object navObject) where T : BaseViewModel
+        {
+            var screen = host.Navigate<T>(navObject);
+            host.Until(() => screen.IsLoaded);
+            return screen;
+        }
+
+        /// <summary>
+        /// Taps the input screen's Save; true when the screen closed, which it does once the item
+        /// is stored, false when it shows an error (in its error box or a dialog) instead.
+        /// </summary>
+        public static bool Save(this JobHost host, IInputViewModel input)
+        {
+            var (screen, dialogs) = (host.Top, Android.App.Dialog.Shown.Count);
+            host.Tap(Resource.Id.action_save);
+            host.Until(() => host.Top != screen || screen.FindViewById(Resource.Id.input_errorSummaryContainer).Visibility == Android.Views.ViewStates.Visible || Android.App.Dialog.Shown.Count > dialogs);
+            return host.Top != screen;
+        }
+
+        /// <summary>
         /// The app's process ends and the launcher starts it again on the same device.
         /// </summary>
         public static void Restart(this JobHost host)
@@ -42,40 +90,24 @@ namespace FenleDor.Tests.Jobs
             MvxSingleton.ClearAllSingletons();
             SQLiteAsyncConnection.ResetPool();
             host.Application.StartActivity(new Intent(host.Application, typeof(LauncherView)).AddFlags(ActivityFlags.NewTask | ActivityFlags.ClearTask));
-            host.RunStartedActivities();
+            host.Settle();
         }
 
         /// <summary>
         /// Another device of the same user, signed in to the host's API stand-in; the host's app
         /// keeps its own storage and sync.
         /// </summary>
-        public static SignedInClient OtherDevice(string email, string password)
+        public static SignedInClient OtherDevice(this JobHost host, string email, string password)
         {
             var ioc = Mvx.IoCProvider;
             var (storage, dataStore, singletonStore, sync) = (ioc.Resolve<IStorageProvider>(), ioc.Resolve<IDataStore>(), ioc.Resolve<ISingletonDataStore>(), ioc.Resolve<ISyncService>());
-            var other = new SignedInClient(email, password);
+            var other = host.Await(() => System.Threading.Tasks.Task.FromResult(new SignedInClient(email, password)));
 
             ioc.RegisterSingleton(storage);
             ioc.RegisterSingleton(dataStore);
             ioc.RegisterSingleton(singletonStore);
             ioc.RegisterSingleton(sync);
             return other;
-        }
-
-        public static async System.Threading.Tasks.Task<T> OpenAsync<T>(this JobHost host, object navObject) where T : BaseViewModel
-        {
-            var screen = await host.NavigateAsync<T>(navObject);
-            host.Until(() => screen.IsLoaded);
-            return screen;
-        }
-
-        /// <summary>
-        /// Taps Save; true when the screen closed, which it does once the item is stored.
-        /// </summary>
-        public static async System.Threading.Tasks.Task<bool> SaveAsync(this JobHost host, IInputViewModel input)
-        {
-            await ((IMvxAsyncCommand)input.SaveCommand).ExecuteAsync();
-            return host.Top.IsFinishing;
         }
 
         public static async System.Threading.Tasks.Task<Subject> AddSubjectAsync(string name)

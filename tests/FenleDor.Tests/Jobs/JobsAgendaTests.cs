@@ -3,7 +3,6 @@ using System.Linq;
 using FenleDor.UI.ViewModels;
 using FenleDor.UI.ViewModels.Calendar;
 using Xunit;
-using Task = System.Threading.Tasks.Task;
 
 namespace FenleDor.Tests.Jobs
 {
@@ -12,11 +11,11 @@ namespace FenleDor.Tests.Jobs
     {
 
         [Fact]
-        public async Task Job06_TheDashboardShowsTodaysClassesAndWhatIsDueButNotWhatIsDoneOrPast()
+        public void Job06_TheDashboardShowsTodaysClassesAndWhatIsDueButNotWhatIsDoneOrPast()
         {
             using (var host = Timetable.SignedInHost())
             {
-                var dashboard = await host.NavigateAsync<DashboardViewModel>();
+                var dashboard = host.Navigate<DashboardViewModel>();
 
                 host.Until(() => dashboard.Entries?.Any(e => e.Title == "Maths: Algebra") == true && dashboard.Exams?.Count > 0 && dashboard.Tasks?.Count() >= 2);
                 Assert.Equal(new[] { "Algebra sheet", "Sketchbook" }, dashboard.Tasks.Select(t => t.Title).OrderBy(t => t));
@@ -25,11 +24,11 @@ namespace FenleDor.Tests.Jobs
         }
 
         [Fact]
-        public async Task Job07_TheWeekCalendarShowsTheHolidayAndTheClassesOfEachRotationWeek()
+        public void Job07_TheWeekCalendarShowsTheHolidayAndTheClassesOfEachRotationWeek()
         {
             using (var host = Timetable.SignedInHost())
             {
-                var calendar = await host.NavigateAsync<CalendarWeekViewModel>(new CalendarViewModel.NavObject { Date = Timetable.HolidayStart });
+                var calendar = host.Navigate<CalendarWeekViewModel>(new CalendarViewModel.NavObject { Date = Timetable.HolidayStart });
 
                 foreach (var _ in new[] { 1, 2 })
                 {
@@ -50,11 +49,11 @@ namespace FenleDor.Tests.Jobs
         }
 
         [Fact]
-        public async Task Job08_TheMonthCalendarShowsTheChosenDaysClassesAndTasks()
+        public void Job08_TheMonthCalendarShowsTheChosenDaysClassesAndTasks()
         {
             using (var host = Timetable.SignedInHost())
             {
-                var calendar = await host.NavigateAsync<CalendarMonthViewModel>();
+                var calendar = host.Navigate<CalendarMonthViewModel>();
                 host.Until(() => calendar.SelectedMonth.IsPopulated);
                 var month = calendar.SelectedMonth;
 

@@ -12,7 +12,6 @@ using FenleDor.UI.ViewModels;
 using Firebase.Messaging;
 using MvvmCross;
 using Xunit;
-using Task = System.Threading.Tasks.Task;
 using DataTask = FenleDor.Data.Task;
 
 namespace FenleDor.Tests.Jobs
@@ -21,13 +20,13 @@ namespace FenleDor.Tests.Jobs
     public class JobsBackgroundTests
     {
         [Fact]
-        public async Task Job25_TheComingRemindersAreAlarmedAndEachAlarmPostsItsNotification()
+        public void Job25_TheComingRemindersAreAlarmedAndEachAlarmPostsItsNotification()
         {
             using (var host = JobSteps.SignedIn())
             {
-                await JobSteps.AddExamAndTasksAsync();
+                host.Await(JobSteps.AddExamAndTasksAsync);
 
-                await Mvx.IoCProvider.Resolve<IReminderService>().RunAsync();
+                host.Await(() => Mvx.IoCProvider.Resolve<IReminderService>().RunAsync());
 
                 var reminders = host.AlarmedReminders();
                 Assert.Equal(new[] { ReminderType.Exam, ReminderType.Task }, reminders.Select(x => x.Type));
@@ -45,11 +44,11 @@ namespace FenleDor.Tests.Jobs
         }
 
         [Fact]
-        public async Task Job26_AfterBootTheTimerIsArmedOnceAndEachTickRedoesTheReminders()
+        public void Job26_AfterBootTheTimerIsArmedOnceAndEachTickRedoesTheReminders()
         {
             using (var host = JobSteps.SignedIn())
             {
-                await JobSteps.AddExamAndTasksAsync();
+                host.Await(JobSteps.AddExamAndTasksAsync);
 
                 // Android may deliver the boot broadcast again; the timer is still set once.
                 new OnBootReceiver().OnReceive(host.Application, new Intent(Intent.ActionBootCompleted));
@@ -64,22 +63,25 @@ namespace FenleDor.Tests.Jobs
         }
 
         [Fact]
-        public async Task Job27_SyncPushesLocalChangesAndPullsTheServersIntoTheTaskList()
+        public void Job27_SyncPushesLocalChangesAndPullsTheServersIntoTheTaskList()
         {
             using (var host = JobSteps.SignedIn())
-            using (var tablet = JobSteps.OtherDevice("tomas@example.org", "battery staple"))
+            using (var tablet = host.OtherDevice("tomas@example.org", "battery staple"))
             {
-                var chemistry = await JobSteps.AddSubjectAsync("Chemistry");
-                await Mvx.IoCProvider.Resolve<ITaskRepository>().AddOrUpdateAsync(new DataTask { SubjectGuid = chemistry.Guid, Title = "Lab report", DueDate = JobSteps.Tomorrow });
-                var list = await host.NavigateAsync<TasksViewModel>();
+                var chemistry = host.Await(() => JobSteps.AddSubjectAsync("Chemistry"));
+                host.Await(() => Mvx.IoCProvider.Resolve<ITaskRepository>().AddOrUpdateAsync(new DataTask { SubjectGuid = chemistry.Guid, Title = "Lab report", DueDate = JobSteps.Tomorrow }));
+                var list = host.Navigate<TasksViewModel>();
                 host.Until(() => list.Items.Count == 1);
-                host.WaitForSync();
+                host.Settle();
 
-                await tablet.Sync.SyncAsync();
                 var fromTablet = new DataTask { Guid = Guid.NewGuid(), SubjectGuid = chemistry.Guid, Title = "Read chapter 4", DueDate = JobSteps.Tomorrow.AddDays(2), CreatedAt = DateTime.UtcNow, NeedsSyncing = true };
-                await tablet.DataStore.AddAsync(fromTablet);
-                await tablet.Sync.SyncAsync();
-                Assert.Contains(await tablet.DataStore.GetAsync<DataTask>(x => true), x => x.Title == "Lab report");
+                host.Await(async () =>
+                {
+                    await tablet.Sync.SyncAsync();
+                    await tablet.DataStore.AddAsync(fromTablet);
+                    await tablet.Sync.SyncAsync();
+                });
+                Assert.Contains(host.Await(() => tablet.DataStore.GetAsync<DataTask>(x => true)), x => x.Title == "Lab report");
 
                 Mvx.IoCProvider.Resolve<ISyncService>().TrySync();
                 host.Until(() => list.Items.Any(x => x.Guid == fromTablet.Guid));
@@ -88,15 +90,15 @@ namespace FenleDor.Tests.Jobs
         }
 
         [Fact]
-        public async Task Job28_TheTokenIsRegisteredAndADataMessageSyncsWhileANotificationMessageIsShown()
+        public void Job28_TheTokenIsRegisteredAndADataMessageSyncsWhileANotificationMessageIsShown()
         {
             using (var host = JobSteps.SignedIn())
             {
-                await Mvx.IoCProvider.Resolve<IPushNotificationService>().RegisterTokenAsync("fcm-second-token");
-                host.WaitForSync();
+                host.Await(() => Mvx.IoCProvider.Resolve<IPushNotificationService>().RegisterTokenAsync("fcm-second-token"));
+                host.Settle();
 
                 var pending = new Subject { Guid = Guid.NewGuid(), Name = "History", Color = "red", CreatedAt = DateTime.UtcNow, NeedsSyncing = true };
-                await Mvx.IoCProvider.Resolve<IDataStore>().AddAsync(pending);
+                host.Await(() => Mvx.IoCProvider.Resolve<IDataStore>().AddAsync(pending));
 
                 foreach (var (key, value) in new[] { ("type", "sync"), ("gcm.n.title", "Planner news") })
                 {
@@ -105,7 +107,7 @@ namespace FenleDor.Tests.Jobs
                     new CalvezaFirebaseMessagingService().OnMessageReceived(new RemoteMessage(bundle));
                 }
 
-                host.Until(() => !Mvx.IoCProvider.Resolve<IDataStore>().GetAsync<Subject>(pending.Guid).Result.NeedsSyncing);
+                host.Until(() => !host.Await(() => Mvx.IoCProvider.Resolve<IDataStore>().GetAsync<Subject>(pending.Guid)).NeedsSyncing);
                 Assert.Equal("Planner news", Assert.Single(host.Notifications.Values).ContentTitle);
             }
         }

@@ -1,7 +1,6 @@
 using System.Linq;
 using FenleDor.UI.ViewModels;
 using Xunit;
-using Task = System.Threading.Tasks.Task;
 
 namespace FenleDor.Tests.Jobs
 {
@@ -9,11 +8,11 @@ namespace FenleDor.Tests.Jobs
     public class JobsListTests
     {
         [Fact]
-        public async Task Job09_TheTaskListGroupsCurrentTasksListsPastOnesAndSearches()
+        public void Job09_TheTaskListGroupsCurrentTasksListsPastOnesAndSearches()
         {
             using (var host = Timetable.SignedInHost())
             {
-                var tasks = await host.NavigateAsync<TasksViewModel>();
+                var tasks = host.Navigate<TasksViewModel>();
                 host.Until(() => tasks.IsLoaded);
 
                 Assert.Equal(new[] { "Algebra sheet", "Sketchbook" }, tasks.ViewSource.View.Select(t => t.Title));
@@ -21,20 +20,20 @@ namespace FenleDor.Tests.Jobs
                 tasks.ToggleFilterCommand.Execute(null);
                 Assert.Equal("Old essay", tasks.ViewSource.View.Single().Title);
 
-                await tasks.ProcessQueryText("zebra");
+                host.Await(() => tasks.ProcessQueryText("zebra"));
                 Assert.Equal("No tasks match your search.", tasks.LonelyText);
-                await tasks.ProcessQueryText("sketch");
+                host.Await(() => tasks.ProcessQueryText("sketch"));
                 tasks.ToggleFilterCommand.Execute(null);
                 Assert.Equal("Sketchbook", tasks.ViewSource.View.Single().Title);
             }
         }
 
         [Fact]
-        public async Task Job10_TheExamListShowsUpcomingExamsAndPastOnesOnRequest()
+        public void Job10_TheExamListShowsUpcomingExamsAndPastOnesOnRequest()
         {
             using (var host = Timetable.SignedInHost())
             {
-                var exams = await host.NavigateAsync<ExamsViewModel>();
+                var exams = host.Navigate<ExamsViewModel>();
                 host.Until(() => exams.IsLoaded);
 
                 Assert.Equal(("In The Next 7 Days", null), (exams.GetGrouping(0).Name, exams.GetGrouping(1)));

@@ -8,7 +8,6 @@ using FenleDor.Droid.Views;
 using FenleDor.UI.ViewModels;
 using FenleDor.UI.ViewModels.Input;
 using Xunit;
-using Task = System.Threading.Tasks.Task;
 
 namespace FenleDor.Tests.Jobs
 {
@@ -16,19 +15,19 @@ namespace FenleDor.Tests.Jobs
     public class JobsScheduleTests
     {
         [Fact]
-        public async Task Job11_TheScheduleShowsTheClassesAndHolidaysOfTheChosenYear()
+        public void Job11_TheScheduleShowsTheClassesAndHolidaysOfTheChosenYear()
         {
             using (var host = Timetable.SignedInHost())
             {
-                await new AcademicYearRepository().AddOrUpdateAsync(new AcademicYear
+                host.Await(() => new AcademicYearRepository().AddOrUpdateAsync(new AcademicYear
                 {
                     Name = "Last year",
                     StartDate = DateTime.Today.AddDays(-450),
                     EndDate = DateTime.Today.AddDays(-100),
                     Scheduling = new AcademicYearScheduling { Mode = TimetableMode.Fixed, Days = DaysOfWeek.Weekdays }
-                });
-                host.WaitForSync();
-                var schedule = await host.NavigateAsync<ScheduleViewModel>();
+                }));
+                host.Settle();
+                var schedule = host.Navigate<ScheduleViewModel>();
 
                 host.Until(() => schedule.Classes?.Count == 2 && schedule.Holidays?.Count == 1);
                 Assert.Equal("This year", schedule.SelectedYear.Name);
@@ -42,14 +41,14 @@ namespace FenleDor.Tests.Jobs
         }
 
         [Fact]
-        public async Task Job12_SubjectsOwnSubjectsOpenForEditingSchoolSubjectsAreRefused()
+        public void Job12_SubjectsOwnSubjectsOpenForEditingSchoolSubjectsAreRefused()
         {
             using (var host = Timetable.SignedInHost())
             {
-                var year = (await new AcademicYearRepository().GetAllNonDeletedAsync()).Single();
-                await new SubjectRepository().AddOrUpdateAsync(new Subject { Name = "Chemistry", Color = "green", SchoolId = 1, YearGuid = year.Guid });
-                host.WaitForSync();
-                var subjects = await host.NavigateAsync<SubjectsViewModel>();
+                var year = host.Await(() => new AcademicYearRepository().GetAllNonDeletedAsync()).Single();
+                host.Await(() => new SubjectRepository().AddOrUpdateAsync(new Subject { Name = "Chemistry", Color = "green", SchoolId = 1, YearGuid = year.Guid }));
+                host.Settle();
+                var subjects = host.Navigate<SubjectsViewModel>();
                 host.Until(() => subjects.Items?.Count == 3);
                 string refusal = null;
                 subjects.EditErrorInteraction.Requested += (s, e) => refusal = e.Value;
@@ -63,31 +62,31 @@ namespace FenleDor.Tests.Jobs
         }
 
         [Fact]
-        public async Task Job13_ASearchFromOutsideTheAppFindsClassesTasksAndExams()
+        public void Job13_ASearchFromOutsideTheAppFindsClassesTasksAndExams()
         {
             using (var host = Timetable.SignedInHost())
             {
                 host.Application.StartActivity(new Intent(Intent.ActionSearch).SetClass(host.Application, typeof(LauncherView))
                     .PutExtra(SearchManager.Query, "algebra").AddFlags(ActivityFlags.NewTask));
-                host.RunStartedActivities();
+                host.Until(() => host.Shown is SearchViewModel);
                 var search = (SearchViewModel)host.Shown;
 
                 host.Until(() => search.Items.Count == 3);
                 Assert.Equal(("Algebra", "Algebra sheet", "Algebra mock"), (search.Classes.Single().Module, search.Tasks.Single().Title, search.Exams.Single().Module));
 
-                await search.ProcessQueryText(" ");
+                host.Await(() => search.ProcessQueryText(" "));
                 Assert.Equal(3, search.Items.Count);
-                await search.ProcessQueryText("sketch");
+                host.Await(() => search.ProcessQueryText("sketch"));
                 Assert.Equal("Sketchbook", search.Items.Cast<FenleDor.Data.Task>().Single().Title);
             }
         }
 
         [Fact]
-        public async Task Job14_AClassIsSavedWithItsTimesAndATooShortTimeIsRefused()
+        public void Job14_AClassIsSavedWithItsTimesAndATooShortTimeIsRefused()
         {
             using (var host = Timetable.SignedInHost())
             {
-                var schedule = await host.NavigateAsync<ScheduleViewModel>();
+                var schedule = host.Navigate<ScheduleViewModel>();
                 host.Until(() => schedule.Subjects?.Count == 2);
                 schedule.SelectedSubject = schedule.Subjects.Single(s => s.Name == "Art");
                 schedule.NewClassCommand.Execute(null);
@@ -111,12 +110,12 @@ namespace FenleDor.Tests.Jobs
                 tooShort.InputItem.EndTime = TimeSpan.FromHours(12);
                 tooShort.SaveCommand.Execute(null);
                 NewTime(DaysOfWeek.Friday, 2, 14, 15);
-                host.Until(() => input.InputItem.Times.Count() == 2);
+                host.Until(() => host.Shown == input && input.InputItem.Times.Count() == 2);
 
                 input.InputItem.Room = "Studio 2";
-                await ((MvvmCross.Commands.IMvxAsyncCommand)input.SaveCommand).ExecuteAsync();
+                Assert.True(host.Save(input));
 
-                var saved = (await new ClassRepository().GetAllNonDeletedAsync()).Single(c => c.Room == "Studio 2");
+                var saved = host.Await(() => new ClassRepository().GetAllNonDeletedAsync()).Single(c => c.Room == "Studio 2");
                 Assert.Equal("Art", saved.Subject.Name);
                 Assert.Equal(new[] { (DaysOfWeek.Monday | DaysOfWeek.Wednesday, 1, 11), (DaysOfWeek.Friday, 2, 14) },
                     saved.Times.Select(t => (t.Days.Value, t.RotationWeek.Value, t.StartTime.Hours)).OrderBy(t => t.Item3));

@@ -9,7 +9,6 @@ using FenleDor.UI.ViewModels.View;
 using MvvmCross;
 using MvvmCross.Commands;
 using Xunit;
-using Task = System.Threading.Tasks.Task;
 using DataTask = FenleDor.Data.Task;
 
 namespace FenleDor.Tests.Jobs
@@ -18,18 +17,18 @@ namespace FenleDor.Tests.Jobs
     public class JobsScreensTests
     {
         [Fact]
-        public async Task Job20_ATaskIsCompletedOnItsScreenAndAnExamDeletedOnceTheDeleteIsConfirmed()
+        public void Job20_ATaskIsCompletedOnItsScreenAndAnExamDeletedOnceTheDeleteIsConfirmed()
         {
             using (var host = JobSteps.SignedIn())
             {
-                var (exam, tasks) = await JobSteps.AddExamAndTasksAsync();
-                var taskScreen = await host.NavigateAsync<TaskViewModel>(new EntityViewModel<DataTask>.NavObject { Guid = tasks[0].Guid });
+                var (exam, tasks) = host.Await(JobSteps.AddExamAndTasksAsync);
+                var taskScreen = host.Navigate<TaskViewModel>(new EntityViewModel<DataTask>.NavObject { Guid = tasks[0].Guid });
                 host.Until(() => taskScreen.DueRelativeText != null);
                 Assert.Equal("Chemistry Homework", taskScreen.SubTitle);
                 taskScreen.MarkAsCompleteCommand.Execute(null);
-                host.Until(() => Mvx.IoCProvider.Resolve<ITaskRepository>().GetAsync(tasks[0].Guid).Result.IsComplete);
+                host.Until(() => host.Await(() => Mvx.IoCProvider.Resolve<ITaskRepository>().GetAsync(tasks[0].Guid)).IsComplete);
 
-                var examScreen = await host.NavigateAsync<ExamViewModel>(new EntityViewModel<Exam>.NavObject { Guid = exam.Guid });
+                var examScreen = host.Navigate<ExamViewModel>(new EntityViewModel<Exam>.NavObject { Guid = exam.Guid });
                 host.Until(() => examScreen.IsAfterToday);
 
                 // Delete tapped by mistake is cancelled; the second time it is confirmed.
@@ -38,66 +37,64 @@ namespace FenleDor.Tests.Jobs
                     examScreen.DeleteWithConfirmationCommand.Execute(null);
                     Assert.Contains("Are you sure?", ShownDialog.Text);
                     ShownDialog.Press(button);
-                    host.WaitForSync();
+                    host.Settle();
 
-                    Assert.Equal(button == "OK", host.Top.IsFinishing);
-                    Assert.Equal(button == "OK", !(await Mvx.IoCProvider.Resolve<IExamRepository>().GetAllNonDeletedAsync()).Any());
+                    Assert.Equal(button == "OK", !(host.Shown is ExamViewModel));
+                    Assert.Equal(button == "OK", !host.Await(() => Mvx.IoCProvider.Resolve<IExamRepository>().GetAllNonDeletedAsync()).Any());
                 }
             }
         }
 
         [Fact]
-        public async Task Job21_LeavingTheReminderAndGeneralSettingsStoresTheirChangesAndRedoesTheAlarms()
+        public void Job21_LeavingTheReminderAndGeneralSettingsStoresTheirChangesAndRedoesTheAlarms()
         {
             using (var host = JobSteps.SignedIn())
             {
-                await JobSteps.AddExamAndTasksAsync();
-                host.WaitForSync();
-                var settings = await host.NavigateAsync<SettingsViewModel>();
+                host.Await(JobSteps.AddExamAndTasksAsync);
+                host.Settle();
+                var settings = host.Navigate<SettingsViewModel>();
 
-                await ((IMvxAsyncCommand)settings.Settings.Single(x => x.Name == "Reminders").Command).ExecuteAsync();
-                host.RunStartedActivities();
+                settings.Settings.Single(x => x.Name == "Reminders").Command.Execute(null);
+                host.Until(() => (host.Shown as ReminderSettingsViewModel)?.Settings != null);
                 var reminders = (ReminderSettingsViewModel)host.Shown;
-                host.Until(() => reminders.Settings != null);
                 reminders.Settings.ExamRemindersEnabled = false;
-                host.Top.PerformStop();
+                host.Top.OnBackPressed();
                 host.Until(() => host.AlarmedReminders().Select(x => x.Type).SequenceEqual(new[] { ReminderType.Task }));
 
-                await ((IMvxAsyncCommand)settings.Settings.Single(x => x.Name == "General").Command).ExecuteAsync();
-                host.RunStartedActivities();
+                settings.Settings.Single(x => x.Name == "General").Command.Execute(null);
+                host.Until(() => (host.Shown as GeneralSettingsViewModel)?.IsLoaded == true);
                 var general = (GeneralSettingsViewModel)host.Shown;
-                host.Until(() => general.IsLoaded);
                 general.FirstDayOfWeekValue = general.Days.Single(x => x.DayOfWeek == DayOfWeek.Sunday);
-                host.Top.PerformStop();
+                host.Top.OnBackPressed();
                 host.Until(() => Mvx.IoCProvider.Resolve<IUserStore>().GetCurrentUser().Settings.FirstDayOfWeek == DayOfWeek.Sunday);
             }
         }
 
         [Fact]
-        public async Task Job22_SigningOutSyncsFirstAndClearsTheDeviceButAsksWhenTheSyncFails()
+        public void Job22_SigningOutSyncsFirstAndClearsTheDeviceButAsksWhenTheSyncFails()
         {
             using (var host = JobSteps.SignedIn())
             {
-                var (_, tasks) = await JobSteps.AddExamAndTasksAsync();
-                var settings = await host.NavigateAsync<SettingsViewModel>();
-                await ((IMvxAsyncCommand)settings.SignOutCommand).ExecuteAsync(null);
-                host.RunStartedActivities();
+                var (_, tasks) = host.Await(JobSteps.AddExamAndTasksAsync);
+                var settings = host.Navigate<SettingsViewModel>();
+                settings.SignOutCommand.Execute(null);
+                host.Until(() => host.Shown is SignInViewModel);
 
-                Assert.IsType<SignInViewModel>(host.Shown);
                 Assert.Null(Mvx.IoCProvider.Resolve<IUserStore>().GetCurrentUser());
-                Assert.Empty(await Mvx.IoCProvider.Resolve<ITaskRepository>().GetAllNonDeletedAsync());
+                Assert.Empty(host.Await(() => Mvx.IoCProvider.Resolve<ITaskRepository>().GetAllNonDeletedAsync()));
 
                 host.SignIn("tomas@example.org", "battery staple");
-                host.Until(() => Mvx.IoCProvider.Resolve<ITaskRepository>().GetAsync(tasks[0].Guid).Result?.Title == "Lab report");
+                host.Until(() => host.Await(() => Mvx.IoCProvider.Resolve<ITaskRepository>().GetAsync(tasks[0].Guid))?.Title == "Lab report");
 
                 // Once the server has ended the session, the sync before signing out fails: the
                 // user is asked first, and Cancel keeps everything.
-                await Mvx.IoCProvider.Resolve<IHttpApiClient>().PostJsonAsync("auth/sign-out", null);
-                settings = await host.NavigateAsync<SettingsViewModel>();
-                var signingOut = ((IMvxAsyncCommand)settings.SignOutCommand).ExecuteAsync(null);
+                host.Await(() => Mvx.IoCProvider.Resolve<IHttpApiClient>().PostJsonAsync("auth/sign-out", null));
+                settings = host.Navigate<SettingsViewModel>();
+                settings.SignOutCommand.Execute(null);
                 host.Until(() => ShownDialog.Text?.Contains("Cannot verify your data is synced.") == true);
                 ShownDialog.Press("Cancel");
-                await signingOut;
+                host.Settle();
+                Assert.IsType<SettingsViewModel>(host.Shown);
                 Assert.NotNull(Mvx.IoCProvider.Resolve<IUserStore>().GetCurrentUser());
             }
         }

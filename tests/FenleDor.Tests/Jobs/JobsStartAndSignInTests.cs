@@ -6,7 +6,6 @@ using FenleDor.Droid.Views;
 using FenleDor.UI.ViewModels;
 using FenleDor.UI.ViewModels.Schools;
 using Xunit;
-using Task = System.Threading.Tasks.Task;
 
 namespace FenleDor.Tests.Jobs
 {
@@ -23,7 +22,7 @@ namespace FenleDor.Tests.Jobs
                 Assert.IsType<DashboardViewModel>(host.Shown);
 
                 host.Application.StartActivity(new Intent(host.Application, typeof(LauncherView)).AddFlags(ActivityFlags.NewTask));
-                host.RunStartedActivities();
+                host.Settle();
 
                 Assert.IsType<DashboardViewModel>(host.Shown);
                 Assert.IsType<CoreView>(host.Top);
@@ -31,18 +30,22 @@ namespace FenleDor.Tests.Jobs
         }
 
         [Fact]
-        public async Task Job02_SignInRefusesBadCredentialsAndSignsInThroughTheOAuthWebFlow()
+        public void Job02_SignInRefusesBadCredentialsAndSignsInThroughTheOAuthWebFlow()
         {
             using (var host = new JobHost())
             {
-                Assert.Equal("The email / password you have entered is invalid.", host.SignIn("amira@harbourside.example", "").ErrorMessage);
-                Assert.Equal("E-mail address or password is incorrect.", host.SignIn("amira@harbourside.example", "correct horses").ErrorMessage);
+                host.SignIn("amira@harbourside.example", "");
+                Assert.Contains("The email / password you have entered is invalid.", ShownDialog.Text);
+                ShownDialog.Press(ShownDialog.Buttons.Single());
+                host.SignIn("amira@harbourside.example", "correct horses");
+                Assert.Contains("E-mail address or password is incorrect.", ShownDialog.Text);
+                ShownDialog.Press(ShownDialog.Buttons.Single());
 
                 ((SignInViewModel)host.Shown).GoogleSignInCommand.Execute(null);
                 Assert.Equal(CalvezaConfig.Current.GetOAuthStartUri(AuthenticationProvider.Google), host.StartedActivities.Last().Data.ToString());
 
                 // The provider's page redirects back to the app with a code.
-                await host.NavigateAsync<SignInViewModel>(SignInViewModel.NavObject.ForOAuthResult(new OAuthWebFlowResult("oauth-code-amira")));
+                host.Navigate<SignInViewModel>(SignInViewModel.NavObject.ForOAuthResult(new OAuthWebFlowResult("oauth-code-amira")));
                 host.Until(() => host.Shown is SchoolWelcomeViewModel);
             }
         }

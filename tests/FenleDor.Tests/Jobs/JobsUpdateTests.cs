@@ -10,7 +10,6 @@ using MvvmCross;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Xunit;
-using Task = System.Threading.Tasks.Task;
 
 namespace FenleDor.Tests.Jobs
 {
@@ -20,18 +19,21 @@ namespace FenleDor.Tests.Jobs
         private static IStorageProvider Storage => Mvx.IoCProvider.Resolve<IStorageProvider>();
 
         [Fact]
-        public async Task Job23_AfterTheUpdateFrom30TheLauncherUpgradesItsJsonFilesIntoTheDatabase()
+        public void Job23_AfterTheUpdateFrom30TheLauncherUpgradesItsJsonFilesIntoTheDatabase()
         {
             using (var host = JobSteps.SignedIn())
             {
                 // 3.0 kept the data in JSON files; one task lost its subject, so it cannot be kept.
                 var subject = new { guid = Guid.NewGuid(), user_id = 102, created = new DateTime(2015, 9, 1), name = "Chemistry", color = "green" };
                 var lost = new { guid = Guid.NewGuid(), user_id = 102, created = new DateTime(2015, 9, 1), name = "Latin", color = "red" };
-                await Storage.WriteFileContentsAsync("Subjects.json", JsonConvert.SerializeObject(new[] { subject }));
-                await Storage.WriteFileContentsAsync("Classes.json", "[]");
-                await Storage.WriteFileContentsAsync("Exams.json", "[]");
-                await Storage.WriteFileContentsAsync("Tasks.json", JsonConvert.SerializeObject(new[] { ("Lab report", subject), ("Translation", lost) }.Select(x => new { guid = Guid.NewGuid(), subject = x.Item2, title = x.Item1, due_date = DateTime.Today.AddDays(3) })));
-                host.WaitForSync();
+                host.Await(async () =>
+                {
+                    await Storage.WriteFileContentsAsync("Subjects.json", JsonConvert.SerializeObject(new[] { subject }));
+                    await Storage.WriteFileContentsAsync("Classes.json", "[]");
+                    await Storage.WriteFileContentsAsync("Exams.json", "[]");
+                    await Storage.WriteFileContentsAsync("Tasks.json", JsonConvert.SerializeObject(new[] { ("Lab report", subject), ("Translation", lost) }.Select(x => new { guid = Guid.NewGuid(), subject = x.Item2, title = x.Item1, due_date = DateTime.Today.AddDays(3) })));
+                });
+                host.Settle();
                 Storage.AddOrUpdateSetting("APP_VERSION", "3.0.0");
 
                 var started = host.StartedActivities.Count;
@@ -41,7 +43,7 @@ namespace FenleDor.Tests.Jobs
                 Assert.Contains(host.StartedActivities.Skip(started), x => x.Component?.Type == typeof(UpgradeView));
                 Assert.IsType<DashboardViewModel>(host.Shown);
                 Assert.Equal(CalvezaConfig.Current.AppVersionName, Storage.GetSetting<string>("APP_VERSION"));
-                Assert.Equal("Lab report", Assert.Single(await Mvx.IoCProvider.Resolve<ITaskRepository>().GetAllNonDeletedAsync()).Title);
+                Assert.Equal("Lab report", Assert.Single(host.Await(() => Mvx.IoCProvider.Resolve<ITaskRepository>().GetAllNonDeletedAsync())).Title);
             }
         }
 
@@ -55,7 +57,7 @@ namespace FenleDor.Tests.Jobs
 
                 try
                 {
-                    host.WaitForSync();
+                    host.Settle();
                     host.Restart();
                     host.Until(() => host.Shown is UpdateWarningViewModel);
 

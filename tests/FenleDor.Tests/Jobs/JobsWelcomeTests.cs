@@ -6,7 +6,6 @@ using FenleDor.UI.ViewModels.Schools;
 using FenleDor.UI.ViewModels.Wizards;
 using MvvmCross;
 using Xunit;
-using Task = System.Threading.Tasks.Task;
 
 namespace FenleDor.Tests.Jobs
 {
@@ -14,12 +13,12 @@ namespace FenleDor.Tests.Jobs
     public class JobsWelcomeTests
     {
         [Fact]
-        public async Task Job03_TheWelcomeScreenRefusesAnOutOfRangeDurationAndSavesTheClassDefaults()
+        public void Job03_TheWelcomeScreenRefusesAnOutOfRangeDurationAndSavesTheClassDefaults()
         {
             using (var host = new JobHost())
             {
                 host.SignIn("tomas@example.org", "battery staple");
-                var welcome = await host.NavigateAsync<WelcomeViewModel>();
+                var welcome = host.Navigate<WelcomeViewModel>();
 
                 welcome.Settings.DefaultDuration = 0;
                 welcome.DoneCommand.Execute(null);
@@ -53,12 +52,12 @@ namespace FenleDor.Tests.Jobs
         }
 
         [Fact]
-        public async Task Job05_JoinClassesFindsTheSchoolsClassesByTeacherAndJoinsTheChosenOnes()
+        public void Job05_JoinClassesFindsTheSchoolsClassesByTeacherAndJoinsTheChosenOnes()
         {
             using (var host = new JobHost())
             {
                 host.SignIn("amira@harbourside.example", "correct horse");
-                var join = await host.NavigateAsync<JoinClassesViewModel>();
+                var join = host.Navigate<JoinClassesViewModel>();
 
                 join.FindModeCommand.Execute(JoinClassesFindMode.Teacher);
                 host.Until(() => join.Teachers?.Count == 2);
@@ -73,7 +72,7 @@ namespace FenleDor.Tests.Jobs
                 join.NextStepCommand.Execute(null);
                 host.Until(() => join.Step == 4);
 
-                var joined = await new ClassRepository().GetAllNonDeletedAsync();
+                var joined = host.Await(() => new ClassRepository().GetAllNonDeletedAsync());
                 Assert.Equal(new[] { "Modern Europe", "Organic Chemistry" }, joined.Select(c => c.Module).OrderBy(m => m));
             }
         }

@@ -14,6 +14,9 @@ namespace FenleDor.Tests.Jobs
     {
         public static string Text => Dialog.Shown.Count == 0 ? null : string.Join("\n", TextViews(Dialog.Shown.Last().Window.DecorView).Select(x => x.Text));
 
+        /// <summary>The buttons of the dialog in front (none while it shows progress).</summary>
+        public static string[] Buttons => Dialog.Shown.Count == 0 ? new string[0] : TextViews(Dialog.Shown.Last().Window.DecorView).OfType<Button>().Select(x => x.Text).ToArray();
+
         public static void Press(string button) => TextViews(Dialog.Shown.Last().Window.DecorView).OfType<Button>().Single(x => x.Text == button).PerformClick();
 
         private static IEnumerable<TextView> TextViews(View view)

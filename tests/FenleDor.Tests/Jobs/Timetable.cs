@@ -22,8 +22,8 @@ namespace FenleDor.Tests.Jobs
         public static JobHost SignedInHost()
         {
             var host = JobSteps.SignedIn();
-            AddAsync().Wait();
-            host.WaitForSync();
+            host.Await(AddAsync);
+            host.Settle();
             return host;
         }
 

@@ -168,15 +168,38 @@ namespace Android.App
             ResultData = data;
         }
 
-        public void RunOnUiThread(Action action) => action();
+        public void RunOnUiThread(Action action)
+        {
+            if (Looper.MainLooper?.IsCurrentThread == false)
+                new Handler(Looper.MainLooper).Post(action);
+            else
+                action();
+        }
 
-        /// <summary>Builds the options menu again, as Android does when the menu is next shown.</summary>
+        /// <summary>
+        /// Builds the options menu again from empty, as Android does when the menu is next shown: created, then prepared
+        /// when it is to be shown. A tap on one of its items (Menu.PerformIdentifierAction) reaches OnMenuItemSelected.
+        /// </summary>
         public virtual void InvalidateOptionsMenu()
         {
-            Menu = new Menu(this);
-            if (OnCreateOptionsMenu(Menu))
-                OnPrepareOptionsMenu(Menu);
+            var menu = OptionsMenu;
+            menu.Clear();
+            menu.ItemSelected = item => OnMenuItemSelected(0, item);
+            Menu = menu;
+            if (OnCreatePanelMenu(0, menu))
+                OnPreparePanel(0, null, menu);
         }
+
+        Menu _optionsMenu;
+
+        /// <summary>The menu the options go into: the activity's own, or its action bar's toolbar's.</summary>
+        internal virtual Menu OptionsMenu => _optionsMenu ??= new Menu(this);
+
+        public virtual bool OnCreatePanelMenu(int featureId, IMenu menu) => OnCreateOptionsMenu(menu);
+
+        public virtual bool OnPreparePanel(int featureId, View view, IMenu menu) => OnPrepareOptionsMenu(menu);
+
+        public virtual bool OnMenuItemSelected(int featureId, IMenuItem item) => OnOptionsItemSelected(item);
 
         public virtual void StartActivityForResult(Intent intent, int requestCode) => StartActivity(intent);
     }

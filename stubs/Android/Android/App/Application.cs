@@ -26,6 +26,9 @@ namespace Android.App
 
         public static Context Context => _current ?? new Application();
 
+        /// <summary>The main looper's context (null before the host prepares it).</summary>
+        public static System.Threading.SynchronizationContext SynchronizationContext => Looper.MainLooper?.SynchronizationContext;
+
         public virtual void OnCreate()
         {
         }

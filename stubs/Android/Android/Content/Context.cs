@@ -1,5 +1,5 @@
 // Stands in for Android.Content.Context (Mono.Android). The device behind it is this process: system services are
-// kept per name, shared preferences per file name, and the activities and services the code starts are
+// kept per name, shared preferences per file (under $HOME, the app's data folder), and the activities and services the code starts are
 // kept in the public lists below for the host and the tests to read.
 using System;
 using System.Collections.Generic;
@@ -79,12 +79,14 @@ namespace Android.Content
             }
         }
 
+        /// <summary>The file <paramref name="name"/> of the app's data folder ($HOME/shared_prefs here).</summary>
         public virtual ISharedPreferences GetSharedPreferences(string name, FileCreationMode mode)
         {
+            var path = System.IO.Path.Combine(Environment.GetEnvironmentVariable("HOME") ?? "", "shared_prefs", name + ".xml");
             lock (_preferences)
             {
-                if (!_preferences.TryGetValue(name, out var preferences))
-                    _preferences[name] = preferences = new SharedPreferences();
+                if (!_preferences.TryGetValue(path, out var preferences))
+                    _preferences[path] = preferences = new SharedPreferences(path);
                 return preferences;
             }
         }

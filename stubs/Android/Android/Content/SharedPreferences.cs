@@ -1,12 +1,51 @@
-// Part of the Context stand-in: one shared-preferences file kept in memory; an editor's changes land on Commit/Apply.
+// Part of the Context stand-in: one shared-preferences file, kept as Android keeps it (an XML map in the app's data
+// folder, read when first asked for and written on each Commit/Apply), so a later start of the app finds it again.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
 
 namespace Android.Content
 {
     internal sealed class SharedPreferences : Java.Lang.Object, ISharedPreferences
     {
         readonly Dictionary<string, object> _values = new Dictionary<string, object>();
+        readonly string _path;
+
+        public SharedPreferences(string path)
+        {
+            _path = path;
+            if (!File.Exists(path))
+                return;
+            foreach (var element in XElement.Load(path).Elements())
+            {
+                string Value() => (string)element.Attribute("value");
+                _values[(string)element.Attribute("name")] = element.Name.LocalName switch
+                {
+                    "boolean" => bool.Parse(Value()),
+                    "int" => int.Parse(Value(), CultureInfo.InvariantCulture),
+                    "long" => long.Parse(Value(), CultureInfo.InvariantCulture),
+                    "float" => float.Parse(Value(), CultureInfo.InvariantCulture),
+                    "set" => element.Elements().Select(e => e.Value).ToList(),
+                    _ => (object)element.Value,
+                };
+            }
+        }
+
+        void Save()
+        {
+            XElement Element(KeyValuePair<string, object> entry) => entry.Value switch
+            {
+                string text => new XElement("string", new XAttribute("name", entry.Key), text),
+                ICollection<string> set => new XElement("set", new XAttribute("name", entry.Key), set.Select(s => new XElement("string", s))),
+                _ => new XElement(entry.Value is bool ? "boolean" : entry.Value is int ? "int" : entry.Value is long ? "long" : "float",
+                    new XAttribute("name", entry.Key), new XAttribute("value", Convert.ToString(entry.Value, CultureInfo.InvariantCulture).ToLowerInvariant())),
+            };
+            Directory.CreateDirectory(Path.GetDirectoryName(_path));
+            new XElement("map", _values.Select(Element)).Save(_path);
+        }
 
         public IDictionary<string, object> All
         {
@@ -70,8 +109,11 @@ namespace Android.Content
             public bool Commit()
             {
                 lock (_preferences._values)
+                {
                     foreach (var change in _changes)
                         change(_preferences._values);
+                    _preferences.Save();
+                }
                 _changes.Clear();
                 return true;
             }

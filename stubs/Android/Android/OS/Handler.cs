@@ -1,4 +1,5 @@
-// Stands in for Android.OS.Handler (Mono.Android): there is one thread of UI work here, so posted work runs at once.
+// Stands in for Android.OS.Handler (Mono.Android): posts work to a Looper (the calling thread's, else the main one); with
+// no looper prepared the work runs at once.
 using System;
 using Java.Lang;
 
@@ -6,24 +7,30 @@ namespace Android.OS
 {
     public class Handler : Java.Lang.Object
     {
-        public Handler()
+        readonly Looper _looper;
+
+        public Handler() : this(Looper.MyLooper() ?? Looper.MainLooper)
         {
         }
 
-        public bool Post(Action action)
+        public Handler(Looper looper)
         {
-            action();
+            _looper = looper;
+        }
+
+        public bool Post(Action action) => PostDelayed(action, 0);
+
+        public bool Post(IRunnable r) => PostDelayed(r.Run, 0);
+
+        public bool PostDelayed(Action action, long delayMillis)
+        {
+            if (_looper == null)
+                action();
+            else
+                _looper.Post(action, delayMillis);
             return true;
         }
 
-        public bool Post(IRunnable r)
-        {
-            r.Run();
-            return true;
-        }
-
-        public bool PostDelayed(Action action, long delayMillis) => Post(action);
-
-        public bool PostDelayed(IRunnable r, long delayMillis) => Post(r);
+        public bool PostDelayed(IRunnable r, long delayMillis) => PostDelayed(r.Run, delayMillis);
     }
 }

@@ -20,5 +20,7 @@ namespace Android.Views
         void RemoveItem(int id);
 
         void Clear();
+
+        bool PerformIdentifierAction(int id, [GeneratedEnum] MenuPerformFlags flags);
     }
 }

@@ -1,4 +1,7 @@
-// Part of the Android.Views stand-in: the menu an activity, toolbar or popup builds (Android's own MenuBuilder).
+// Part of the Android.Views stand-in: the menu an activity, toolbar or popup builds (Android's own MenuBuilder). Its owner
+// (the activity whose options menu it is, or the popup) hears of an item the user picks: PerformIdentifierAction is the
+// tap on a shown, enabled item.
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using Android.Content;
@@ -37,5 +40,13 @@ namespace Android.Views
         public void RemoveItem(int id) => _items.RemoveAll(i => i.ItemId == id);
 
         public void Clear() => _items.Clear();
+
+        internal Func<IMenuItem, bool> ItemSelected { get; set; }
+
+        public bool PerformIdentifierAction(int id, MenuPerformFlags flags)
+        {
+            var item = FindItem(id);
+            return item != null && item.IsVisible && item.IsEnabled && ItemSelected?.Invoke(item) == true;
+        }
     }
 }

@@ -1,4 +1,5 @@
-// Stands in for Android.Views.MenuInflater (Mono.Android): adds the items of the project's Resources/menu/<name>.xml.
+// Stands in for Android.Views.MenuInflater (Mono.Android): adds the items of the project's Resources/menu/<name>.xml, each
+// with its icon and the view of its actionViewClass.
 using System.Linq;
 using Android.Content;
 using Android.Content.Res;
@@ -24,6 +25,11 @@ namespace Android.Views
                 var item = menu.Add(0, ResourceLoader.IdOf("Id", Value("id")?.Split('/').Last() ?? ""), order, ResourceLoader.Resolve(Value("title")) ?? "");
                 item.SetVisible(Value("visible") != "false");
                 item.SetEnabled(Value("enabled") != "false");
+                if (Value("icon") != null)
+                    item.SetIcon(ResourceLoader.IdOf("Drawable", Value("icon").Split('/').Last()));
+                var actionViewClass = Value("actionViewClass") ?? (string)element.Attributes().FirstOrDefault(a => a.Name.LocalName == "actionViewClass");
+                if (actionViewClass != null)
+                    item.SetActionView(LayoutInflater.From(_context).CreateView(actionViewClass, null, null));
             }
         }
     }

@@ -326,21 +326,13 @@ namespace Android.Views
             IsFocused = false;
         }
 
-        public bool Post(Action action)
-        {
-            action();
-            return true;
-        }
+        public bool Post(Action action) => PostDelayed(action, 0);
 
-        public bool Post(IRunnable action)
-        {
-            action.Run();
-            return true;
-        }
+        public bool Post(IRunnable action) => PostDelayed(action.Run, 0);
 
-        public bool PostDelayed(Action action, long delayMillis) => Post(action);
+        public bool PostDelayed(Action action, long delayMillis) => new Handler(Looper.MainLooper).PostDelayed(action, delayMillis);
 
-        public bool PostDelayed(IRunnable action, long delayMillis) => Post(action);
+        public bool PostDelayed(IRunnable action, long delayMillis) => PostDelayed(action.Run, delayMillis);
 
         public void StartAnimation(Animations.Animation animation)
         {

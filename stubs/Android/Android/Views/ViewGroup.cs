@@ -34,6 +34,8 @@ namespace Android.Views
 
         public View GetChildAt(int index) => index >= 0 && index < _children.Count ? _children[index] : null;
 
+        public int IndexOfChild(View child) => _children.IndexOf(child);
+
         public virtual void AddView(View child) => AddView(child, -1);
 
         public virtual void AddView(View child, int index) => AddView(child, index, child.LayoutParameters ?? GenerateDefaultLayoutParams());

@@ -31,6 +31,8 @@ namespace Android.Widget
 
         public int Count => (RawAdapter as IAdapter)?.Count ?? 0;
 
+        public long GetItemIdAtPosition(int position) => (RawAdapter as IAdapter)?.GetItemId(position) ?? long.MinValue;
+
         IOnItemClickListener _onItemClickListener;
 
         public IOnItemClickListener OnItemClickListener

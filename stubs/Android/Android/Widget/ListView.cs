@@ -1,4 +1,6 @@
-// Stands in for Android.Widget.ListView (Mono.Android): keeps its adapter and which items are checked.
+// Stands in for Android.Widget.ListView (Mono.Android): keeps its adapter, and a row view (the adapter's GetView) as its
+// child for every item, made again whenever the adapter's data changes (nothing is drawn or scrolled, so every row is
+// there to read and tap); android:choiceMode comes from the layout, and a row's tap (PerformItemClick) checks it.
 using System;
 using Android.Content;
 using Android.Runtime;
@@ -14,6 +16,8 @@ namespace Android.Widget
 
         public ListView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
+            var choiceMode = attrs?.GetAttributeValue(Content.Res.ResourceLoader.Android.NamespaceName, "choiceMode");
+            ChoiceMode = choiceMode == "singleChoice" ? ChoiceMode.Single : choiceMode == "multipleChoice" ? ChoiceMode.Multiple : ChoiceMode.None;
         }
 
         public ListView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr)
@@ -24,7 +28,28 @@ namespace Android.Widget
         {
         }
 
-        public virtual IListAdapter Adapter { get; set; }
+        IListAdapter _adapter;
+
+        public virtual IListAdapter Adapter
+        {
+            get => _adapter;
+            set
+            {
+                if (_adapter is BaseAdapter old)
+                    old.DataSetChanged -= OnDataSetChanged;
+                _adapter = value;
+                if (value is BaseAdapter adapter)
+                    adapter.DataSetChanged += OnDataSetChanged;
+                OnDataSetChanged(this, EventArgs.Empty);
+            }
+        }
+
+        void OnDataSetChanged(object sender, EventArgs e)
+        {
+            RemoveAllViews();
+            for (var position = 0; position < (_adapter?.Count ?? 0); position++)
+                AddView(_adapter.GetView(position, null, this));
+        }
 
         protected override Java.Lang.Object RawAdapter
         {

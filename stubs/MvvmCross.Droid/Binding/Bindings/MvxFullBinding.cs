@@ -74,9 +74,19 @@ namespace MvvmCross.Binding.Bindings
             }
         }
 
+        /// <summary>
+        /// The view is updated on the main thread, where a source changed on another thread is
+        /// handed over.
+        /// </summary>
         private void SourceOnPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             if (!string.IsNullOrEmpty(e.PropertyName) && !_path.Contains(e.PropertyName)) return;
+
+            if (Mvx.IoCProvider.TryResolve(out IMvxMainThreadAsyncDispatcher dispatcher) && !dispatcher.IsOnMainThread)
+            {
+                dispatcher.ExecuteOnMainThreadAsync(() => SourceOnPropertyChanged(sender, e));
+                return;
+            }
 
             SubscribeToSource();
             UpdateTarget();
@@ -159,8 +169,9 @@ namespace MvvmCross.Binding.Bindings
 
         private void DisposeSourceSubscriptions()
         {
-            _sourceSubscriptions.ForEach(subscription => subscription.Dispose());
+            var subscriptions = _sourceSubscriptions.ToArray();
             _sourceSubscriptions.Clear();
+            Array.ForEach(subscriptions, subscription => subscription.Dispose());
         }
 
         public void Dispose()

@@ -1,6 +1,8 @@
-// Stands in for AndroidX.AppCompat.Widget.PopupMenu (Xamarin.AndroidX.AppCompat): a menu shown by a view; a chosen
-// item raises MenuItemClick.
+// Stands in for AndroidX.AppCompat.Widget.PopupMenu (Xamarin.AndroidX.AppCompat): a menu shown by a view; PopupMenu.Shown
+// lists the popups now showing, and a tap on an item of a shown popup (Menu.PerformIdentifierAction, or PerformItemClick)
+// raises MenuItemClick with that item.
 using System;
+using System.Collections.Generic;
 using Android.Content;
 using Android.Views;
 
@@ -11,9 +13,13 @@ namespace AndroidX.AppCompat.Widget
         public PopupMenu(Context context, View anchor)
         {
             Anchor = anchor;
-            Menu = new Menu(context);
+            var menu = new Menu(context);
+            menu.ItemSelected = item => IsShowing && PerformItemClick(item);
+            Menu = menu;
             MenuInflater = new MenuInflater(context);
         }
+
+        public static List<PopupMenu> Shown { get; } = new List<PopupMenu>();
 
         public PopupMenu(Context context, View anchor, int gravity) : this(context, anchor)
         {
@@ -38,11 +44,17 @@ namespace AndroidX.AppCompat.Widget
 
         public bool IsShowing { get; private set; }
 
-        public virtual void Show() => IsShowing = true;
+        public virtual void Show()
+        {
+            if (!IsShowing)
+                Shown.Add(this);
+            IsShowing = true;
+        }
 
         public virtual void Dismiss()
         {
             IsShowing = false;
+            Shown.Remove(this);
             DismissEvent?.Invoke(this, new DismissEventArgs(this));
         }
 

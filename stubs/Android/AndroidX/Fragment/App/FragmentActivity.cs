@@ -1,5 +1,6 @@
 // Stands in for AndroidX.Fragment.App.FragmentActivity (Xamarin.AndroidX.Fragment): an activity with a fragment
-// manager; its options menu takes in the items of its fragments.
+// manager; its options menu takes in the items of its fragments (created after the activity's, then prepared), and an
+// item the activity does not handle goes to them.
 using System;
 using Android.Runtime;
 using Android.Views;
@@ -20,12 +21,10 @@ namespace AndroidX.Fragment.App
 
         public FragmentManager SupportFragmentManager => _supportFragmentManager ??= new FragmentManager(this);
 
-        public override void InvalidateOptionsMenu()
-        {
-            base.InvalidateOptionsMenu();
-            SupportFragmentManager.CreateOptionsMenu(Menu, MenuInflater);
-        }
+        public override bool OnCreatePanelMenu(int featureId, IMenu menu) => base.OnCreatePanelMenu(featureId, menu) | SupportFragmentManager.CreateOptionsMenu(menu, MenuInflater);
 
-        public override bool OnOptionsItemSelected(IMenuItem item) => SupportFragmentManager.OptionsItemSelected(item);
+        public override bool OnPreparePanel(int featureId, View view, IMenu menu) => base.OnPreparePanel(featureId, view, menu) | SupportFragmentManager.PrepareOptionsMenu(menu);
+
+        public override bool OnMenuItemSelected(int featureId, IMenuItem item) => base.OnMenuItemSelected(featureId, item) || SupportFragmentManager.OptionsItemSelected(item);
     }
 }

@@ -77,14 +77,19 @@ namespace AndroidX.Fragment.App
             Add(containerViewId, fragment, tag);
         }
 
-        /// <summary>The menu items of the resumed fragments that have one, as the activity builds its menu.</summary>
-        internal void CreateOptionsMenu(IMenu menu, MenuInflater inflater)
+        /// <summary>The menu items of the fragments that have one, as the activity builds its menu; true when any has.</summary>
+        internal bool CreateOptionsMenu(IMenu menu, MenuInflater inflater)
         {
-            foreach (var fragment in _fragments.Where(f => f.HasOptionsMenu).ToList())
-            {
-                fragment.OnCreateOptionsMenu(menu, inflater);
-                fragment.OnPrepareOptionsMenu(menu);
-            }
+            var withMenu = _fragments.Where(f => f.HasOptionsMenu).ToList();
+            withMenu.ForEach(f => f.OnCreateOptionsMenu(menu, inflater));
+            return withMenu.Count > 0;
+        }
+
+        internal bool PrepareOptionsMenu(IMenu menu)
+        {
+            var withMenu = _fragments.Where(f => f.HasOptionsMenu).ToList();
+            withMenu.ForEach(f => f.OnPrepareOptionsMenu(menu));
+            return withMenu.Count > 0;
         }
 
         internal bool OptionsItemSelected(IMenuItem item) => _fragments.Where(f => f.HasOptionsMenu).ToList().Any(f => f.OnOptionsItemSelected(item));

@@ -42,7 +42,7 @@ namespace MvvmCross.Platforms.Android.Core
         public virtual void InitializePrimary()
         {
             var iocProvider = MvxIoCProvider.Initialize();
-            iocProvider.RegisterSingleton<IMvxMainThreadAsyncDispatcher>(new MvxMainThreadAsyncDispatcher());
+            iocProvider.RegisterSingleton<IMvxMainThreadAsyncDispatcher>(new MvxAndroidMainThreadDispatcher());
             iocProvider.RegisterSingleton(CreateLogFactory());
             iocProvider.RegisterType(typeof(ILogger<>), typeof(Logger<>));
 

@@ -32,14 +32,17 @@ namespace MvvmCross.Binding.Bindings.Target.Construction
             return factory?.Invoke(target);
         }
 
+        /// <summary>
+        /// A writable property of that name, else an event (run the bound command), as MvvmCross
+        /// tries them.
+        /// </summary>
         private static IMvxTargetBinding CreateReflected(object target, string targetName)
         {
-            var eventInfo = MvxEventSubscription.Find(target, targetName);
-            if (eventInfo != null) return new MvxEventCommandTargetBinding(target, eventInfo);
-
             var property = MvxReflection.FindProperty(target.GetType(), targetName);
+            if (property?.CanWrite == true) return new MvxPropertyInfoTargetBinding(target, property);
 
-            return property?.CanWrite == true ? new MvxPropertyInfoTargetBinding(target, property) : null;
+            var eventInfo = MvxEventSubscription.Find(target, targetName);
+            return eventInfo != null ? new MvxEventCommandTargetBinding(target, eventInfo) : null;
         }
 
         /// <summary>

@@ -1,6 +1,7 @@
 // Stand-in for MvvmCross's MvxListView, written for this project.
 using System;
 using System.Collections;
+using System.Windows.Input;
 using Android.Content;
 using Android.Runtime;
 using Android.Util;
@@ -10,7 +11,7 @@ namespace MvvmCross.Platforms.Android.Binding.Views
 {
     /// <summary>
     /// A ListView whose rows come from a bindable ItemsSource through an MvxAdapter, each row made
-    /// from the MvxItemTemplate layout.
+    /// from the MvxItemTemplate layout; a tapped row runs the ItemClick command with its item.
     /// </summary>
     [Register("mvvmcross.platforms.android.binding.views.MvxListView")]
     public class MvxListView : ListView
@@ -25,6 +26,7 @@ namespace MvvmCross.Platforms.Android.Binding.Views
         {
             adapter.ItemTemplateId = MvxAttributeHelpers.ReadListItemTemplateId(context, attrs);
             Adapter = adapter;
+            base.ItemClick += (s, e) => ExecuteCommandOnItem(ItemClick, e.Position);
         }
 
         protected MvxListView(IntPtr javaReference, JniHandleOwnership transfer)
@@ -42,6 +44,15 @@ namespace MvvmCross.Platforms.Android.Binding.Views
         {
             get => ((IMvxAdapter)Adapter).ItemTemplateId;
             set => ((IMvxAdapter)Adapter).ItemTemplateId = value;
+        }
+
+        public new ICommand ItemClick { get; set; }
+
+        protected virtual void ExecuteCommandOnItem(ICommand command, int position)
+        {
+            var item = ((IMvxAdapter)Adapter).GetRawItem(position);
+            if (item != null && command?.CanExecute(item) == true)
+                command.Execute(item);
         }
     }
 }

@@ -1,0 +1,108 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Android.App;
+using Android.Views;
+using Android.Widget;
+using AndroidX.AppCompat.Widget;
+using AndroidX.RecyclerView.Widget;
+using Xunit;
+
+namespace FenleDor.Tests.Jobs
+{
+    /// <summary>
+    /// What a user does on the screen in front: finds a shown view (in the newest dialog, else the
+    /// top activity) by its id or its text, taps it, types into it, reads the texts it shows, taps a
+    /// list's row, an options-menu item or a popup's item. Each step waits until the view is
+    /// there; afterwards the test waits (<see cref="JobHost.Until"/>) for what the app shows.
+    /// </summary>
+    public static class Screen
+    {
+        /// <summary>The roots of what is shown, front first: the dialogs, then the top activity.</summary>
+        public static IEnumerable<View> Roots(this JobHost host) =>
+            Dialog.Shown.AsEnumerable().Reverse().Select(d => d.Window.DecorView).Append(host.Top?.Window.DecorView).Where(v => v != null);
+
+        public static T Find<T>(this JobHost host, int id) where T : View
+        {
+            T view = null;
+            host.Until(() => (view = host.Roots().Select(r => r.FindViewById(id)).OfType<T>().FirstOrDefault(IsShown)) != null);
+            return view;
+        }
+
+        /// <summary>The shown view (a button, say) whose text is <paramref name="text"/>.</summary>
+        public static T Find<T>(this JobHost host, string text) where T : TextView
+        {
+            T view = null;
+            host.Until(() => (view = host.Roots().SelectMany(Descendants).OfType<T>().FirstOrDefault(v => v.Text == text && IsShown(v))) != null);
+            return view;
+        }
+
+        public static void Tap(this JobHost host, int id) => Tap(host.Find<View>(id));
+
+        public static void Tap(this JobHost host, string text) => Tap(host.Find<TextView>(text));
+
+        public static void Tap(View view)
+        {
+            Assert.True(view.Enabled, "The view is disabled.");
+            view.PerformClick();
+        }
+
+        public static void Type(this JobHost host, int id, string text) => host.Find<TextView>(id).Text = text;
+
+        public static string Text(this JobHost host, int id) => host.Find<TextView>(id).Text;
+
+        /// <summary>The texts shown in the view and its descendants, in order.</summary>
+        public static string[] Texts(this View view) => Descendants(view).Where(IsShown).OfType<TextView>().Select(v => v.Text).Where(t => !string.IsNullOrEmpty(t)).ToArray();
+
+        /// <summary>The row views of the shown list <paramref name="id"/>.</summary>
+        public static View[] Rows(this JobHost host, int id)
+        {
+            var list = host.Find<ViewGroup>(id);
+            return Enumerable.Range(0, list.ChildCount).Select(list.GetChildAt).Where(IsShown).ToArray();
+        }
+
+        /// <summary>Taps the row of list <paramref name="id"/> that shows <paramref name="text"/>.</summary>
+        public static void TapRow(this JobHost host, int id, string text)
+        {
+            View row = null;
+            host.Until(() => (row = host.Rows(id).FirstOrDefault(r => r.Texts().Contains(text))) != null);
+
+            var list = (ViewGroup)row.Parent;
+            if (list is AdapterView adapterView)
+            {
+                var position = list.IndexOfChild(row);
+                adapterView.PerformItemClick(row, position, adapterView.GetItemIdAtPosition(position));
+            }
+            else
+            {
+                Tap(row);
+            }
+        }
+
+        /// <summary>Taps the options-menu item <paramref name="itemId"/> of the top activity.</summary>
+        public static void TapMenu(this JobHost host, int itemId)
+        {
+            host.Until(() => host.Top.Menu?.FindItem(itemId)?.IsVisible == true);
+            Assert.True(host.Top.Menu.PerformIdentifierAction(itemId, MenuPerformFlags.None), "Nothing handled the menu item.");
+        }
+
+        /// <summary>Taps the item titled <paramref name="title"/> of the popup menu in front.</summary>
+        public static void TapPopup(this JobHost host, string title)
+        {
+            IMenuItem item = null;
+            host.Until(() => (item = Items(PopupMenu.Shown.LastOrDefault()?.Menu).FirstOrDefault(i => i.TitleFormatted?.ToString() == title && i.IsVisible)) != null);
+            PopupMenu.Shown.Last().PerformItemClick(item);
+        }
+
+        private static IEnumerable<IMenuItem> Items(IMenu menu) => menu == null ? Enumerable.Empty<IMenuItem>() : Enumerable.Range(0, menu.Size()).Select(menu.GetItem);
+
+        private static IEnumerable<View> Descendants(View view)
+        {
+            var children = view is ViewGroup group ? Enumerable.Range(0, group.ChildCount).Select(group.GetChildAt) : Enumerable.Empty<View>();
+            return children.SelectMany(Descendants).Prepend(view);
+        }
+
+        /// <summary>Visible, and in a visible parent (nothing is measured, so nothing is off screen).</summary>
+        private static bool IsShown(View view) => view.Visibility == ViewStates.Visible && (!(view.Parent is View parent) || IsShown(parent));
+    }
+}
