@@ -34,9 +34,14 @@ namespace ApiServer
         /// </summary>
         public JsonObject App { get; }
 
+        public JsonObject FindByEmail(string email)
+        {
+            return Accounts.FirstOrDefault(x => string.Equals((string)x["user"]["email"], email, StringComparison.OrdinalIgnoreCase));
+        }
+
         public JsonObject FindByPassword(string email, string password)
         {
-            var account = Accounts.FirstOrDefault(x => string.Equals((string)x["user"]["email"], email, StringComparison.OrdinalIgnoreCase));
+            var account = FindByEmail(email);
 
             if (account == null || password == null) return null;
 

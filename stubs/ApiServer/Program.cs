@@ -1,12 +1,15 @@
 // Stands in for the planner's web API: the routes that the app's HttpApiClient and its callers use,
-// answered from seed.json and from what users push (kept in memory while the process runs).
+// answered from seed.json and from what users push (kept in memory while the process runs), and for
+// the OAuth providers' sign-in page that the app opens in the browser.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text.Json.Nodes;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Http;
+using Microsoft.AspNetCore.WebUtilities;
 using Microsoft.Extensions.Hosting;
 using Microsoft.Extensions.Logging;
 
@@ -37,6 +40,18 @@ namespace ApiServer
                 SignIn(store, store.FindByExternalToken("oauth_codes", (string)body["code"]), "This sign-in code is not valid."));
             app.MapPost("/auth/apple", (JsonObject body) =>
                 SignIn(store, store.FindByExternalToken("apple_id_tokens", (string)body["id_token"]), "This Apple ID is not linked to an account."));
+
+            // The providers' sign-in page (GET /oauth/google?redirect_uri=...&login_hint=EMAIL): it signs in
+            // the account that login_hint names and sends the browser back to redirect_uri with that
+            // account's code, or with an error when no account of that name has one.
+            app.MapGet("/oauth/{provider}", (string provider, string redirect_uri, string login_hint) =>
+            {
+                var code = (string)store.FindByEmail(login_hint)?["oauth_codes"].AsArray().FirstOrDefault();
+
+                return Results.Redirect(code != null
+                    ? QueryHelpers.AddQueryString(redirect_uri, "code", code)
+                    : QueryHelpers.AddQueryString(redirect_uri, new Dictionary<string, string> { ["error"] = "access_denied", ["error_message"] = $"No FenleDor account is linked to this {provider} account." }));
+            });
 
             app.MapPost("/auth/sign-out", (HttpContext ctx) => Authorized(store, ctx, account =>
             {
