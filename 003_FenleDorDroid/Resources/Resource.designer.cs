@@ -226,6 +226,7 @@ namespace FenleDor.Droid
 			public const int examPicker = 2131296450;
 			public const int extrasView = 2131296445;
 			public const int fab = 2131296356;
+			public const int facebookSignInButton = 2131296560;
 			public const int findOutMore = 2131296446;
 			public const int firstDayOfWeek = 2131296425;
 			public const int forgotPasswordButton = 2131296444;
@@ -236,6 +237,7 @@ namespace FenleDor.Droid
 			public const int g_two = 2131296400;
 			public const int g_two_n_one = 2131296401;
 			public const int g_two_n_two = 2131296402;
+			public const int googleSignInButton = 2131296561;
 			public const int help_text = 2131296339;
 			public const int icon_tab_icon = 2131296381;
 			public const int inner_view = 2131296369;

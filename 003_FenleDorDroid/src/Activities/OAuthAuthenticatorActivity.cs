@@ -12,7 +12,11 @@ using AndroidX.AppCompat.App;
 using AndroidX.AppCompat.Widget;
 using Android.Views;
 using Android.Webkit;
+using FenleDor.Authorization;
 using FenleDor.Droid.Common;
+using FenleDor.Droid.Platform;
+using FenleDor.UI;
+using FenleDor.UI.ViewModels;
 using Microsoft.Extensions.Logging;
 using MvvmCross;
 using AlertDialog = GarlaTix.MaterialDialogs.MaterialDialog;
@@ -59,6 +63,22 @@ namespace FenleDor.Droid.Activities
         protected override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
+
+            // Started with the browser's redirect to CalvezaConfig.OAuthEndUri (the sign-in screen
+            // opened the provider's page there): the sign-in screen takes its code or error.
+            if (Intent.Data != null)
+            {
+                DroidBackgroundTaskHelper.EnsureInitialized(ApplicationContext);
+
+                var uri = Intent.Data;
+                var result = uri.GetQueryParameter("code") is string code
+                    ? new OAuthWebFlowResult(code)
+                    : new OAuthWebFlowResult(uri.GetQueryParameter("error"), uri.GetQueryParameter("error_message"), uri.GetQueryParameter("error_detail"), uri.GetQueryParameter("correlation_id"));
+
+                Mvx.IoCProvider.Resolve<INavigationService>().Navigate(typeof(SignInViewModel), SignInViewModel.NavObject.ForOAuthResult(result));
+                Finish();
+                return;
+            }
 
             if (CurrentRequest == null)
             {

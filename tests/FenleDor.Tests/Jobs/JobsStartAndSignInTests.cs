@@ -1,12 +1,14 @@
+using System;
 using System.Linq;
+using System.Net.Http;
 using Android.Content;
-using FenleDor.Authorization;
 using FenleDor.Configuration;
+using FenleDor.Droid;
+using FenleDor.Droid.Activities;
 using FenleDor.Droid.Views;
 using FenleDor.UI.ViewModels;
 using FenleDor.UI.ViewModels.Schools;
 using Xunit;
-using Task = System.Threading.Tasks.Task;
 
 namespace FenleDor.Tests.Jobs
 {
@@ -31,20 +33,50 @@ namespace FenleDor.Tests.Jobs
         }
 
         [Fact]
-        public async Task Job02_SignInRefusesBadCredentialsAndSignsInThroughTheOAuthWebFlow()
+        public void Job02_SignInRefusesBadCredentialsAndSignsInThroughTheOAuthWebFlow()
         {
             using (var host = new JobHost())
             {
-                Assert.Equal("The email / password you have entered is invalid.", host.SignIn("amira@harbourside.example", "").ErrorMessage);
-                Assert.Equal("E-mail address or password is incorrect.", host.SignIn("amira@harbourside.example", "correct horses").ErrorMessage);
+                host.SignIn("amira@harbourside.example", "");
+                Assert.Contains("The email / password you have entered is invalid.", ShownDialog.Text);
+                host.SignIn("amira@harbourside.example", "correct horses");
+                Assert.Contains("E-mail address or password is incorrect.", ShownDialog.Text);
 
-                ((SignInViewModel)host.Shown).GoogleSignInCommand.Execute(null);
-                Assert.Equal(CalvezaConfig.Current.GetOAuthStartUri(AuthenticationProvider.Google), host.StartedActivities.Last().Data.ToString());
+                SignInWith(host, Resource.Id.facebookSignInButton, "nobody@example.org");
+                host.Until(() => ShownDialog.Text?.Contains("Error: No FenleDor account is linked to this facebook account.") == true);
 
-                // The provider's page redirects back to the app with a code.
-                await host.NavigateAsync<SignInViewModel>(SignInViewModel.NavObject.ForOAuthResult(new OAuthWebFlowResult("oauth-code-amira")));
+                // A code that expired on its way back is refused.
+                OpenInApp(host, CalvezaConfig.Current.OAuthEndUri + "?code=expired-code");
+                host.Until(() => ShownDialog.Text?.Contains("This sign-in code is not valid.") == true);
+
+                SignInWith(host, Resource.Id.googleSignInButton, "amira@harbourside.example");
                 host.Until(() => host.Shown is SchoolWelcomeViewModel);
             }
+        }
+
+        /// <summary>
+        /// Taps the provider's button on the sign-in screen, then plays the browser: on the page
+        /// that the app opened the user names the account, and the page's redirect goes back to
+        /// the app.
+        /// </summary>
+        private static void SignInWith(JobHost host, int button, string account)
+        {
+            host.Top.FindViewById(button).PerformClick();
+
+            using (var browser = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false }))
+            {
+                var page = browser.GetAsync(host.StartedActivities.Last().Data + "&login_hint=" + Uri.EscapeDataString(account)).Result;
+                OpenInApp(host, page.Headers.Location.ToString());
+            }
+        }
+
+        /// <summary>
+        /// Android hands a redirect to the app's OAuth end address to the activity that catches it.
+        /// </summary>
+        private static void OpenInApp(JobHost host, string uri)
+        {
+            host.Application.StartActivity(new Intent(Intent.ActionView, Android.Net.Uri.Parse(uri)).SetClass(host.Application, typeof(OAuthAuthenticatorActivity)).AddFlags(ActivityFlags.NewTask));
+            host.RunStartedActivities();
         }
     }
 }
