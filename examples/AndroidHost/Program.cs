@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net.Http;
 using System.Reflection;
 using System.Threading;
 using Android.App;
@@ -12,6 +13,7 @@ using Android.Runtime;
 using AndroidX.Fragment.App;
 using MvvmCross.Views;
 using FenleDor.Droid;
+using FenleDor.Droid.Activities;
 using FenleDor.UI.ViewModels;
 using Fragment = AndroidX.Fragment.App.Fragment;
 
@@ -23,7 +25,7 @@ namespace AndroidHost
     /// lifecycle (one task, as the intents' flags and the activities' launch modes say) and
     /// prints each screen that comes to the front, with its fragments and view models.
     /// With --sign-in EMAIL PASSWORD it then signs in on the sign-in screen, through its view
-    /// model's command, as a user would.
+    /// model's command, as a user would; with --oauth PROVIDER EMAIL through a provider's page.
     /// </summary>
     public static class Program
     {
@@ -60,6 +62,11 @@ namespace AndroidHost
                 return SignIn(args[1], args[2]) ? 0 : 1;
             }
 
+            if (args.Length == 3 && args[0] == "--oauth")
+            {
+                return SignInWithOAuth(application, args[1], args[2]) ? 0 : 1;
+            }
+
             return 0;
         }
 
@@ -86,6 +93,41 @@ namespace AndroidHost
 
             RunStartedActivities();
             return true;
+        }
+
+        /// <summary>
+        /// Taps "Continue with PROVIDER" (google, facebook or office365) and plays the browser: the
+        /// user names the account on the page that the app opened (login_hint), and the page's
+        /// redirect goes, as Android sends it, to the activity that catches it.
+        /// </summary>
+        private static bool SignInWithOAuth(Application application, string provider, string email)
+        {
+            if (!((Top as IMvxView)?.ViewModel is SignInViewModel signIn))
+            {
+                Console.WriteLine("The sign-in screen is not in front.");
+                return false;
+            }
+
+            (provider == "google" ? signIn.GoogleSignInCommand : provider == "facebook" ? signIn.FacebookSignInCommand : signIn.Office365SignInCommand).Execute(null);
+            RunStartedActivities();
+
+            using (var browser = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false }))
+            {
+                var redirect = browser.GetAsync(Context.StartedActivities.Last().Data + "&login_hint=" + Uri.EscapeDataString(email)).Result.Headers.Location;
+                Console.WriteLine($"Redirected to {redirect}");
+                application.StartActivity(new Intent(Intent.ActionView, Android.Net.Uri.Parse(redirect.ToString())).SetClass(application, typeof(OAuthAuthenticatorActivity)).AddFlags(ActivityFlags.NewTask));
+            }
+
+            var answered = SpinWait.SpinUntil(() =>
+            {
+                RunStartedActivities();
+                return !((Top as IMvxView)?.ViewModel is SignInViewModel shown) || shown.ErrorMessage != null;
+            }, TimeSpan.FromSeconds(30));
+
+            var error = answered ? ((Top as IMvxView)?.ViewModel as SignInViewModel)?.ErrorMessage : "no answer within 30 seconds";
+            if (error != null) Console.WriteLine("Sign-in failed: " + error);
+
+            return error == null;
         }
 
         private static void RunStartedActivities()
