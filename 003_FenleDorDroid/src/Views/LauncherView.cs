@@ -5,6 +5,7 @@ using AndroidX.AppCompat.App;
 using MvvmCross;
 using MvvmCross.ViewModels;
 using FenleDor.Droid.Platform;
+using FenleDor.Droid.Services;
 using FenleDor.UI;
 
 namespace FenleDor.Droid.Views
@@ -23,6 +24,10 @@ namespace FenleDor.Droid.Views
             base.OnCreate(savedInstanceState);
 
             DroidBackgroundTaskHelper.EnsureInitialized(ApplicationContext);
+
+            // The timer that refreshes the reminders, armed on every start and not only after a
+            // reboot; arming it again replaces it.
+            ScheduledTaskHelper.EnsureScheduledTask(ApplicationContext);
 
             var hint = Intent.Action == Intent.ActionSearch ? new SearchQueryHint(AppStartMode.Search, Intent.GetStringExtra(SearchManager.Query)) : null;
 

@@ -45,20 +45,30 @@ namespace FenleDor.Tests.Jobs
         }
 
         [Fact]
-        public async Task Job26_AfterBootTheTimerIsArmedOnceAndEachTickRedoesTheReminders()
+        public async Task Job26_TheStartAndABootArmTheTimerOnceAndEachTickSetsTheRemindersOfWhatSyncBrought()
         {
-            using (var host = JobSteps.SignedIn())
+            using (var host = new JobHost())
             {
-                await JobSteps.AddExamAndTasksAsync();
+                using (var tablet = JobSteps.OtherDevice("tomas@example.org", "battery staple"))
+                {
+                    var chemistry = new Subject { Guid = Guid.NewGuid(), Name = "Chemistry", Color = "green", CreatedAt = DateTime.UtcNow, NeedsSyncing = true };
+                    await tablet.DataStore.AddAsync(chemistry);
+                    await tablet.DataStore.AddAsync(new Exam { Guid = Guid.NewGuid(), SubjectGuid = chemistry.Guid, Module = "Paper 1", Date = JobSteps.Tomorrow.AddHours(10), Duration = 60, CreatedAt = DateTime.UtcNow, NeedsSyncing = true });
+                    await tablet.Sync.SyncAsync();
+                }
 
-                // Android may deliver the boot broadcast again; the timer is still set once.
-                new OnBootReceiver().OnReceive(host.Application, new Intent(Intent.ActionBootCompleted));
-                new OnBootReceiver().OnReceive(host.Application, new Intent(Intent.ActionBootCompleted));
+                host.SignIn("tomas@example.org", "battery staple");
                 var timer = Assert.Single(host.Alarms);
                 Assert.Equal(TimeSpan.FromHours(12).TotalMilliseconds, timer.IntervalMillis);
 
-                new ScheduledTaskReceiver().OnReceive(host.Application, timer.Operation.Intent);
-                host.Until(() => host.AlarmedReminders().Length == 2);
+                // A reboot arms the same timer again.
+                new OnBootReceiver().OnReceive(host.Application, new Intent(Intent.ActionBootCompleted));
+                timer = Assert.Single(host.Alarms);
+
+                var receiver = (BroadcastReceiver)Activator.CreateInstance(timer.Operation.Intent.Component.Type);
+                receiver.OnReceive(host.Application, timer.Operation.Intent);
+                host.Until(() => host.AlarmedReminders().Length == 1);
+                Assert.Equal("Chemistry: Paper 1", host.AlarmedReminders()[0].Title);
                 Assert.Contains(timer, host.Alarms);
             }
         }
