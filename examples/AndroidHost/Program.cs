@@ -2,16 +2,18 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net.Http;
 using System.Reflection;
-using System.Threading;
 using Android.App;
 using Android.Content;
 using Android.Content.PM;
 using Android.Content.Res;
+using Android.OS;
 using Android.Runtime;
 using AndroidX.Fragment.App;
 using MvvmCross.Views;
 using FenleDor.Droid;
+using FenleDor.Droid.Activities;
 using FenleDor.UI.ViewModels;
 using Fragment = AndroidX.Fragment.App.Fragment;
 
@@ -23,7 +25,7 @@ namespace AndroidHost
     /// lifecycle (one task, as the intents' flags and the activities' launch modes say) and
     /// prints each screen that comes to the front, with its fragments and view models.
     /// With --sign-in EMAIL PASSWORD it then signs in on the sign-in screen, through its view
-    /// model's command, as a user would.
+    /// model's command, as a user would; with --oauth PROVIDER EMAIL through a provider's page.
     /// </summary>
     public static class Program
     {
@@ -46,6 +48,10 @@ namespace AndroidHost
             ResourceLoader.ResourceType = typeof(Resource);
             ResourceLoader.PackageName = "fenledor.droid";
 
+            // This thread is the app's main thread: what the app posts to it runs while the host
+            // waits for the screen (Until).
+            Looper.PrepareMainLooper();
+
             var appTypes = typeof(Resource).Assembly.GetTypes();
             var application = (Application)Activator.CreateInstance(
                 appTypes.Single(t => t.GetCustomAttribute<ApplicationAttribute>() != null), IntPtr.Zero, JniHandleOwnership.DoNotTransfer);
@@ -53,11 +59,16 @@ namespace AndroidHost
 
             var launcherType = appTypes.Single(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true);
             application.StartActivity(new Intent(Intent.ActionMain).SetClass(application, launcherType).AddFlags(ActivityFlags.NewTask));
-            RunStartedActivities();
+            Until(() => Top != null);
 
             if (args.Length == 3 && args[0] == "--sign-in")
             {
                 return SignIn(args[1], args[2]) ? 0 : 1;
+            }
+
+            if (args.Length == 3 && args[0] == "--oauth")
+            {
+                return SignInWithOAuth(application, args[1], args[2]) ? 0 : 1;
             }
 
             return 0;
@@ -76,7 +87,7 @@ namespace AndroidHost
             signIn.CalvezaPassword = password;
             signIn.CalvezaSignInCommand.Execute(null);
 
-            var answered = SpinWait.SpinUntil(() => Context.StartedActivities.Count > _handledIntents || signIn.ErrorMessage != null, TimeSpan.FromSeconds(30));
+            var answered = Until(() => !(Top is IMvxView { ViewModel: SignInViewModel }) || signIn.ErrorMessage != null);
 
             if (!answered || signIn.ErrorMessage != null)
             {
@@ -84,8 +95,56 @@ namespace AndroidHost
                 return false;
             }
 
-            RunStartedActivities();
             return true;
+        }
+
+        /// <summary>
+        /// Runs the main thread (what the app posted to it, the activities it started) until the
+        /// condition holds or 30 seconds have passed; false when they did.
+        /// </summary>
+        private static bool Until(Func<bool> condition)
+        {
+            var deadline = DateTime.UtcNow.AddSeconds(30);
+            for (; !condition(); Looper.MainLooper.WaitForMessage(10))
+            {
+                if (DateTime.UtcNow > deadline) return false;
+                Looper.MainLooper.RunPending();
+                RunStartedActivities();
+            }
+
+            return true;
+        }
+
+        /// <summary>
+        /// Taps "Continue with PROVIDER" (google, facebook or office365) and plays the browser: the
+        /// user names the account on the page that the app opened (login_hint), and the page's
+        /// redirect goes, as Android sends it, to the activity that catches it.
+        /// </summary>
+        private static bool SignInWithOAuth(Application application, string provider, string email)
+        {
+            if (!((Top as IMvxView)?.ViewModel is SignInViewModel signIn))
+            {
+                Console.WriteLine("The sign-in screen is not in front.");
+                return false;
+            }
+
+            var opened = Context.StartedActivities.Count;
+            (provider == "google" ? signIn.GoogleSignInCommand : provider == "facebook" ? signIn.FacebookSignInCommand : signIn.Office365SignInCommand).Execute(null);
+            Until(() => Context.StartedActivities.Count > opened);
+
+            using (var browser = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false }))
+            {
+                var redirect = browser.GetAsync(Context.StartedActivities.Last().Data + "&login_hint=" + Uri.EscapeDataString(email)).Result.Headers.Location;
+                Console.WriteLine($"Redirected to {redirect}");
+                application.StartActivity(new Intent(Intent.ActionView, Android.Net.Uri.Parse(redirect.ToString())).SetClass(application, typeof(OAuthAuthenticatorActivity)).AddFlags(ActivityFlags.NewTask));
+            }
+
+            var answered = Until(() => !((Top as IMvxView)?.ViewModel is SignInViewModel shown) || shown.ErrorMessage != null);
+
+            var error = answered ? ((Top as IMvxView)?.ViewModel as SignInViewModel)?.ErrorMessage : "no answer within 30 seconds";
+            if (error != null) Console.WriteLine("Sign-in failed: " + error);
+
+            return error == null;
         }
 
         private static void RunStartedActivities()

@@ -14,5 +14,9 @@ namespace Android.App
         public string[] Actions { get; }
 
         public string[] Categories { get; set; }
+
+        public string[] DataSchemes { get; set; }
+
+        public string DataPath { get; set; }
     }
 }
