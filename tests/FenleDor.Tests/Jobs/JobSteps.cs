@@ -54,6 +54,17 @@ namespace FenleDor.Tests.Jobs
         }
 
         /// <summary>
+        /// On the main screen, taps the drawer's row <paramref name="title"/> and returns the view
+        /// model of the screen it opens, once loaded.
+        /// </summary>
+        public static TViewModel OpenFromDrawer<TViewModel>(this JobHost host, string title) where TViewModel : BaseViewModel
+        {
+            host.TapRow(Resource.Id.drawer_items, title);
+            host.Until(() => (host.Shown as TViewModel)?.IsLoaded == true);
+            return (TViewModel)host.Shown;
+        }
+
+        /// <summary>
         /// Navigates as the app does (on its main thread) and returns the view model then in front.
         /// </summary>
         public static TViewModel Navigate<TViewModel>(this JobHost host, object parameter = null) where TViewModel : class, IMvxViewModel
