@@ -73,7 +73,7 @@ namespace FenleDor.Data
 
                             // A school that is explicitly null or absent produces no school. Its
                             // logo is read only when has_logo is set.
-                            if (schoolToken.Type != JTokenType.Null && schoolToken.Type != JTokenType.None)
+                            if (schoolToken != null && schoolToken.Type != JTokenType.Null && schoolToken.Type != JTokenType.None)
                             {
                                 school = new School
                                 {

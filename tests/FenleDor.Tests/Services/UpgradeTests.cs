@@ -30,6 +30,8 @@ namespace FenleDor.Tests.Services
                 var user = JObject.FromObject(new { id = 7, first_name = "Amira", type = "Student", picture = (string)null, settings = new { default_start_time = "09:00:00", first_day_of_week = 1 } });
                 if (!fromJsonFiles) user["school"] = new JObject { ["id"] = 1, ["name"] = "Harbourside Academy" };
                 await storage.WriteFileContentsAsync("User.json", user.ToString());
+                // The upgrade screen reads the user before any step runs.
+                Assert.Equal(fromJsonFiles, new UserStore(storage).GetCurrentUser().School == null);
 
                 var subject = new { guid = Guid.NewGuid(), user_id = 7, created = new DateTime(2015, 9, 1), name = "Chemistry", color = "green" };
                 var examGuid = Guid.NewGuid();
