@@ -60,7 +60,8 @@ namespace FenleDor.Tests.Services
                 var tasks = (await storage.DataStore.GetAsync<DataTask>()).ToList();
                 var exams = (await storage.DataStore.GetAsync<Exam>()).ToList();
 
-                Assert.Equal(fromJsonFiles, classes.Any(x => x.Module == "Organic" && x.TeacherName == "Helen Marsh" && x.Subject.Name == "Chemistry"));
+                Assert.Equal(fromJsonFiles, classes.Any(x => x.Module == "Organic" && x.TeacherName == "Helen Marsh" && x.Subject.Name == "Chemistry"
+                    && x.Times.Single() is { Days: DaysOfWeek.Monday, StartTime.Hours: 9 }));
                 Assert.Equal(fromJsonFiles, tasks.Any(x => x.Title == "Revise alkanes" && x.ExamGuid == examGuid));
                 Assert.Equal(fromJsonFiles, exams.Any(x => x.Guid == examGuid && x.Duration == 90));
             }

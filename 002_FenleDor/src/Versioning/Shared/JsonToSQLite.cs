@@ -120,7 +120,8 @@ namespace FenleDor.Versioning.Shared
             var connection = store.GetConnection();
 
             // The app's Classes table lacks columns of the V4 row shape (Created, Days, RotationWeek,
-            // ...); CreateTable adds them to the existing table.
+            // ...); CreateTable adds them to the existing table. The app reads a class's days and
+            // times from its ClassTimes, which are written beside the class below.
             connection.GetConnection().CreateTable<V4Class>();
 
             // The lock spans both the existence check and the inserts. Without it, rows written in
@@ -139,6 +140,7 @@ namespace FenleDor.Versioning.Shared
                 // kept class, task and exam was filtered to point at a subject in this batch.
                 connection.InsertAll(subjs.Where(x => !subjectGuidsToIgnore.Contains(x.Guid)), typeof(Subject));
                 connection.InsertAll(cls.Where(x => !classGuidsToIgnore.Contains(x.Guid)), typeof(V4Class));
+                connection.InsertAll(cls.Where(x => !classGuidsToIgnore.Contains(x.Guid)).Select(x => new ClassTime { Guid = Guid.NewGuid(), ClassGuid = x.Guid, Days = x.Days, RotationWeek = x.RotationWeek, StartTime = x.StartTime, EndTime = x.EndTime }), typeof(ClassTime));
                 // Exams go in before tasks, because revision tasks may carry an ExamGuid. That
                 // ExamGuid was already cleared when it pointed at an exam not in this batch.
                 connection.InsertAll(exs.Where(x => !examGuidsToIgnore.Contains(x.Guid)), typeof(Exam));
