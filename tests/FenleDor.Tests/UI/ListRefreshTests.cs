@@ -1,0 +1,75 @@
+using System;
+using System.Linq;
+using FenleDor.Data;
+using FenleDor.Tests.Jobs;
+using FenleDor.UI.ViewModels;
+using FenleDor.UI.ViewModels.Input;
+using FenleDor.UI.ViewModels.View;
+using MvvmCross;
+using MvvmCross.Commands;
+using Xunit;
+using Task = System.Threading.Tasks.Task;
+using DataTask = FenleDor.Data.Task;
+
+namespace FenleDor.Tests.UI
+{
+    /// <summary>
+    /// Lists left open behind a screen take in what that screen saves or deletes.
+    /// </summary>
+    [Collection(JobHost.Collection)]
+    public class ListRefreshTests
+    {
+        private static async System.Threading.Tasks.Task<AcademicYear> SaveYearAsync(JobHost host, Guid guid, Action<AcademicYear> fill)
+        {
+            var input = await host.NavigateAsync<AcademicYearInputViewModel>(new BaseInputViewModel<AcademicYear>.NavObject { Guid = guid });
+            host.Until(() => input.IsLoaded);
+            fill(input.InputItem);
+            await ((IMvxAsyncCommand)input.SaveCommand).ExecuteAsync();
+            return input.InputItem;
+        }
+
+        [Fact]
+        public async Task TheScheduleShowsANewYearAndARenamedOne()
+        {
+            using (var host = new JobHost())
+            {
+                host.SignIn("tomas@example.org", "battery staple");
+                var schedule = await host.NavigateAsync<ScheduleViewModel>();
+                host.Until(() => schedule.IsLoaded);
+
+                var added = await SaveYearAsync(host, Guid.Empty, y => (y.Name, y.StartDate, y.EndDate) = ("2026/27", DateTime.Today.AddDays(-30), DateTime.Today.AddDays(300)));
+                host.Until(() => (schedule.SelectedSchedule as AcademicYear)?.Name == "2026/27");
+
+                await SaveYearAsync(host, added.Guid, y => y.Name = "Year 11");
+                host.Until(() => schedule.AcademicYears.Single().Name == "Year 11");
+            }
+        }
+
+        [Fact]
+        public async Task TheTaskListDropsATaskCompletedOrDeletedOnItsScreen()
+        {
+            using (var host = new JobHost())
+            {
+                host.SignIn("tomas@example.org", "battery staple");
+                var subject = new Subject { Name = "Chemistry", Color = "green" };
+                await Mvx.IoCProvider.Resolve<ISubjectRepository>().AddOrUpdateAsync(subject);
+                var tasks = new[] { "Lab report", "Worksheet" }.Select(t => new DataTask { SubjectGuid = subject.Guid, Title = t, DueDate = DateTime.Today.AddDays(-1) }).ToList();
+                foreach (var task in tasks) await Mvx.IoCProvider.Resolve<ITaskRepository>().AddOrUpdateAsync(task);
+                var list = await host.NavigateAsync<TasksViewModel>();
+                host.Until(() => list.IsLoaded && list.ViewSource.View.Count == 2);
+                Assert.Equal("Overdue", list.GetGrouping(0).Name);
+
+                var screen = await host.NavigateAsync<TaskViewModel>(new EntityViewModel<DataTask>.NavObject { Guid = tasks[0].Guid });
+                host.Until(() => screen.IsLoaded);
+                screen.MarkAsCompleteCommand.Execute(null);
+                host.Until(() => list.ViewSource.View.Select(t => t.Title).SequenceEqual(new[] { "Worksheet" }));
+
+                screen = await host.NavigateAsync<TaskViewModel>(new EntityViewModel<DataTask>.NavObject { Guid = tasks[1].Guid });
+                host.Until(() => screen.IsLoaded);
+                screen.DeleteWithConfirmationCommand.Execute(null);
+                ShownDialog.Press("OK");
+                host.Until(() => list.Items.Count == 1);
+            }
+        }
+    }
+}
