@@ -1,10 +1,13 @@
 using System;
 using System.Linq;
+using Android.Widget;
 using FenleDor.Data;
+using FenleDor.Droid;
 using FenleDor.Tests.Jobs;
 using FenleDor.UI.ViewModels;
 using FenleDor.UI.ViewModels.Input;
 using FenleDor.UI.ViewModels.View;
+using FenleDor.UI.ViewModels.Wizards;
 using MvvmCross;
 using MvvmCross.Commands;
 using Xunit;
@@ -69,6 +72,32 @@ namespace FenleDor.Tests.UI
                 screen.DeleteWithConfirmationCommand.Execute(null);
                 ShownDialog.Press("OK");
                 host.Until(() => list.Items.Count == 1);
+            }
+        }
+
+        [Fact]
+        public async Task ClassesJoinedBySubjectShowOnTheSchedule()
+        {
+            using (var host = new JobHost())
+            {
+                host.SignIn("amira@harbourside.example", "correct horse");
+                var schedule = await host.NavigateAsync<ScheduleViewModel>();
+                host.Until(() => schedule.IsLoaded);
+                var join = await host.NavigateAsync<JoinClassesViewModel>();
+
+                host.Top.FindViewById<Button>(Resource.Id.FindSchoolClasses).PerformClick();
+                host.Until(() => join.Subjects?.Count == 2);
+                // The layout gives the subject list no choice mode, so its rows are picked as a tap would.
+                foreach (var subject in join.Subjects) join.SelectedSubjects.Add(subject);
+                Assert.True(join.NextStepCommand.CanExecute(null));
+                host.Top.FindViewById<Button>(Resource.Id.Next).PerformClick();
+                host.Until(() => join.Classes?.Count() == 2);
+
+                foreach (var cls in join.Classes) join.SelectedClasses.Add(cls);
+                join.NextStepCommand.Execute(null);
+                join.NextStepCommand.Execute(null);
+                host.Until(() => join.Step == 4);
+                host.Until(() => schedule.Classes.Count == 2);
             }
         }
     }

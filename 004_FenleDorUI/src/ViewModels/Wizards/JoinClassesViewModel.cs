@@ -11,6 +11,7 @@ using FenleDor.Data;
 using FenleDor.Data.Schools;
 using FenleDor.Diagnostics;
 using FenleDor.Extensions;
+using FenleDor.Messaging;
 using FenleDor.Net;
 using FenleDor.ObjectModel;
 using FenleDor.Resources;
@@ -425,6 +426,9 @@ namespace FenleDor.UI.ViewModels.Wizards
 
                     await classRepo.Join(classes);
                 }
+
+                // A message without an entity has the lists of classes reload.
+                Messenger.Publish(new EntityEventMessage<Class>(this, null, ItemAction.Add));
 
                 // The wizard only moves on once the join succeeds. On failure it stays on step 3
                 // with Step4HasErrored set.
