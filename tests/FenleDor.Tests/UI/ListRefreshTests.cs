@@ -100,5 +100,25 @@ namespace FenleDor.Tests.UI
                 host.Until(() => schedule.Classes.Count == 2);
             }
         }
+
+        [Fact]
+        public async Task ASubjectAddedFromAYearsSubjectListIsListedThere()
+        {
+            using (var host = new JobHost())
+            {
+                host.SignIn("tomas@example.org", "battery staple");
+                await Mvx.IoCProvider.Resolve<IAcademicYearRepository>().AddOrUpdateAsync(new AcademicYear { Name = "2026/27", StartDate = DateTime.Today.AddDays(-30), EndDate = DateTime.Today.AddDays(300) });
+                var subjects = await host.NavigateAsync<SubjectsViewModel>();
+                host.Until(() => subjects.IsLoaded && subjects.SelectedSchedule != null);
+
+                subjects.NewCommand.Execute(null);
+                host.Until(() => (host.Shown as SubjectInputViewModel)?.IsLoaded == true);
+                var input = (SubjectInputViewModel)host.Shown;
+                input.InputItem.Name = "Biology";
+                await ((IMvxAsyncCommand)input.SaveCommand).ExecuteAsync();
+
+                host.Until(() => subjects.Items.Any(x => x.Name == "Biology"));
+            }
+        }
     }
 }

@@ -188,6 +188,8 @@ namespace FenleDor.UI.ViewModels.Base
 
         protected async Task Invalidate()
         {
+            var schedule = SelectedSchedule;
+
             // Years are replaced first, so the selection fallbacks below see the fresh list.
             this.AcademicYears = (await _academicYearRepository.GetAllNonDeletedAsync()).ToObservableCollection();
 
@@ -201,11 +203,11 @@ namespace FenleDor.UI.ViewModels.Base
             {
                 SelectedSchedule = await _academicYearRepository.GetClosestScheduleToCurrentAsync();
             }
-            // When nothing is selected, the SelectedSchedule setter never fires, so items and the
-            // current flag must load here.
-            if (SelectedSchedule == null)
+            // When the selection stays as it was (none included), the SelectedSchedule setter
+            // never fires, so items and the current flag must load here.
+            if (ReferenceEquals(SelectedSchedule, schedule))
             {
-                await SetItemsByScheduleAsync(null);
+                await SetItemsByScheduleAsync(SelectedSchedule);
                 await SetIsCurrentScheduleAsync();
             }
         }

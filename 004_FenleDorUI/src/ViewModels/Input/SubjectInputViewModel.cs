@@ -148,8 +148,9 @@ namespace FenleDor.UI.ViewModels.Input
             else
             {
                 // A missing or unknown guid both end here, as a new subject, and CanDelete is left
-                // at its default.
+                // at its default. It goes in the year or term the list passed, if any.
                 InputItem = await GetDefaultItemAsync();
+                SelectedSchedule = await Mvx.IoCProvider.Resolve<IAcademicYearRepository>().GetSchedule(navObject.ScheduleGuid);
             }
 
 	        SetSelectedColor();
