@@ -522,9 +522,11 @@ namespace FenleDor.UI.ViewModels.Input
 
         public override async Task<Class> GetDefaultItemAsync()
         {
-            // This is asked before the new item exists. Ignore is stored in AppState and also
-            // silences the same prompt shown on save.
-            if (await this.AcademicYearRepo.Count() == 0 && !this.AppState.NoSchedulesPromptIgnored)
+            // This is asked before the new item exists, which may be before Start has loaded
+            // AppState. Ignore is stored in AppState and also silences the same prompt shown on save.
+            var appState = await Mvx.IoCProvider.Resolve<IAppStateManager>().GetStateAsync();
+
+            if (await this.AcademicYearRepo.Count() == 0 && !appState.NoSchedulesPromptIgnored)
             {
                 if ((await this.DialogService.ShowCustomAsync("No academic years", "You have not added any academic years yet. An academic year neatly groups all of your classes into your school year and also enables week and day rotation scheduling.", "Add One", "Ignore")).ChosePositiveAction)
                 {
@@ -532,7 +534,7 @@ namespace FenleDor.UI.ViewModels.Input
                 }
                 else
                 {
-                    this.AppState.NoSchedulesPromptIgnored = true;
+                    appState.NoSchedulesPromptIgnored = true;
                 }
             }
 
