@@ -17,7 +17,8 @@ using DataTask = FenleDor.Data.Task;
 namespace FenleDor.Tests.UI
 {
     /// <summary>
-    /// Lists left open behind a screen take in what that screen saves or deletes.
+    /// Lists left open behind a screen take in what that screen saves or deletes; a search
+    /// reloads a list once.
     /// </summary>
     [Collection(JobHost.Collection)]
     public class ListRefreshTests
@@ -118,6 +119,28 @@ namespace FenleDor.Tests.UI
                 await ((IMvxAsyncCommand)input.SaveCommand).ExecuteAsync();
 
                 host.Until(() => subjects.Items.Any(x => x.Name == "Biology"));
+            }
+        }
+
+        [Fact]
+        public async Task ASearchLoadsTheTaskListOnce()
+        {
+            using (var host = new JobHost())
+            {
+                host.SignIn("tomas@example.org", "battery staple");
+                var subject = new Subject { Name = "Chemistry", Color = "green" };
+                await Mvx.IoCProvider.Resolve<ISubjectRepository>().AddOrUpdateAsync(subject);
+                await Mvx.IoCProvider.Resolve<ITaskRepository>().AddOrUpdateAsync(new DataTask { SubjectGuid = subject.Guid, Title = "Lab report", DueDate = DateTime.Today.AddDays(1) });
+                var list = await host.NavigateAsync<TasksViewModel>();
+                host.Until(() => list.IsLoaded && list.Items.Count == 1);
+                var loads = 0;
+                list.PropertyChanged += (s, e) => loads += e.PropertyName == nameof(list.Items) ? 1 : 0;
+
+                await list.ProcessQueryText("lab");
+                host.WaitForSync();
+
+                Assert.Equal(1, loads);
+                Assert.Equal("Lab report", list.ViewSource.View.Single().Title);
             }
         }
     }

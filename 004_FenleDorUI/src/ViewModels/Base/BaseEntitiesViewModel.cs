@@ -270,7 +270,10 @@ namespace FenleDor.UI.ViewModels.Base
 
                     RaisePropertyChanged(() => Title);
 
-                    if (!justSet)
+                    // While a query is set the list shows its matches, whatever the subject;
+                    // ProcessQueryText and SetItemsBySubjectAsync clear the subject and load
+                    // them, so a second load is not started here.
+                    if (!justSet && String.IsNullOrEmpty(QueryText))
                     {
                         // The justSet check is required because the ViewSource has not yet
                         // had time to fetch its results. If we run it twice. Bad things
