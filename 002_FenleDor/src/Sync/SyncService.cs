@@ -157,7 +157,7 @@ namespace FenleDor.Sync
 
         /// <summary>
         /// Stores the API's rows as synced; those this device did not just send are returned as
-        /// modified.
+        /// modified, read back as the app reads them (a class with its subject).
         /// </summary>
         private async Task<List<T>> StoreAsync<T>(JArray rows, ISet<Guid> pushedGuids)
             where T : BaseEntity, new()
@@ -177,7 +177,7 @@ namespace FenleDor.Sync
                     await _dataStore.UpdateAsync(item).ConfigureAwait(false);
                 }
 
-                if (!pushedGuids.Contains(item.Guid)) modified.Add(item);
+                if (!pushedGuids.Contains(item.Guid)) modified.Add(await _dataStore.GetAsync<T>(item.Guid).ConfigureAwait(false));
             }
 
             return modified;

@@ -1,8 +1,10 @@
 using System;
+using System.Collections.ObjectModel;
 using System.Linq;
 using Android.Widget;
 using FenleDor.Data;
 using FenleDor.Droid;
+using FenleDor.Sync;
 using FenleDor.Tests.Jobs;
 using FenleDor.UI.ViewModels;
 using FenleDor.UI.ViewModels.Input;
@@ -17,8 +19,8 @@ using DataTask = FenleDor.Data.Task;
 namespace FenleDor.Tests.UI
 {
     /// <summary>
-    /// Lists left open behind a screen take in what that screen saves or deletes; a search
-    /// reloads a list once.
+    /// Lists left open behind a screen take in what that screen saves or deletes, or a sync
+    /// brings; a search reloads a list once.
     /// </summary>
     [Collection(JobHost.Collection)]
     public class ListRefreshTests
@@ -141,6 +143,29 @@ namespace FenleDor.Tests.UI
 
                 Assert.Equal(1, loads);
                 Assert.Equal("Lab report", list.ViewSource.View.Single().Title);
+            }
+        }
+
+        [Fact]
+        public async Task TheDashboardTakesInAClassThatArrivesBySync()
+        {
+            using (var host = new JobHost())
+            {
+                host.SignIn("tomas@example.org", "battery staple");
+                var dashboard = await host.NavigateAsync<DashboardViewModel>();
+                host.Until(() => dashboard.IsLoaded);
+
+                using (var tablet = JobSteps.OtherDevice("tomas@example.org", "battery staple"))
+                {
+                    var maths = new Subject { Guid = Guid.NewGuid(), Name = "Maths", Color = "blue", CreatedAt = DateTime.UtcNow, NeedsSyncing = true };
+                    await tablet.DataStore.AddAsync(maths);
+                    await tablet.DataStore.AddAsync(new Class { Guid = Guid.NewGuid(), SubjectGuid = maths.Guid, Module = "Algebra", Type = ClassType.Recurring, CreatedAt = DateTime.UtcNow, NeedsSyncing = true,
+                        Times = new ObservableCollection<ClassTime> { new ClassTime { Days = DaysOfWeek.All, StartTime = TimeSpan.FromHours(9), EndTime = TimeSpan.FromHours(10) } } });
+                    await tablet.Sync.SyncAsync();
+                }
+
+                Mvx.IoCProvider.Resolve<ISyncService>().TrySync();
+                host.Until(() => dashboard.Entries?.Any(e => e.Title == "Maths: Algebra") == true);
             }
         }
     }
