@@ -64,13 +64,12 @@ namespace FenleDor.Droid.Fragments
 
         private void PopupOnMenuItemClick(object sender, AndroidX.AppCompat.Widget.PopupMenu.MenuItemClickEventArgs e)
         {
-            // SwitchViewCommand runs only when the picked item names the view that is already
-            // showing.
-            if (e.Item.ItemId == Resource.Id.menu_calendarweek && this is CalendarWeekFragment)
+            // SwitchViewCommand runs only when the picked item names the other view.
+            if (e.Item.ItemId == Resource.Id.menu_calendarweek && this is CalendarMonthFragment)
             {
                 this.ViewModel.SwitchViewCommand.Execute();
             }
-            else if (e.Item.ItemId == Resource.Id.menu_calendarmonth && this is CalendarMonthFragment)
+            else if (e.Item.ItemId == Resource.Id.menu_calendarmonth && this is CalendarWeekFragment)
             {
                 this.ViewModel.SwitchViewCommand.Execute();
             }

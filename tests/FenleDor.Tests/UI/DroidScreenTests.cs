@@ -1,0 +1,45 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using AndroidX.AppCompat.Widget;
+using AndroidX.Fragment.App;
+using FenleDor.Droid;
+using FenleDor.Tests.Jobs;
+using FenleDor.UI.ViewModels.Calendar;
+using Xunit;
+using Task = System.Threading.Tasks.Task;
+
+namespace FenleDor.Tests.UI
+{
+    /// <summary>
+    /// What the Android screens show and do, read from their views.
+    /// </summary>
+    [Collection(JobHost.Collection)]
+    public class DroidScreenTests
+    {
+        private static Fragment Front(JobHost host) => ((FragmentActivity)host.Top).SupportFragmentManager.Fragments.Last();
+
+        [Fact]
+        public async Task TheCalendarTitlesPopupOpensTheViewPickedInIt()
+        {
+            using (var host = new JobHost())
+            {
+                host.SignIn("tomas@example.org", "battery staple");
+                await host.NavigateAsync<CalendarWeekViewModel>();
+
+                foreach (var (item, shown) in new[] { (Resource.Id.menu_calendarmonth, typeof(CalendarMonthViewModel)), (Resource.Id.menu_calendarweek, typeof(CalendarWeekViewModel)) })
+                {
+                    // The popup the title opens, with the fragment's handler of its items.
+                    var fragment = Front(host);
+                    var popup = new PopupMenu(host.Top, null);
+                    popup.MenuInflater.Inflate(Resource.Menu.calendar_view_primary, popup.Menu);
+                    popup.MenuItemClick += (EventHandler<PopupMenu.MenuItemClickEventArgs>)fragment.GetType().BaseType
+                        .GetMethod("PopupOnMenuItemClick", BindingFlags.Instance | BindingFlags.NonPublic).CreateDelegate(typeof(EventHandler<PopupMenu.MenuItemClickEventArgs>), fragment);
+
+                    popup.PerformItemClick(popup.Menu.FindItem(item));
+                    host.Until(() => host.Shown?.GetType() == shown);
+                }
+            }
+        }
+    }
+}
