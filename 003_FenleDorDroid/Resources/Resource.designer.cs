@@ -416,6 +416,8 @@ namespace FenleDor.Droid
 			public const int day = 2131099648;
 			public const int hour = 2131099649;
 			public const int minute = 2131099650;
+			public const int month = 2131099651;
+			public const int week = 2131099652;
 		}
 		public partial class String
 		{

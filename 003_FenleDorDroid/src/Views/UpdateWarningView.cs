@@ -91,10 +91,18 @@ namespace FenleDor.Droid.Views
 
             var dueMessage = "";
 
-            // Day and Hour share the same deadline string, while Minute uses a separate "close
-            // deadline" string. Any other type leaves the message empty.
+            // Month, Week, Day and Hour share the same deadline string, while Minute uses a
+            // separate "close deadline" string.
             switch (remainingDuration.DurationType)
             {
+                case DurationType.Month:
+                    dueMessage = Context.GetString(Resource.String.updateWarning_deadline, Context.Resources.GetQuantityString(Resource.Plurals.month, remainingDuration.Number, remainingDuration.Number));
+
+                    break;
+                case DurationType.Week:
+                    dueMessage = Context.GetString(Resource.String.updateWarning_deadline, Context.Resources.GetQuantityString(Resource.Plurals.week, remainingDuration.Number, remainingDuration.Number));
+
+                    break;
                 case DurationType.Day:
                     // Number is used both to choose the plural form and as the format argument,
                     // for example 1 gives the singular and 3 gives the plural.

@@ -1,11 +1,16 @@
 using System;
 using System.Linq;
 using System.Reflection;
+using Android.Widget;
 using AndroidX.AppCompat.Widget;
 using AndroidX.Fragment.App;
+using FenleDor.Data;
 using FenleDor.Droid;
 using FenleDor.Tests.Jobs;
+using FenleDor.UI.ViewModels;
 using FenleDor.UI.ViewModels.Calendar;
+using MvvmCross;
+using Newtonsoft.Json.Linq;
 using Xunit;
 using Task = System.Threading.Tasks.Task;
 
@@ -38,6 +43,25 @@ namespace FenleDor.Tests.UI
 
                     popup.PerformItemClick(popup.Menu.FindItem(item));
                     host.Until(() => host.Shown?.GetType() == shown);
+                }
+            }
+        }
+
+        [Fact]
+        public async Task TheUpdateWarningWordsADeadlineWeeksOrMonthsAway()
+        {
+            using (var host = new JobHost())
+            {
+                host.SignIn("tomas@example.org", "battery staple");
+                var storage = Mvx.IoCProvider.Resolve<IStorageProvider>();
+                host.Until(() => storage.GetSetting<JObject>("FORCE_UPDATE_APP_VERSION") != null);
+
+                foreach (var (days, wording) in new[] { (20, "2 weeks"), (75, "2 months") })
+                {
+                    storage.AddOrUpdateSetting("FORCE_UPDATE_APP_VERSION", new JObject { ["minimum_version"] = "99.0.0", ["deadline"] = DateTime.Today.AddDays(days) });
+                    await host.NavigateAsync<UpdateWarningViewModel>();
+
+                    Assert.Equal($"Please update FenleDor within {wording}.", Front(host).View.FindViewById<TextView>(Resource.Id.tvMessage).Text);
                 }
             }
         }
