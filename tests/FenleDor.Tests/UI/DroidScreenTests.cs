@@ -9,6 +9,7 @@ using FenleDor.Droid;
 using FenleDor.Tests.Jobs;
 using FenleDor.UI.ViewModels;
 using FenleDor.UI.ViewModels.Calendar;
+using FenleDor.UI.ViewModels.Settings;
 using MvvmCross;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -63,6 +64,20 @@ namespace FenleDor.Tests.UI
 
                     Assert.Equal($"Please update FenleDor within {wording}.", Front(host).View.FindViewById<TextView>(Resource.Id.tvMessage).Text);
                 }
+            }
+        }
+
+        [Fact]
+        public async Task ATeachersTimetableSettingsNameTheSchool()
+        {
+            using (var host = new JobHost())
+            {
+                host.SignIn("h.marsh@harbourside.example", "red ink");
+                var settings = await host.NavigateAsync<TimetableSettingsViewModel>();
+                host.Until(() => settings.User != null);
+
+                Assert.StartsWith("These settings are applicable to all teachers and students in Harbourside Academy.",
+                    host.Top.FindViewById<TextView>(Resource.Id.timetableNotManagedByYouTextView).Text);
             }
         }
     }

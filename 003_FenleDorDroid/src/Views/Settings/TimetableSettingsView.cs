@@ -80,7 +80,7 @@ namespace FenleDor.Droid.Views.Settings
                 {
                     timetableNotManagedTextView.Text = isReadOnly
                         ? "Your timetable settings are managed by your school. If you think they may incorrect please ask one of your teachers for more information."
-                        : "These settings are applicable to all teachers and students in {0}. Changing them may affect the classes created by other teachers and students.";
+                        : String.Format("These settings are applicable to all teachers and students in {0}. Changing them may affect the classes created by other teachers and students.", user.School?.Name);
 
                     // Disables every descendant, not just the container, because child views keep
                     // their own clickable state and would still respond to taps.
