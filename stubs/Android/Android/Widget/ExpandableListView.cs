@@ -1,5 +1,7 @@
 // Stands in for Android.Widget.ExpandableListView (Mono.Android): groups that expand to show their children; flat
-// positions count the visible rows (groups, and the children of expanded groups) in order.
+// positions count the visible rows (groups, and the children of expanded groups) in order. Those rows are its child
+// views, made from the adapter again whenever a group expands or collapses or the data changes, and a row's tap
+// (PerformItemClick) is its group's or child's click.
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -32,8 +34,25 @@ namespace Android.Widget
 
         public void SetAdapter(IExpandableListAdapter adapter)
         {
+            if (_adapter is BaseExpandableListAdapter old)
+                old.DataSetChanged -= OnDataSetChanged;
             _adapter = adapter;
             _expanded.Clear();
+            if (adapter is BaseExpandableListAdapter added)
+                added.DataSetChanged += OnDataSetChanged;
+            OnDataSetChanged(this, EventArgs.Empty);
+        }
+
+        void OnDataSetChanged(object sender, EventArgs e)
+        {
+            RemoveAllViews();
+            for (var group = 0; group < (_adapter?.GroupCount ?? 0); group++)
+            {
+                AddView(_adapter.GetGroupView(group, IsGroupExpanded(group), null, this));
+                var children = IsGroupExpanded(group) ? _adapter.GetChildrenCount(group) : 0;
+                for (var child = 0; child < children; child++)
+                    AddView(_adapter.GetChildView(group, child, child == children - 1, null, this));
+            }
         }
 
         public void SetOnGroupClickListener(IOnGroupClickListener onGroupClickListener) => _groupClickListener = onGroupClickListener;
@@ -42,11 +61,18 @@ namespace Android.Widget
 
         public bool IsGroupExpanded(int groupPosition) => _expanded.Contains(groupPosition);
 
-        public bool ExpandGroup(int groupPosition) => _expanded.Add(groupPosition);
+        public bool ExpandGroup(int groupPosition) => Changed(_expanded.Add(groupPosition));
 
         public bool ExpandGroup(int groupPosition, bool animate) => ExpandGroup(groupPosition);
 
-        public bool CollapseGroup(int groupPosition) => _expanded.Remove(groupPosition);
+        public bool CollapseGroup(int groupPosition) => Changed(_expanded.Remove(groupPosition));
+
+        bool Changed(bool changed)
+        {
+            if (changed)
+                OnDataSetChanged(this, EventArgs.Empty);
+            return changed;
+        }
 
         const long PackedChild = 1L << 63;
 
@@ -76,6 +102,20 @@ namespace Android.Widget
             if (!CollapseGroup(groupPosition))
                 ExpandGroup(groupPosition);
             return true;
+        }
+
+        public override bool PerformItemClick(View view, int position, long id)
+        {
+            for (var group = 0; group < (_adapter?.GroupCount ?? 0); group++, position--)
+            {
+                if (position == 0)
+                    return PerformGroupClick(view, group);
+                var children = IsGroupExpanded(group) ? _adapter.GetChildrenCount(group) : 0;
+                if (position <= children)
+                    return PerformChildClick(view, group, position - 1);
+                position -= children;
+            }
+            return base.PerformItemClick(view, position, id);
         }
 
         public bool PerformChildClick(View view, int groupPosition, int childPosition) =>

@@ -1,5 +1,6 @@
 // Stands in for AndroidX.AppCompat.App.ActionBar (Xamarin.AndroidX.AppCompat): its title, custom view and display
-// options; the title goes to the toolbar behind it.
+// options; the title goes to the toolbar behind it, and the custom view is the toolbar's child, shown while the
+// custom display option is on.
 using Android.Content;
 using Android.Graphics.Drawables;
 using Android.Views;
@@ -51,7 +52,12 @@ namespace AndroidX.AppCompat.App
 
         public void SetDisplayShowTitleEnabled(bool showTitle) => DisplayShowTitleEnabled = showTitle;
 
-        public void SetDisplayShowCustomEnabled(bool showCustom) => DisplayShowCustomEnabled = showCustom;
+        public void SetDisplayShowCustomEnabled(bool showCustom)
+        {
+            DisplayShowCustomEnabled = showCustom;
+            if (CustomView != null)
+                CustomView.Visibility = showCustom ? ViewStates.Visible : ViewStates.Gone;
+        }
 
         public void SetDisplayShowHomeEnabled(bool showHome) => DisplayShowHomeEnabled = showHome;
 
@@ -68,7 +74,11 @@ namespace AndroidX.AppCompat.App
         public void SetCustomView(View view, LayoutParams layoutParams)
         {
             view.LayoutParameters = layoutParams;
+            if (CustomView != null)
+                _toolbar?.RemoveView(CustomView);
             CustomView = view;
+            _toolbar?.AddView(view);
+            SetDisplayShowCustomEnabled(DisplayShowCustomEnabled);
         }
 
         public void Show() => IsShowing = true;
