@@ -109,10 +109,14 @@ namespace FenleDor.Droid
 			public const int DefaultDuration = 2131296469;
 			public const int DefaultFilterMenu = 2131296497;
 			public const int DefaultStartTime = 2131296467;
+			public const int due_date = 2131297356;
 			public const int DurationStep = 2131296468;
 			public const int edit_actions = 2131296512;
 			public const int EditAcademicYearMenuItem = 2131296504;
 			public const int end_date = 2131296514;
+			public const int end_time = 2131297361;
+			public const int exam_date = 2131297357;
+			public const int exam_time = 2131297358;
 			public const int ExamsTimescale = 2131296424;
 			public const int FAB = 2131296379;
 			public const int FindSchoolClasses = 2131296477;
@@ -151,7 +155,9 @@ namespace FenleDor.Droid
 			public const int Reminders_5Mins = 2131296501;
 			public const int Reminders_Never = 2131296500;
 			public const int RotationScheduleLettered = 2131296499;
+			public const int select_days = 2131297359;
 			public const int start_date = 2131296513;
+			public const int start_time = 2131297360;
 			public const int subject_list = 2131296516;
 			public const int SV_DayView_CalendarEntryAgenda = 2131296374;
 			public const int ScheduleName = 2131296414;

@@ -24,9 +24,10 @@ using ActionBar = AndroidX.AppCompat.App.ActionBar;
 namespace FenleDor.Droid.Views.Input
 {
     /// <summary>
-    /// Editor for a single class time. It picks a rotation week with a single-choice dialog and
-    /// rotation days with a multi-choice dialog. It also acts as the multi-choice listener, so the
-    /// OK button is enabled only while at least one day is ticked.
+    /// Editor for a single class time. It picks a rotation week with a single-choice dialog, the
+    /// days of the week or the rotation days with a multi-choice dialog, and the start and end
+    /// times with time pickers. It also acts as the multi-choice listener, so the OK button is
+    /// enabled only while at least one day is ticked.
     /// </summary>
     [Activity(Label = "Class Time Input")]
     public class ClassTimeInputView : InputView<ClassTimeInputViewModel>,
@@ -39,6 +40,7 @@ namespace FenleDor.Droid.Views.Input
         [UsedImplicitly]
         private MvvmCross.ViewModels.MvxPropertyChangedListener _itemListener;
         private Button _rotationDaysPicker;
+        private Button _daysPicker;
 
         protected override void OnCreate(Bundle bundle)
         {
@@ -49,6 +51,11 @@ namespace FenleDor.Droid.Views.Input
             this.FindViewById<Button>(Resource.Id.select_date).Click += this.RotationWeekPickerOnClick;
             _rotationDaysPicker = this.FindViewById<Button>(Resource.Id.select_time);
             _rotationDaysPicker.Click += this.RotationDaysPickerOnClick;
+            _daysPicker = this.FindViewById<Button>(Resource.Id.select_days);
+            _daysPicker.Click += (s, e) => this.ShowDaysPicker(Resource.String.whichTimetableDays, this.ViewModel.Days.ToList(),
+                (int)this.ViewModel.InputItem.Days.GetValueOrDefault(), days => this.ViewModel.InputItem.Days = (DaysOfWeek)days);
+            this.SetTimePickerButton(Resource.Id.start_time, () => this.ViewModel.InputItem.StartTime, time => this.ViewModel.InputItem.StartTime = time);
+            this.SetTimePickerButton(Resource.Id.end_time, () => this.ViewModel.InputItem.EndTime, time => this.ViewModel.InputItem.EndTime = time);
             this.SetDaysText();
         }
 
@@ -70,7 +77,8 @@ namespace FenleDor.Droid.Views.Input
             // Replaced each time loading finishes, so the listener always follows the current
             // InputItem.
             _itemListener = new MvvmCross.ViewModels.MvxPropertyChangedListener(this.ViewModel.InputItem)
-                .Listen(nameof(ClassTime.RotationDays), this.SetDaysText);
+                .Listen(nameof(ClassTime.RotationDays), this.SetDaysText)
+                .Listen(nameof(ClassTime.Days), this.SetDaysText);
 
             this.SetViewTitle();
 
@@ -143,15 +151,23 @@ namespace FenleDor.Droid.Views.Input
 
         private void RotationDaysPickerOnClick(object sender, EventArgs e)
         {
-            var rDays = this.ViewModel.RotationDays;
-            var selectedDays = this.ViewModel.InputItem.RotationDays.GetValueOrDefault();
+            this.ShowDaysPicker(Resource.String.setRotationDays, this.ViewModel.RotationDays,
+                (int)this.ViewModel.InputItem.RotationDays.GetValueOrDefault(), days => this.ViewModel.InputItem.RotationDays = (RotationDays)days);
+        }
+
+        /// <summary>
+        /// A multi-choice dialog of the days (each a flag, a name and its position); OK sets the
+        /// flags of the ticked ones.
+        /// </summary>
+        private void ShowDaysPicker(int titleResId, IList<Tuple<int, string, int>> rDays, int selectedDays, Action<int> setDays)
+        {
             MaterialDialog dialog = null;
 
             MaterialDialog.Builder builder = new MaterialDialog.Builder(this)
-                .Title(Resource.String.setRotationDays)
+                .Title(titleResId)
                 .Items(rDays.Select(x => x.Item2).ToArray())
                 .AlwaysCallMultiChoiceCallback()
-                .ItemsCallbackMultiChoice(rDays.Where(x => selectedDays.HasFlag((RotationDays)x.Item1)).Select(x => new Java.Lang.Integer(x.Item3)).ToArray(), this)
+                .ItemsCallbackMultiChoice(rDays.Where(x => (selectedDays & x.Item1) != 0).Select(x => new Java.Lang.Integer(x.Item3)).ToArray(), this)
                 .Callback(new DialogHelper.ButtonCallbackShim(() =>
                 {
                     // The dialog variable is assigned only after Build, so a callback that arrives
@@ -159,16 +175,15 @@ namespace FenleDor.Droid.Views.Input
                     if (dialog == null) return;
 
                     var rDayIndexes = dialog.GetSelectedIndices();
-                    // The flag for each ticked entry is 1 shifted left by its position. For
-                    // example, positions 0 and 2 give 1 | 4 = 5. This assumes the list order
-                    // matches the bit order.
-                    var days = rDayIndexes.Select(x => 1 << x.IntValue());
+                    // The flag of each ticked entry is taken from its position. For example,
+                    // rotation days at positions 0 and 2 give 1 | 4 = 5.
+                    var days = rDayIndexes.Select(x => rDays[x.IntValue()].Item1);
 
                     if (this.ViewModel.InputItem != null)
                     {
                         // Aggregate throws on an empty sequence. This line is only reached through
                         // OK, and OK is disabled when nothing is ticked.
-                        this.ViewModel.InputItem.RotationDays = (RotationDays)days.Aggregate((x, y) => x | y);
+                        setDays(days.Aggregate((x, y) => x | y));
                     }
                 }))
                 .PositiveText(Resource.String.ok)
@@ -190,27 +205,24 @@ namespace FenleDor.Droid.Views.Input
         
         private void SetDaysText()
         {
-            if (this.ViewModel?.InputItem == null || this.ViewModel.RotationDays == null)
+            if (this.ViewModel?.InputItem == null || this.ViewModel.Days == null)
             {
                 return;
             }
 
             var cTime = this.ViewModel.InputItem;
-            string text = null;
 
-            if (cTime.RotationDays != null)
-            {
-                // A value of zero, meaning no days, leaves the text as null, the same as when no
-                // days are set.
-                if (cTime.RotationDays > 0)
-                {
-                    text = string.Join(", ", this.ViewModel.RotationDays
-                        .Where(rDay => cTime.RotationDays.Value.HasFlag((RotationDays)rDay.Item1))
-                        .Select(rDay => rDay.Item2));
-                }
-            }
-            
-            _rotationDaysPicker.Text = text;
+            _daysPicker.Text = DaysText(this.ViewModel.Days, (int?)cTime.Days);
+            _rotationDaysPicker.Text = DaysText(this.ViewModel.RotationDays, (int?)cTime.RotationDays);
+        }
+
+        /// <summary>
+        /// The names of the chosen days; a value of zero, meaning no days, gives null, the same as
+        /// when no days are set.
+        /// </summary>
+        private static string DaysText(IEnumerable<Tuple<int, string, int>> days, int? selectedDays)
+        {
+            return days == null || !(selectedDays > 0) ? null : string.Join(", ", days.Where(x => (selectedDays & x.Item1) != 0).Select(x => x.Item2));
         }
     }
 }

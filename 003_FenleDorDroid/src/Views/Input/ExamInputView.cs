@@ -28,6 +28,10 @@ namespace FenleDor.Droid.Views.Input
             base.OnCreate(bundle);
 
             SetContentView(Resource.Layout.exam_input_view);
+
+            // The date and the start time are the two parts of the exam's Date.
+            this.SetDatePickerButton(Resource.Id.exam_date, () => ViewModel.InputItem.Date, date => ViewModel.InputItem.Date = date + ViewModel.InputItem.Date.TimeOfDay);
+            this.SetTimePickerButton(Resource.Id.exam_time, () => ViewModel.InputItem.Date.TimeOfDay, time => ViewModel.InputItem.Date = ViewModel.InputItem.Date.Date + time);
             
             this.FindViewById(Resource.Id.duration).Click += this.ExamDurationTextOnClick;
             // Tapping the label toggles the value, so the label works like the checkbox itself.

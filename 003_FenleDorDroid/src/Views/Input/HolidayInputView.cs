@@ -8,10 +8,11 @@ using FenleDor.UI.ViewModels.Input;
 namespace FenleDor.Droid.Views.Input
 {
     /// <summary>
-    /// Input screen for a holiday; a switch toggles whether the holiday pushes the schedule.
+    /// Input screen for a holiday: its dates, and a switch that toggles whether the holiday pushes
+    /// the schedule.
     /// </summary>
     [Android.App.Activity(Label = "Holiday Input")]
-	public class HolidayInputView : InputView<HolidayInputViewModel>
+	public class HolidayInputView : DateRangeInputView<Holiday, HolidayInputViewModel>
 	{
 	    protected override void ViewModelOnLoaded()
 	    {

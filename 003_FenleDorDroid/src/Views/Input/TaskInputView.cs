@@ -36,6 +36,8 @@ namespace FenleDor.Droid.Views.Input
 
             SetContentView(Resource.Layout.task_input_view);
 
+            this.SetDatePickerButton(Resource.Id.due_date, () => ViewModel.InputItem.DueDate, date => ViewModel.InputItem.DueDate = date);
+
             _examPickerView = FindViewById(Resource.Id.examPicker);
             _examPickerView.Click += this.ExamPickerViewOnClick;
             _selectedExamView = _examPickerView.FindViewById(Resource.Id.draggableItem);
