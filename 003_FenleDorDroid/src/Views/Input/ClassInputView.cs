@@ -56,6 +56,9 @@ namespace FenleDor.Droid.Views.Input
                 };
             }
 
+            // Tapping a time opens it for editing.
+            FindViewById<StaticListView>(Resource.Id.timesContainer).OnItemClick += (s, e) => ViewModel.EditTimeCommand.Execute(e.DataContext);
+
             _colorIndicator = FindViewById(Resource.Id.color_indicator);
             _colorButton = FindViewById<Button>(Resource.Id.color_button);
             _colorButton.Click += this.ColorButtonOnClick;

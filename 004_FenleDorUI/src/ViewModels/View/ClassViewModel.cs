@@ -191,6 +191,7 @@ public class ClassViewModel : EntityViewModel<Class>
             timeVms.Apply(t => t.ShowTeacher = HasMultipleTeachers);
             
             this.GroupedTimes = groupedTimes.Values.ToList();
+            this.Times = timeVms;
             // A linked teacher's full name takes precedence over the free-text teacher name.
             this.TeacherName = cls.Teacher?.FullName ?? cls.TeacherName;
 
