@@ -94,6 +94,39 @@ namespace FenleDor.Tests.Jobs
         }
 
         /// <summary>
+        /// Taps the item showing <paramref name="text"/> of the list in the dialog in front.
+        /// </summary>
+        public static void TapItem(this JobHost host, string text)
+        {
+            var item = host.Find<Android.Widget.TextView>(text);
+            var list = (Android.Widget.AdapterView)item.Parent;
+            var position = list.IndexOfChild(item);
+            list.PerformItemClick(item, position, list.GetItemIdAtPosition(position));
+        }
+
+        /// <summary>
+        /// Taps the button that opens a date picker, picks the date and presses OK.
+        /// </summary>
+        public static void PickDate(this JobHost host, int buttonId, DateTime date)
+        {
+            host.Tap(buttonId);
+            var picker = (Android.App.DatePickerDialog)Android.App.Dialog.Shown.Last();
+            picker.DatePicker.UpdateDate(date.Year, date.Month - 1, date.Day);
+            picker.PerformPositiveClick();
+        }
+
+        /// <summary>
+        /// Taps the button that opens a time picker, picks the time and presses OK.
+        /// </summary>
+        public static void PickTime(this JobHost host, int buttonId, TimeSpan time)
+        {
+            host.Tap(buttonId);
+            var picker = (Android.App.TimePickerDialog)Android.App.Dialog.Shown.Last();
+            (picker.TimePicker.Hour, picker.TimePicker.Minute) = (time.Hours, time.Minutes);
+            picker.PerformPositiveClick();
+        }
+
+        /// <summary>
         /// The app's process ends and the launcher starts it again on the same device.
         /// </summary>
         public static void Restart(this JobHost host)

@@ -2,11 +2,16 @@ using System;
 using System.Linq;
 using Android.App;
 using Android.Content;
+using Android.Views;
+using Android.Widget;
+using AndroidX.ViewPager.Widget;
 using FenleDor.Data;
 using FenleDor.Data.Settings;
+using FenleDor.Droid;
 using FenleDor.Droid.Views;
 using FenleDor.UI.ViewModels;
 using FenleDor.UI.ViewModels.Input;
+using FenleDor.UI.ViewModels.View;
 using Xunit;
 
 namespace FenleDor.Tests.Jobs
@@ -15,49 +20,52 @@ namespace FenleDor.Tests.Jobs
     public class JobsScheduleTests
     {
         [Fact]
-        public void Job11_TheScheduleShowsTheClassesAndHolidaysOfTheChosenYear()
+        public void Job11_TheScheduleShowsTheClassesAndHolidaysOfTheYearOrTermChosenInItsPicker()
         {
             using (var host = Timetable.SignedInHost())
             {
-                host.Await(() => new AcademicYearRepository().AddOrUpdateAsync(new AcademicYear
+                var lastYear = new AcademicYear { Name = "Last year", StartDate = DateTime.Today.AddDays(-450), EndDate = DateTime.Today.AddDays(-100) };
+                lastYear.Terms.Add(new AcademicTerm { Name = "Summer", StartDate = lastYear.EndDate.AddDays(-60), EndDate = lastYear.EndDate });
+                host.Await(async () =>
                 {
-                    Name = "Last year",
-                    StartDate = DateTime.Today.AddDays(-450),
-                    EndDate = DateTime.Today.AddDays(-100),
-                    Scheduling = new AcademicYearScheduling { Mode = TimetableMode.Fixed, Days = DaysOfWeek.Weekdays }
-                }));
-                host.Settle();
-                var schedule = host.Navigate<ScheduleViewModel>();
+                    var years = new AcademicYearRepository();
+                    await years.AddOrUpdateAsync(lastYear);
+                    await years.AddOrUpdateHolidayAsync(lastYear, new Holiday { Name = "Winter break", StartDate = lastYear.StartDate.AddDays(90), EndDate = lastYear.StartDate.AddDays(95) });
+                    await years.AddOrUpdateHolidayAsync(lastYear, new Holiday { Name = "Whitsun", StartDate = lastYear.EndDate.AddDays(-30), EndDate = lastYear.EndDate.AddDays(-26) });
+                });
+                host.OpenFromDrawer<ScheduleViewModel>("Schedule");
+                var pages = host.Find<ViewPager>(Resource.Id.PlaceholderPager);
+                host.Until(() => pages.Texts().SequenceEqual(new[] { "Maths: Algebra", "Art", "Half term" }));
 
-                host.Until(() => schedule.Classes?.Count == 2 && schedule.Holidays?.Count == 1);
-                Assert.Equal("This year", schedule.SelectedYear.Name);
-                Assert.Equal(new[] { "Art", "Maths" }, schedule.Classes.Select(c => c.Subject.Name).OrderBy(n => n));
-                Assert.Equal("Half term", schedule.Holidays.Single().Name);
-
-                schedule.SelectedScheduleCommand.Execute(schedule.AcademicYears.Single(y => y.Name == "Last year"));
-                host.Until(() => schedule.Classes.Count == 0 && schedule.Holidays.Count == 0);
-                Assert.True(schedule.ShowClassesLonely);
+                // The title opens the picker; the term shows under its year once the year's term
+                // count is tapped.
+                Screen.Tap((View)host.Find<TextView>("This year").Parent);
+                host.Tap("1 term");
+                host.TapRow(Resource.Id.listview, "Summer");
+                host.Until(() => pages.Texts().SequenceEqual(new[] { "Whitsun" }));
             }
         }
 
         [Fact]
-        public void Job12_SubjectsOwnSubjectsOpenForEditingSchoolSubjectsAreRefused()
+        public void Job12_ManagedSubjectsAreRenamedOnTheirScreenButASchoolSubjectIsRefused()
         {
             using (var host = Timetable.SignedInHost())
             {
                 var year = host.Await(() => new AcademicYearRepository().GetAllNonDeletedAsync()).Single();
                 host.Await(() => new SubjectRepository().AddOrUpdateAsync(new Subject { Name = "Chemistry", Color = "green", SchoolId = 1, YearGuid = year.Guid }));
-                host.Settle();
-                var subjects = host.Navigate<SubjectsViewModel>();
-                host.Until(() => subjects.Items?.Count == 3);
-                string refusal = null;
-                subjects.EditErrorInteraction.Requested += (s, e) => refusal = e.Value;
+                host.OpenFromDrawer<ScheduleViewModel>("Schedule");
+                host.TapMenu(Resource.Id.ManageSubjectsMenuItem);
+                host.Until(() => host.Rows(Resource.Id.subject_list).SelectMany(r => r.Texts()).SequenceEqual(new[] { "Art", "Chemistry", "Maths" }));
 
-                subjects.EditCommand.Execute(subjects.Items.Single(x => x.Name == "Chemistry"));
-                Assert.Equal("This subject is from your school and cannot be edited.", refusal);
+                host.TapRow(Resource.Id.subject_list, "Chemistry");
+                Assert.Equal("This subject is from your school and cannot be edited.", Toast.Shown.Last().Text);
 
-                subjects.EditCommand.Execute(subjects.Items.Single(x => x.Name == "Maths"));
-                host.Until(() => host.Shown is SubjectInputViewModel);
+                host.TapRow(Resource.Id.subject_list, "Maths");
+                host.Until(() => host.Shown is SubjectInputViewModel { IsLoaded: true });
+                Assert.Equal("Maths", host.Text(Resource.Id.name));
+                host.Type(Resource.Id.name, "Mathematics");
+                Assert.True(host.Save((SubjectInputViewModel)host.Shown));
+                host.Until(() => host.Rows(Resource.Id.subject_list).SelectMany(r => r.Texts()).SequenceEqual(new[] { "Art", "Chemistry", "Mathematics" }));
             }
         }
 
@@ -82,43 +90,49 @@ namespace FenleDor.Tests.Jobs
         }
 
         [Fact]
-        public void Job14_AClassIsSavedWithItsTimesAndATooShortTimeIsRefused()
+        public void Job14_AClassIsAddedFromTheScheduleWithTwoTimesAndATooShortTimeIsRefused()
         {
             using (var host = Timetable.SignedInHost())
             {
-                var schedule = host.Navigate<ScheduleViewModel>();
-                host.Until(() => schedule.Subjects?.Count == 2);
-                schedule.SelectedSubject = schedule.Subjects.Single(s => s.Name == "Art");
-                schedule.NewClassCommand.Execute(null);
-                host.Until(() => (host.Shown as ClassInputViewModel)?.InputItem?.Subject != null);
-                var input = (ClassInputViewModel)host.Shown;
+                host.OpenFromDrawer<ScheduleViewModel>("Schedule");
+                host.Tap(Resource.Id.AddClassButton);
+                host.Until(() => host.Shown is ClassInputViewModel { IsLoaded: true });
+                host.Type(Resource.Id.name, "Drawing");
 
-                ClassTimeInputViewModel NewTime(DaysOfWeek days, int week, double start, double end)
+                bool SaveTime(string[] days, string week, double start, double end)
                 {
-                    host.Until(() => host.Shown == input || host.Top.IsFinishing);
-                    input.NewTimeCommand.Execute(null);
-                    host.Until(() => host.Shown is ClassTimeInputViewModel { InputItem: not null } && !host.Top.IsFinishing);
-                    var time = (ClassTimeInputViewModel)host.Shown;
-                    (time.InputItem.Days, time.InputItem.RotationWeek) = (days, week);
-                    (time.InputItem.StartTime, time.InputItem.EndTime) = (TimeSpan.FromHours(start), TimeSpan.FromHours(end));
-                    time.SaveCommand.Execute(null);
-                    return time;
+                    host.Until(() => host.Shown is ClassTimeInputViewModel { IsLoaded: true });
+                    host.Tap(Resource.Id.select_days);
+                    Array.ForEach(days, host.TapItem);
+                    ShownDialog.Press("OK");
+                    host.Tap(Resource.Id.select_date);
+                    host.TapItem(week);
+                    host.PickTime(Resource.Id.start_time, TimeSpan.FromHours(start));
+                    host.PickTime(Resource.Id.end_time, TimeSpan.FromHours(end));
+                    return host.Save((IInputViewModel)host.Shown);
                 }
 
-                var tooShort = NewTime(DaysOfWeek.Monday | DaysOfWeek.Wednesday, 1, 11, 11.05);
-                Assert.Equal("End time must be 5 or more minutes after the start time", tooShort.Errors["Time"]);
-                tooShort.InputItem.EndTime = TimeSpan.FromHours(12);
-                tooShort.SaveCommand.Execute(null);
-                NewTime(DaysOfWeek.Friday, 2, 14, 15);
-                host.Until(() => host.Shown == input && input.InputItem.Times.Count() == 2);
+                host.Tap(Resource.Id.button_time);
+                Assert.False(SaveTime(new[] { "Mon", "Wed" }, "Week 1", 11, 11.05));
+                Assert.Equal("End time must be 5 or more minutes after the start time", host.Find<View>(Resource.Id.input_errorSummaryContainer).Texts().Single());
+                host.PickTime(Resource.Id.end_time, TimeSpan.FromHours(12));
+                Assert.True(host.Save((IInputViewModel)host.Shown));
+                host.Tap(Resource.Id.button_time);
+                Assert.True(SaveTime(new[] { "Fri" }, "Week 2", 14, 15));
 
-                input.InputItem.Room = "Studio 2";
-                Assert.True(host.Save(input));
+                // A time is edited from its row.
+                host.Until(() => host.Rows(Resource.Id.timesContainer).Length == 2);
+                Screen.Tap(host.Rows(Resource.Id.timesContainer)[0]);
+                host.Until(() => host.Shown is ClassTimeInputViewModel { IsLoaded: true });
+                Assert.Equal(("Mon, Wed", "Week 1"), (host.Text(Resource.Id.select_days), host.Text(Resource.Id.select_date)));
+                host.PickTime(Resource.Id.end_time, TimeSpan.FromHours(12.5));
+                Assert.True(host.Save((IInputViewModel)host.Shown));
+                Assert.True(host.Save((IInputViewModel)host.Shown));
 
-                var saved = host.Await(() => new ClassRepository().GetAllNonDeletedAsync()).Single(c => c.Room == "Studio 2");
-                Assert.Equal("Art", saved.Subject.Name);
-                Assert.Equal(new[] { (DaysOfWeek.Monday | DaysOfWeek.Wednesday, 1, 11), (DaysOfWeek.Friday, 2, 14) },
-                    saved.Times.Select(t => (t.Days.Value, t.RotationWeek.Value, t.StartTime.Hours)).OrderBy(t => t.Item3));
+                host.TapRow(Resource.Id.ClassList, "Art: Drawing");
+                host.Until(() => host.Shown is ClassViewModel { IsLoaded: true });
+                var times = host.Find<View>(Resource.Id.ClassTimes);
+                host.Until(() => times.Texts().SequenceEqual(new[] { "Monday, Wednesday 11:00-12:30", "11:00-12:30", "Friday 14:00-15:00", "14:00-15:00" }));
             }
         }
     }
