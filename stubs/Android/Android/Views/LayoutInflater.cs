@@ -1,8 +1,8 @@
 // Stands in for Android.Views.LayoutInflater (Mono.Android): builds the views named in the project's layout XML
 // (Resources/layout/<name>.xml, found through ResourceLoader). A plain tag is a view class of Android.Widget,
 // Android.Views or Android.Webkit; a dotted tag is the class of that full name (case aside, "com." dropped) in any
-// loaded assembly. android:id becomes the view's Id from the app's Resource.Id. A missing layout gives an empty
-// FrameLayout.
+// loaded assembly. android:id becomes the view's Id from the app's Resource.Id, and an android:background drawable its
+// Background. A missing layout gives an empty FrameLayout.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -165,6 +165,8 @@ namespace Android.Views
                 view.Enabled = false;
             if (Value("checked") == "true" && view is ICheckable checkable)
                 checkable.Checked = true;
+            if (Value("background")?.StartsWith("@drawable/") == true)
+                view.SetBackgroundResource(ResourceLoader.IdOf("Drawable", Value("background").Split('/').Last()));
             var tag = ResourceLoader.Resolve(Value("tag"));
             if (tag != null)
                 view.Tag = tag;
