@@ -1,6 +1,11 @@
 using System;
 using System.Linq;
+using Android.Views;
+using Android.Widget;
+using AndroidX.ViewPager.Widget;
 using FenleDor.Data;
+using FenleDor.Droid;
+using FenleDor.UI.ViewModels;
 using FenleDor.UI.ViewModels.Input;
 using MvvmCross;
 using MvvmCross.Commands;
@@ -60,77 +65,119 @@ namespace FenleDor.Tests.Jobs
         }
 
         [Fact]
-        public void Job17_AHolidayOverlappingAnotherIsRefusedWithADialog()
+        public void Job17_HolidaysAreAddedOnTheSchedulesHolidayPageAndOneOverlappingAnotherIsRefused()
         {
-            using (var host = JobSteps.SignedIn())
+            using (var host = Timetable.SignedInHost())
             {
-                var years = Mvx.IoCProvider.Resolve<IAcademicYearRepository>();
-                var year = new AcademicYear { Name = "2026/27", StartDate = new DateTime(2026, 9, 1), EndDate = new DateTime(2027, 7, 16) };
-                host.Await(() => years.AddOrUpdateAsync(year));
+                host.OpenFromDrawer<ScheduleViewModel>("Schedule");
+                var pages = host.Find<ViewPager>(Resource.Id.PlaceholderPager);
+                pages.CurrentItem = 1;
+                var holidays = pages.GetChildAt(1);
 
-                foreach (var (name, start, end) in new[] { ("Christmas", new DateTime(2026, 12, 21), new DateTime(2027, 1, 1)), ("Inset day", new DateTime(2027, 1, 1), new DateTime(2027, 1, 1)), ("Half term", new DateTime(2027, 2, 15), new DateTime(2027, 2, 19)) })
+                bool Save(string name, int startDay, int endDay)
                 {
-                    var input = host.Open<HolidayInputViewModel>(new BaseInputViewModel<Holiday>.NavObject { YearGuid = year.Guid });
-                    input.InputItem.Name = name;
-                    input.InputItem.StartDate = start;
-                    input.InputItem.EndDate = end;
-
-                    Assert.Equal(name != "Inset day", host.Save(input));
+                    host.Until(() => host.Shown is HolidayInputViewModel { IsLoaded: true });
+                    host.Type(Resource.Id.name, name);
+                    host.PickDate(Resource.Id.start_date, Timetable.HolidayStart.AddDays(startDay));
+                    host.PickDate(Resource.Id.end_date, Timetable.HolidayStart.AddDays(endDay));
+                    return host.Save((IInputViewModel)host.Shown);
                 }
 
-                Assert.Contains("The entered dates overlap with Christmas. Holidays cannot overlap.", ShownDialog.Text);
-                Assert.Equal(new[] { "Christmas", "Half term" }, host.Await(() => years.GetHolidaysAsync(year.Guid)).OrderBy(x => x.StartDate).Select(x => x.Name));
+                Screen.Tap(holidays.FindViewById(Resource.Id.AddClassButton));
+                Assert.False(Save("Inset day", 1, 1));
+                Assert.Equal("Something you've entered is not quite right\nThe entered dates overlap with Half term. Holidays cannot overlap.\nOK", ShownDialog.Text);
+                ShownDialog.Press("OK");
+                Assert.True(Save("Inset day", 7, 7));
+                Screen.Tap(holidays.FindViewById(Resource.Id.AddClassButton));
+                Assert.True(Save("Exam leave", 30, 34));
+
+                host.Until(() => holidays.Texts().SequenceEqual(new[] { "Half term", "Inset day", "Exam leave" }));
             }
         }
 
         [Fact]
-        public void Job18_ASubjectNamedLikeAnotherIsRefusedWithADialog()
+        public void Job18_SubjectsAreAddedWithTheirColourAndDeletedAndOneNamedLikeAnotherIsRefused()
         {
-            using (var host = JobSteps.SignedIn())
+            using (var host = Timetable.SignedInHost())
             {
-                foreach (var name in new[] { "Biology", "Physics", " biology" })
-                {
-                    var input = host.Open<SubjectInputViewModel>(new SchedulableInputViewModel<Subject>.NavObject());
-                    input.InputItem.Name = name;
+                host.OpenFromDrawer<ScheduleViewModel>("Schedule");
+                host.TapMenu(Resource.Id.ManageSubjectsMenuItem);
+                string[] Subjects() => host.Rows(Resource.Id.subject_list).SelectMany(r => r.Texts()).ToArray();
+                host.Until(() => Subjects().SequenceEqual(new[] { "Art", "Maths" }));
 
-                    Assert.Equal(name != " biology", host.Save(input));
-                    Assert.NotNull(input.InputItem.Color);
+                bool Save(string name, string color)
+                {
+                    host.Tap("Add a subject");
+
+                    // The new subject is loaded once it shows the year of the list.
+                    host.Until(() => host.Shown is SubjectInputViewModel);
+                    host.Find<Button>("This year");
+                    host.Type(Resource.Id.name, name);
+                    host.Tap(Resource.Id.color_button);
+                    var circles = host.Find<ViewGroup>(Resource.Id.colors_layout);
+                    Screen.Tap(Enumerable.Range(0, circles.ChildCount).Select(circles.GetChildAt).Single(x => x.Tag.ToString() == color));
+                    return host.Save((IInputViewModel)host.Shown);
                 }
 
-                Assert.Contains("A subject with that name already exists.", ShownDialog.Text);
-                var subjects = host.Await(() => Mvx.IoCProvider.Resolve<ISubjectRepository>().GetAllNonDeletedAsync());
-                Assert.Equal(new[] { "Biology", "Physics" }, subjects.Select(x => x.Name).OrderBy(x => x));
+                Assert.True(Save("Biology", "red"));
+                Assert.True(Save("Physics", "teal"));
+                Assert.False(Save(" art", "red"));
+                Assert.Contains("A subject with that name already exists", ShownDialog.Text);
+                ShownDialog.Press("OK");
+                host.Top.OnBackPressed();
+                host.Until(() => Subjects().SequenceEqual(new[] { "Art", "Biology", "Maths", "Physics" }));
+                host.TapRow(Resource.Id.subject_list, "Biology");
+                host.Until(() => host.Shown is SubjectInputViewModel && host.Text(Resource.Id.color_button) == "red");
+                host.Tap("Delete subject");
+                ShownDialog.Press("Delete");
+                host.Until(() => Subjects().SequenceEqual(new[] { "Art", "Maths", "Physics" }));
             }
         }
 
         [Fact]
-        public void Job19_AYearIsStoredWithTheTermAddedOnItsTermScreenAndAnOverlappingYearIsRefused()
+        public void Job19_AYearIsAddedWithItsTwoTermsWhereThereIsNoneAndAnOverlappingYearIsRefused()
         {
             using (var host = JobSteps.SignedIn())
             {
-                var year = host.Open<AcademicYearInputViewModel>(new BaseInputViewModel<AcademicYear>.NavObject());
-                year.InputItem.Name = "2026/27";
-                year.InputItem.StartDate = new DateTime(2026, 9, 1);
-                year.InputItem.EndDate = new DateTime(2027, 7, 16);
+                host.OpenFromDrawer<ScheduleViewModel>("Schedule");
+                host.Tap("New year");
 
-                year.NewTermCommand.Execute(null);
-                host.Until(() => (host.Shown as AcademicTermInputViewModel)?.IsLoaded == true);
-                var autumn = (AcademicTermInputViewModel)host.Shown;
-                autumn.InputItem.Name = "Autumn";
-                autumn.InputItem.StartDate = new DateTime(2026, 9, 1);
-                autumn.InputItem.EndDate = new DateTime(2026, 12, 18);
-                Assert.True(host.Save(autumn));
-                Assert.True(host.Save(year));
+                void Dates(DateTime start, DateTime end)
+                {
+                    host.PickDate(Resource.Id.start_date, start);
+                    host.PickDate(Resource.Id.end_date, end);
+                }
 
-                var overlapping = host.Open<AcademicYearInputViewModel>(new BaseInputViewModel<AcademicYear>.NavObject());
-                overlapping.InputItem.Name = "2027";
-                overlapping.InputItem.StartDate = new DateTime(2027, 1, 4);
-                overlapping.InputItem.EndDate = new DateTime(2027, 12, 17);
-                Assert.False(host.Save(overlapping));
+                host.Until(() => host.Shown is AcademicYearInputViewModel { IsLoaded: true });
+                host.Type(Resource.Id.name, "2026/27");
+                Dates(new DateTime(2026, 9, 1), new DateTime(2027, 7, 16));
+                foreach (var (term, start, end) in new[] { ("Autumn", new DateTime(2026, 9, 1), new DateTime(2026, 12, 18)), ("Spring", new DateTime(2027, 1, 4), new DateTime(2027, 7, 16)) })
+                {
+                    var year = host.Top;
+                    host.Tap("Add a term");
+                    host.Until(() => host.Shown is AcademicTermInputViewModel { IsLoaded: true });
+                    host.Type(Resource.Id.name, term);
+                    Dates(start, end);
+                    Assert.True(host.Save((IInputViewModel)host.Shown));
+                    host.Until(() => host.Top == year);
+                }
 
+                Assert.Equal(new[] { "Autumn", "Spring" }, host.Rows(Resource.Id.term_list).SelectMany(r => r.Texts()));
+                Assert.True(host.Save((IInputViewModel)host.Shown));
+
+                host.TapMenu(Resource.Id.NewAcademicYearMenuItem);
+                host.Until(() => host.Shown is AcademicYearInputViewModel { IsLoaded: true });
+                host.Type(Resource.Id.name, "2027");
+                Dates(new DateTime(2027, 1, 4), new DateTime(2027, 12, 17));
+                Assert.False(host.Save((IInputViewModel)host.Shown));
                 Assert.Contains("The entered dates overlap with 2026/27. Academic years cannot overlap.", ShownDialog.Text);
-                var stored = Assert.Single(host.Await(() => Mvx.IoCProvider.Resolve<IAcademicYearRepository>().GetAllNonDeletedAsync()));
-                Assert.Equal("Autumn", Assert.Single(stored.Terms).Name);
+                ShownDialog.Press("OK");
+                host.Top.OnBackPressed();
+
+                // The schedule's picker lists the year and, under it, its terms.
+                Screen.Tap((View)host.Find<TextView>("2026/27").Parent);
+                host.Tap("2 terms");
+                Assert.Equal(new[] { "2026/27", "Autumn", "Spring" }, host.Rows(Resource.Id.listview).Select(r => r.Texts()[0]));
             }
         }
     }

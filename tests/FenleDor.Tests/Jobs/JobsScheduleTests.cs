@@ -61,8 +61,7 @@ namespace FenleDor.Tests.Jobs
                 Assert.Equal("This subject is from your school and cannot be edited.", Toast.Shown.Last().Text);
 
                 host.TapRow(Resource.Id.subject_list, "Maths");
-                host.Until(() => host.Shown is SubjectInputViewModel { IsLoaded: true });
-                Assert.Equal("Maths", host.Text(Resource.Id.name));
+                host.Until(() => host.Shown is SubjectInputViewModel && host.Text(Resource.Id.name) == "Maths");
                 host.Type(Resource.Id.name, "Mathematics");
                 Assert.True(host.Save((SubjectInputViewModel)host.Shown));
                 host.Until(() => host.Rows(Resource.Id.subject_list).SelectMany(r => r.Texts()).SequenceEqual(new[] { "Art", "Chemistry", "Mathematics" }));
