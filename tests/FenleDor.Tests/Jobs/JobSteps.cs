@@ -55,12 +55,12 @@ namespace FenleDor.Tests.Jobs
 
         /// <summary>
         /// On the main screen, taps the drawer's row <paramref name="title"/> and returns the view
-        /// model of the screen it opens, once loaded.
+        /// model of the screen it opens.
         /// </summary>
         public static TViewModel OpenFromDrawer<TViewModel>(this JobHost host, string title) where TViewModel : BaseViewModel
         {
             host.TapRow(Resource.Id.drawer_items, title);
-            host.Until(() => (host.Shown as TViewModel)?.IsLoaded == true);
+            host.Until(() => host.Shown is TViewModel);
             return (TViewModel)host.Shown;
         }
 

@@ -41,8 +41,13 @@ namespace FenleDor.Tests.Jobs
 
         public static void Tap(this JobHost host, string text) => Tap(host.Find<TextView>(text));
 
+        /// <summary>
+        /// A tap on the view goes, as a touch does, to it or to its nearest ancestor that is
+        /// clickable or handles clicks.
+        /// </summary>
         public static void Tap(View view)
         {
+            while (!view.HasOnClickListeners && !view.Clickable && view.Parent is View parent) view = parent;
             Assert.True(view.Enabled, "The view is disabled.");
             view.PerformClick();
         }

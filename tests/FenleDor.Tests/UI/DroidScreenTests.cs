@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Reflection;
 using Android.Widget;
-using AndroidX.AppCompat.Widget;
+using AndroidX.AppCompat.App;
 using AndroidX.Fragment.App;
 using FenleDor.Data;
 using FenleDor.Droid;
@@ -13,7 +13,6 @@ using FenleDor.UI.ViewModels.Settings;
 using MvvmCross;
 using Newtonsoft.Json.Linq;
 using Xunit;
-using Task = System.Threading.Tasks.Task;
 
 namespace FenleDor.Tests.UI
 {
@@ -23,61 +22,51 @@ namespace FenleDor.Tests.UI
     [Collection(JobHost.Collection)]
     public class DroidScreenTests
     {
-        private static Fragment Front(JobHost host) => ((FragmentActivity)host.Top).SupportFragmentManager.Fragments.Last();
-
         [Fact]
-        public async Task TheCalendarTitlesPopupOpensTheViewPickedInIt()
+        public void TheCalendarTitlesPopupOpensTheViewPickedInIt()
         {
-            using (var host = new JobHost())
+            using (var host = JobSteps.SignedIn())
             {
-                host.SignIn("tomas@example.org", "battery staple");
-                await host.NavigateAsync<CalendarWeekViewModel>();
+                host.OpenFromDrawer<CalendarWeekViewModel>("Calendar");
 
-                foreach (var (item, shown) in new[] { (Resource.Id.menu_calendarmonth, typeof(CalendarMonthViewModel)), (Resource.Id.menu_calendarweek, typeof(CalendarWeekViewModel)) })
+                foreach (var (item, shown) in new[] { ("Month", typeof(CalendarMonthViewModel)), ("Week", typeof(CalendarWeekViewModel)) })
                 {
-                    // The popup the title opens, with the fragment's handler of its items.
-                    var fragment = Front(host);
-                    var popup = new PopupMenu(host.Top, null);
-                    popup.MenuInflater.Inflate(Resource.Menu.calendar_view_primary, popup.Menu);
-                    popup.MenuItemClick += (EventHandler<PopupMenu.MenuItemClickEventArgs>)fragment.GetType().BaseType
-                        .GetMethod("PopupOnMenuItemClick", BindingFlags.Instance | BindingFlags.NonPublic).CreateDelegate(typeof(EventHandler<PopupMenu.MenuItemClickEventArgs>), fragment);
-
-                    popup.PerformItemClick(popup.Menu.FindItem(item));
+                    // The title that the calendar puts in the toolbar.
+                    Screen.Tap(((AppCompatActivity)host.Top).SupportActionBar.CustomView);
+                    host.TapPopup(item);
                     host.Until(() => host.Shown?.GetType() == shown);
                 }
             }
         }
 
         [Fact]
-        public async Task TheUpdateWarningWordsADeadlineWeeksOrMonthsAway()
+        public void TheUpdateWarningWordsADeadlineWeeksOrMonthsAway()
         {
-            using (var host = new JobHost())
+            using (var host = JobSteps.SignedIn())
             {
-                host.SignIn("tomas@example.org", "battery staple");
                 var storage = Mvx.IoCProvider.Resolve<IStorageProvider>();
                 host.Until(() => storage.GetSetting<JObject>("FORCE_UPDATE_APP_VERSION") != null);
 
                 foreach (var (days, wording) in new[] { (20, "2 weeks"), (75, "2 months") })
                 {
                     storage.AddOrUpdateSetting("FORCE_UPDATE_APP_VERSION", new JObject { ["minimum_version"] = "99.0.0", ["deadline"] = DateTime.Today.AddDays(days) });
-                    await host.NavigateAsync<UpdateWarningViewModel>();
+                    host.Navigate<UpdateWarningViewModel>();
 
-                    Assert.Equal($"Please update FenleDor within {wording}.", Front(host).View.FindViewById<TextView>(Resource.Id.tvMessage).Text);
+                    Assert.Equal($"Please update FenleDor within {wording}.", host.Text(Resource.Id.tvMessage));
                 }
             }
         }
 
         [Fact]
-        public async Task ATeachersTimetableSettingsNameTheSchool()
+        public void ATeachersTimetableSettingsNameTheSchool()
         {
             using (var host = new JobHost())
             {
                 host.SignIn("h.marsh@harbourside.example", "red ink");
-                var settings = await host.NavigateAsync<TimetableSettingsViewModel>();
+                var settings = host.Navigate<TimetableSettingsViewModel>();
                 host.Until(() => settings.User != null);
 
-                Assert.StartsWith("These settings are applicable to all teachers and students in Harbourside Academy.",
-                    host.Top.FindViewById<TextView>(Resource.Id.timetableNotManagedByYouTextView).Text);
+                Assert.StartsWith("These settings are applicable to all teachers and students in Harbourside Academy.", host.Text(Resource.Id.timetableNotManagedByYouTextView));
             }
         }
     }

@@ -135,6 +135,8 @@ namespace Android.Views
                 _clickListeners.Add(listener);
         }
 
+        public bool HasOnClickListeners => Click != null || _clickListeners.Count > 0;
+
         public virtual bool PerformClick()
         {
             Click?.Invoke(this, EventArgs.Empty);

@@ -1,4 +1,4 @@
-// Stands in for Android.Widget.Button (Mono.Android).
+// Stands in for Android.Widget.Button (Mono.Android): clickable, as its style makes it.
 using System;
 using Android.Content;
 using Android.Runtime;
@@ -23,5 +23,7 @@ namespace Android.Widget
         protected Button(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
         {
         }
+
+        public override bool Clickable { get; set; } = true;
     }
 }

@@ -1,5 +1,5 @@
 // Stands in for AndroidX.AppCompat.App.ActionBar (Xamarin.AndroidX.AppCompat): its title, custom view and display
-// options; the title goes to the toolbar behind it.
+// options; the title goes to the toolbar behind it, and the custom view is the toolbar's child while it is shown.
 using Android.Content;
 using Android.Graphics.Drawables;
 using Android.Views;
@@ -51,7 +51,11 @@ namespace AndroidX.AppCompat.App
 
         public void SetDisplayShowTitleEnabled(bool showTitle) => DisplayShowTitleEnabled = showTitle;
 
-        public void SetDisplayShowCustomEnabled(bool showCustom) => DisplayShowCustomEnabled = showCustom;
+        public void SetDisplayShowCustomEnabled(bool showCustom)
+        {
+            DisplayShowCustomEnabled = showCustom;
+            ShowCustomView();
+        }
 
         public void SetDisplayShowHomeEnabled(bool showHome) => DisplayShowHomeEnabled = showHome;
 
@@ -68,7 +72,22 @@ namespace AndroidX.AppCompat.App
         public void SetCustomView(View view, LayoutParams layoutParams)
         {
             view.LayoutParameters = layoutParams;
+            (CustomView?.Parent as ViewGroup)?.RemoveView(CustomView);
             CustomView = view;
+            ShowCustomView();
+        }
+
+        void ShowCustomView()
+        {
+            if (_toolbar == null || CustomView == null || DisplayShowCustomEnabled == (CustomView.Parent == _toolbar))
+                return;
+            if (DisplayShowCustomEnabled)
+            {
+                (CustomView.Parent as ViewGroup)?.RemoveView(CustomView);
+                _toolbar.AddView(CustomView);
+            }
+            else
+                _toolbar.RemoveView(CustomView);
         }
 
         public void Show() => IsShowing = true;
