@@ -1,6 +1,5 @@
 // Stands in for AndroidX.AppCompat.App.ActionBar (Xamarin.AndroidX.AppCompat): its title, custom view and display
-// options; the title goes to the toolbar behind it, and the custom view is the toolbar's child, shown while the
-// custom display option is on.
+// options; the title goes to the toolbar behind it, and the custom view is the toolbar's child while it is shown.
 using Android.Content;
 using Android.Graphics.Drawables;
 using Android.Views;
@@ -55,8 +54,7 @@ namespace AndroidX.AppCompat.App
         public void SetDisplayShowCustomEnabled(bool showCustom)
         {
             DisplayShowCustomEnabled = showCustom;
-            if (CustomView != null)
-                CustomView.Visibility = showCustom ? ViewStates.Visible : ViewStates.Gone;
+            ShowCustomView();
         }
 
         public void SetDisplayShowHomeEnabled(bool showHome) => DisplayShowHomeEnabled = showHome;
@@ -74,11 +72,22 @@ namespace AndroidX.AppCompat.App
         public void SetCustomView(View view, LayoutParams layoutParams)
         {
             view.LayoutParameters = layoutParams;
-            if (CustomView != null)
-                _toolbar?.RemoveView(CustomView);
+            (CustomView?.Parent as ViewGroup)?.RemoveView(CustomView);
             CustomView = view;
-            _toolbar?.AddView(view);
-            SetDisplayShowCustomEnabled(DisplayShowCustomEnabled);
+            ShowCustomView();
+        }
+
+        void ShowCustomView()
+        {
+            if (_toolbar == null || CustomView == null || DisplayShowCustomEnabled == (CustomView.Parent == _toolbar))
+                return;
+            if (DisplayShowCustomEnabled)
+            {
+                (CustomView.Parent as ViewGroup)?.RemoveView(CustomView);
+                _toolbar.AddView(CustomView);
+            }
+            else
+                _toolbar.RemoveView(CustomView);
         }
 
         public void Show() => IsShowing = true;
