@@ -73,6 +73,7 @@ namespace FenleDor.Tests.Jobs
                 var pages = host.Find<ViewPager>(Resource.Id.PlaceholderPager);
                 pages.CurrentItem = 1;
                 var holidays = pages.GetChildAt(1);
+                host.Until(() => holidays.Texts().Contains("Half term"));
 
                 bool Save(string name, int startDay, int endDay)
                 {
@@ -175,7 +176,7 @@ namespace FenleDor.Tests.Jobs
                 host.Top.OnBackPressed();
 
                 // The schedule's picker lists the year and, under it, its terms.
-                Screen.Tap((View)host.Find<TextView>("2026/27").Parent);
+                host.Tap("2026/27");
                 host.Tap("2 terms");
                 Assert.Equal(new[] { "2026/27", "Autumn", "Spring" }, host.Rows(Resource.Id.listview).Select(r => r.Texts()[0]));
             }

@@ -39,7 +39,7 @@ namespace FenleDor.Tests.Jobs
 
                 // The title opens the picker; the term shows under its year once the year's term
                 // count is tapped.
-                Screen.Tap((View)host.Find<TextView>("This year").Parent);
+                host.Tap("This year");
                 host.Tap("1 term");
                 host.TapRow(Resource.Id.listview, "Summer");
                 host.Until(() => pages.Texts().SequenceEqual(new[] { "Whitsun" }));
@@ -94,6 +94,7 @@ namespace FenleDor.Tests.Jobs
             using (var host = Timetable.SignedInHost())
             {
                 host.OpenFromDrawer<ScheduleViewModel>("Schedule");
+                host.Find<TextView>("Maths: Algebra");
                 host.Tap(Resource.Id.AddClassButton);
                 host.Until(() => host.Shown is ClassInputViewModel { IsLoaded: true });
                 host.Type(Resource.Id.name, "Drawing");
