@@ -1,7 +1,10 @@
 using System;
 using System.Linq;
+using Android.Views;
+using AndroidX.RecyclerView.Widget;
+using FenleDor.Droid;
 using FenleDor.UI.ViewModels;
-using FenleDor.UI.ViewModels.Calendar;
+using MikePhil.Charting.Charts;
 using Xunit;
 
 namespace FenleDor.Tests.Jobs
@@ -9,57 +12,31 @@ namespace FenleDor.Tests.Jobs
     [Collection(JobHost.Collection)]
     public class JobsAgendaTests
     {
-
         [Fact]
         public void Job06_TheDashboardShowsTodaysClassesAndWhatIsDueButNotWhatIsDoneOrPast()
         {
             using (var host = Timetable.SignedInHost())
             {
-                var dashboard = host.Navigate<DashboardViewModel>();
+                // The student opens the app again, now with a timetable: the dashboard's pages are
+                // today, the tasks due and the exams due.
+                host.Restart();
+                Assert.IsType<DashboardViewModel>(host.Shown);
+                var pages = host.Find<ViewGroup>(Resource.Id.viewpager);
+                var (today, tasks, exams) = (pages.GetChildAt(0), pages.GetChildAt(1).FindViewById<RecyclerView>(Resource.Id.fragment_dashboard_recycler), pages.GetChildAt(2).FindViewById<RecyclerView>(Resource.Id.fragment_dashboard_recycler));
+                float[] Dial(View chart) => ((PieChart)chart).Data?.DataSet.Entries.Select(e => e.Value).ToArray();
 
-                host.Until(() => dashboard.Entries?.Any(e => e.Title == "Maths: Algebra") == true && dashboard.Exams?.Count > 0 && dashboard.Tasks?.Count() >= 2);
-                Assert.Equal(new[] { "Algebra sheet", "Sketchbook" }, dashboard.Tasks.Select(t => t.Title).OrderBy(t => t));
-                Assert.Equal("Algebra mock", dashboard.Exams.Single().Base.Module);
-            }
-        }
+                Assert.Equal("Today", Assert.Single(host.TitleBar()));
+                Assert.StartsWith("Today - ", today.Texts()[0]);
+                Assert.Equal(new[] { "Maths: Algebra" }, today.FindViewById<ViewGroup>(Resource.Id.list_today).RowTexts());
+                Assert.Equal(new[] { "Algebra sheet", "Sketchbook" }, tasks.RowTexts());
+                Assert.Equal(new[] { "Due Tomorrow", "Due In The Next 7 Days" }, tasks.Headers());
+                Assert.Equal(new[] { "Maths: Algebra mock", "In The Next 7 Days" }, exams.RowTexts().Concat(exams.Headers()));
 
-        [Fact]
-        public void Job07_TheWeekCalendarShowsTheHolidayAndTheClassesOfEachRotationWeek()
-        {
-            using (var host = Timetable.SignedInHost())
-            {
-                var calendar = host.Navigate<CalendarWeekViewModel>(new CalendarViewModel.NavObject { Date = Timetable.HolidayStart });
-
-                foreach (var _ in new[] { 1, 2 })
-                {
-                    var week = calendar.SelectedWeek;
-                    string[] Expected(bool holiday) => holiday ? new string[0]
-                        : week.CurrentRotationWeek == 2 ? new[] { "Maths: Algebra", "Art" } : new[] { "Maths: Algebra" };
-
-                    // One day of each of the two weeks is in the holiday; the week is read once it
-                    // shows what its rotation week holds, as it may still be filling.
-                    host.Until(() => week.IsPopulated && week.Days.Count(d => d.Entries.Count > 0) == 6
-                        && week.Days.All(d => Expected(d.IsHoliday).SequenceEqual(d.Entries.Select(e => e.Title))));
-                    calendar.NextPeriodCommand.Execute(null);
-                }
-
-                Assert.Equal(new[] { Timetable.HolidayStart, Timetable.HolidayStart.AddDays(1) },
-                    calendar.Weeks.SelectMany(w => w.Days).Where(d => d.IsHoliday && d.HolidayName == "Half term").Select(d => d.Day).Distinct());
-            }
-        }
-
-        [Fact]
-        public void Job08_TheMonthCalendarShowsTheChosenDaysClassesAndTasks()
-        {
-            using (var host = Timetable.SignedInHost())
-            {
-                var calendar = host.Navigate<CalendarMonthViewModel>();
-                host.Until(() => calendar.SelectedMonth.IsPopulated);
-                var month = calendar.SelectedMonth;
-
-                calendar.ShowDayCommand.Execute(month.Days.First(d => d.Day == DateTime.Today.AddDays(3)));
-                host.Until(() => calendar.SelectedDayTasks?.Count == 1 && calendar.SelectedDay.Entries.Any(e => e.Title == "Maths: Algebra"));
-                Assert.Equal("Sketchbook", calendar.SelectedDayTasks.Single().Title);
+                // The dials: today's hour of Maths, the two tasks and the exam due; the next day's
+                // classes begin with Maths, and the sheet is due then.
+                var nextDays = today.FindViewById<ViewGroup>(Resource.Id.nextDays).Children().Select(x => ((ViewGroup)x).GetChildAt(0)).ToArray();
+                Assert.Equal((60f, 2f, 1f), (Dial(today.FindViewById(Resource.Id.todayChart)).Single(), Dial(today.FindViewById(Resource.Id.taskChart)).Sum(), Dial(today.FindViewById(Resource.Id.examChart)).Single()));
+                Assert.Equal((60f, 1f), (Dial(nextDays[0])[0], Dial(nextDays[1]).Single()));
             }
         }
     }

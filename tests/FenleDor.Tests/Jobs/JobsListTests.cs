@@ -1,4 +1,10 @@
+using System;
 using System.Linq;
+using Android.Views;
+using AndroidX.AppCompat.Widget;
+using AndroidX.Core.View;
+using AndroidX.RecyclerView.Widget;
+using FenleDor.Droid;
 using FenleDor.UI.ViewModels;
 using Xunit;
 
@@ -8,37 +14,53 @@ namespace FenleDor.Tests.Jobs
     public class JobsListTests
     {
         [Fact]
-        public void Job09_TheTaskListGroupsCurrentTasksListsPastOnesAndSearches()
+        public void Job09_TheTaskListGroupsCurrentTasksShowsPastOnesThroughItsMenuAndSearches()
         {
             using (var host = Timetable.SignedInHost())
             {
-                var tasks = host.Navigate<TasksViewModel>();
-                host.Until(() => tasks.IsLoaded);
+                host.OpenFromDrawer<TasksViewModel>("Tasks");
+                var list = host.Find<RecyclerView>(Resource.Id.recyclerview);
+                host.Until(() => list.ChildCount == 2);
+                Assert.Equal(new[] { "This year", "Tasks" }, host.TitleBar());
+                Assert.Equal(new[] { "Algebra sheet", "Sketchbook" }, list.RowTexts());
+                Assert.Equal(new[] { "Due Tomorrow", "Due In The Next 7 Days" }, list.Headers());
 
-                Assert.Equal(new[] { "Algebra sheet", "Sketchbook" }, tasks.ViewSource.View.Select(t => t.Title));
-                Assert.Equal(new[] { "Due Tomorrow", "Due In The Next 7 Days" }, new[] { 0, 1 }.Select(i => tasks.GetGrouping(i).Name));
-                tasks.ToggleFilterCommand.Execute(null);
-                Assert.Equal("Old essay", tasks.ViewSource.View.Single().Title);
+                host.TapMenu(Resource.Id.action_filter);
+                host.Until(() => list.RowTexts().SequenceEqual(new[] { "Old essay" }));
+                Assert.Equal(new[] { "Completed" }, list.Headers());
 
-                host.Await(() => tasks.ProcessQueryText("zebra"));
-                Assert.Equal("No tasks match your search.", tasks.LonelyText);
-                host.Await(() => tasks.ProcessQueryText("sketch"));
-                tasks.ToggleFilterCommand.Execute(null);
-                Assert.Equal("Sketchbook", tasks.ViewSource.View.Single().Title);
+                // The toolbar's search: a query that matches nothing, then one that matches a
+                // current task, shown once the filter is back on current tasks.
+                var search = host.Top.Menu.FindItem(Resource.Id.action_search);
+                MenuItemCompat.SetExpanded(search, true);
+                ((SearchView)search.ActionView).SetQuery("zebra", false);
+                host.Until(() => list.ChildCount == 0);
+                Assert.Contains("No tasks match your search.", ((View)list.Parent).Texts());
+
+                ((SearchView)search.ActionView).SetQuery("sketch", false);
+                host.TapMenu(Resource.Id.action_filter);
+                host.Until(() => list.RowTexts().SequenceEqual(new[] { "Sketchbook" }));
+                Assert.Equal(new[] { "Search results for \"sketch\" filtered by the query \"sketch\"", "Sketchbook" }, ((View)list.Parent).Texts());
             }
         }
 
         [Fact]
-        public void Job10_TheExamListShowsUpcomingExamsAndPastOnesOnRequest()
+        public void Job10_TheExamListShowsUpcomingExamsAndPastOnesThroughItsMenu()
         {
             using (var host = Timetable.SignedInHost())
             {
-                var exams = host.Navigate<ExamsViewModel>();
-                host.Until(() => exams.IsLoaded);
+                host.OpenFromDrawer<ExamsViewModel>("Exams");
+                var list = host.Find<RecyclerView>(Resource.Id.recyclerview);
+                host.Until(() => list.ChildCount == 1);
+                Assert.Equal(new[] { "Maths: Algebra mock", "In The Next 7 Days" }, list.RowTexts().Concat(list.Headers()));
 
-                Assert.Equal(("In The Next 7 Days", null), (exams.GetGrouping(0).Name, exams.GetGrouping(1)));
-                exams.ToggleFilterCommand.Execute(null);
-                Assert.Equal(new[] { "Algebra mock", "Portfolio review" }, exams.ViewSource.View.Select(e => e.Module));
+                host.TapMenu(Resource.Id.DefaultFilterMenu);
+                host.Until(() => list.ChildCount == 2);
+                Assert.Equal(new[] { "Maths: Algebra mock", "Art: Portfolio review" }, list.RowTexts());
+                Assert.Equal(new[] { "In The Next 7 Days", DateTime.Today.AddDays(-10).ToString("MMMM yyyy") }, list.Headers());
+
+                host.TapMenu(Resource.Id.DefaultFilterMenu);
+                host.Until(() => list.ChildCount == 1);
             }
         }
     }

@@ -54,11 +54,38 @@ namespace FenleDor.Tests.Jobs
         /// <summary>The texts shown in the view and its descendants, in order.</summary>
         public static string[] Texts(this View view) => Descendants(view).Where(IsShown).OfType<TextView>().Select(v => v.Text).Where(t => !string.IsNullOrEmpty(t)).ToArray();
 
+        /// <summary>What the top activity's action bar shows: its title and its custom view's texts.</summary>
+        public static string[] TitleBar(this JobHost host)
+        {
+            var bar = ((AndroidX.AppCompat.App.AppCompatActivity)host.Top).SupportActionBar;
+            return (bar.DisplayShowCustomEnabled ? bar.CustomView.Texts() : new string[0]).Prepend(bar.DisplayShowTitleEnabled ? bar.Title : null).Where(t => !string.IsNullOrEmpty(t)).ToArray();
+        }
+
         /// <summary>The row views of the shown list <paramref name="id"/>.</summary>
         public static View[] Rows(this JobHost host, int id)
         {
             var list = host.Find<ViewGroup>(id);
             return Enumerable.Range(0, list.ChildCount).Select(list.GetChildAt).Where(IsShown).ToArray();
+        }
+
+        /// <summary>The texts of each row of a list, a row's texts joined by spaces.</summary>
+        public static string[] RowTexts(this ViewGroup list) => list.Children().Where(IsShown).Select(r => string.Join(" ", r.Texts())).ToArray();
+
+        public static View[] Children(this ViewGroup group) => Enumerable.Range(0, group.ChildCount).Select(group.GetChildAt).ToArray();
+
+        /// <summary>
+        /// The group headers of a list, as its sticky-headers decoration draws them: one above
+        /// each row whose header id differs from the row's before.
+        /// </summary>
+        public static string[] Headers(this RecyclerView list)
+        {
+            var adapter = (Lorletra.StickyHeadersRecyclerView.IStickyRecyclerHeadersAdapter)list.GetAdapter();
+            return Enumerable.Range(0, list.ChildCount).Where(i => i == 0 || adapter.GetHeaderId(i) != adapter.GetHeaderId(i - 1)).Select(i =>
+            {
+                var holder = adapter.OnCreateHeaderViewHolder(list);
+                adapter.OnBindHeaderViewHolder(holder, i);
+                return ((TextView)holder.ItemView).Text;
+            }).ToArray();
         }
 
         /// <summary>Taps the row of list <paramref name="id"/> that shows <paramref name="text"/>.</summary>
