@@ -3,7 +3,9 @@ using System.Linq;
 using Android.Views;
 using AndroidX.RecyclerView.Widget;
 using FenleDor.Droid;
+using FenleDor.Droid.Widgets;
 using FenleDor.UI.ViewModels;
+using FenleDor.UI.ViewModels.Calendar;
 using MikePhil.Charting.Charts;
 using Xunit;
 
@@ -37,6 +39,34 @@ namespace FenleDor.Tests.Jobs
                 var nextDays = today.FindViewById<ViewGroup>(Resource.Id.nextDays).Children().Select(x => ((ViewGroup)x).GetChildAt(0)).ToArray();
                 Assert.Equal((60f, 2f, 1f), (Dial(today.FindViewById(Resource.Id.todayChart)).Single(), Dial(today.FindViewById(Resource.Id.taskChart)).Sum(), Dial(today.FindViewById(Resource.Id.examChart)).Single()));
                 Assert.Equal((60f, 1f), (Dial(nextDays[0])[0], Dial(nextDays[1]).Single()));
+            }
+        }
+
+        [Fact]
+        public void Job07_TheWeekCalendarShowsTheClassesOfEachRotationWeekAndTheHoliday()
+        {
+            using (var host = Timetable.SignedInHost())
+            {
+                host.TapRow(Resource.Id.drawer_items, "Calendar");
+                var pager = host.Find<MvxViewPager>(Resource.Id.pager);
+                var holidayDays = Enumerable.Range(0, 7).Select(i => Timetable.HolidayStart.StartOfWeek().AddDays(i)).Select(d => d == Timetable.HolidayStart || d == Timetable.HolidayStart.AddDays(1)).ToArray();
+                int[] columns = null;
+
+                // This week (week 1 of the rotation), the next (week 2, with Art) and the holiday's
+                // week two weeks on, each reached by a swipe: each entry's left margin is its day's
+                // column, and the holiday's days show its name above them.
+                foreach (var (week, art, holiday) in new[] { ("Week 1", false, false), ("Week 2", true, false), ("Week 1", false, true) })
+                {
+                    ViewGroup Page(int id) => pager.GetCurrentItemView().FindViewById<ViewGroup>(id);
+                    int[] Columns(string text) => Page(Resource.Id.CalendarWeekLayout).Children().Where(v => v.Texts().Single().Trim() == text).Select(v => ((ViewGroup.MarginLayoutParams)v.LayoutParameters).LeftMargin).ToArray();
+
+                    host.Until(() => host.TitleBar().Last() == week && Columns("Maths: Algebra").Length == (holiday ? 7 - holidayDays.Count(x => x) : 7));
+                    columns = columns ?? Columns("Maths: Algebra").OrderBy(x => x).ToArray();
+                    Assert.Equal(columns.Where((_, i) => !holiday || !holidayDays[i]), Columns("Maths: Algebra").OrderBy(x => x));
+                    Assert.Equal(art ? columns : new int[0], Columns("Art").OrderBy(x => x));
+                    Assert.Equal(holidayDays.Select(h => holiday && h ? "Half term" : ""), Page(Resource.Id.LL_CalendarWeekHolidays).Children().Select(v => ((Android.Widget.TextView)v).Text ?? ""));
+                    pager.CurrentItem++;
+                }
             }
         }
     }

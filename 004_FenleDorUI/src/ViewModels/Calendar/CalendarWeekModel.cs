@@ -63,8 +63,19 @@ namespace FenleDor.UI.ViewModels.Calendar
         public IList<CalendarMonthModel.DayAndEntries> Days
         {
             get => _days;
-            private set => SetProperty(ref _days, value);
+            private set
+            {
+                if (SetProperty(ref _days, value))
+                {
+                    RaisePropertyChanged(() => Entries);
+                }
+            }
         }
+
+        /// <summary>
+        /// The entries of all seven days, which the week page places by their day and time.
+        /// </summary>
+        public IList<AgendaEntry> Entries => Days.SelectMany(d => d.Entries).ToList();
 
         /// <summary>
         /// Moves WeekStart back to the first day of its week, e.g. after the first day of the week

@@ -1,5 +1,7 @@
-// Stand-in for MvvmCross's MvxFullBinding, written for this project: a property-path source bound to a target binding.
+// Stand-in for MvvmCross's MvxFullBinding, written for this project: a property-path source (steps may index a list, as
+// in "Days[0].HolidayName") bound to a target binding.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics;
@@ -69,7 +71,7 @@ namespace MvvmCross.Binding.Bindings
                     _sourceSubscriptions.Add(notifying.WeakSubscribe(SourceOnPropertyChanged));
                 }
 
-                current = current == null ? null : MvxReflection.FindProperty(current.GetType(), name)?.GetMethod?.Invoke(current, null);
+                current = Step(current, name);
                 if (current == null) break;
             }
         }
@@ -80,7 +82,7 @@ namespace MvvmCross.Binding.Bindings
         /// </summary>
         private void SourceOnPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            if (!string.IsNullOrEmpty(e.PropertyName) && !_path.Contains(e.PropertyName)) return;
+            if (!string.IsNullOrEmpty(e.PropertyName) && !_path.Any(step => step.Split('[')[0] == e.PropertyName)) return;
 
             if (Mvx.IoCProvider.TryResolve(out IMvxMainThreadAsyncDispatcher dispatcher) && !dispatcher.IsOnMainThread)
             {
@@ -101,10 +103,24 @@ namespace MvvmCross.Binding.Bindings
             holder = _dataContext;
             foreach (var name in _path.Take(_path.Length - 1))
             {
-                holder = holder == null ? null : MvxReflection.FindProperty(holder.GetType(), name)?.GetMethod?.Invoke(holder, null);
+                holder = Step(holder, name);
             }
 
             return holder != null;
+        }
+
+        /// <summary>
+        /// The value of one step of the path: a property, or an item of a list property ("Days[0]");
+        /// null when the holder is null or has no such property or item.
+        /// </summary>
+        private static object Step(object holder, string step)
+        {
+            var bracket = step.IndexOf('[');
+            var value = holder == null ? null : MvxReflection.FindProperty(holder.GetType(), bracket < 0 ? step : step.Substring(0, bracket))?.GetMethod?.Invoke(holder, null);
+            if (bracket < 0) return value;
+
+            var index = int.Parse(step.Substring(bracket + 1, step.Length - bracket - 2));
+            return value is IList list && index < list.Count ? list[index] : null;
         }
 
         private bool TryReadSource(out object value)
