@@ -1,8 +1,10 @@
 using System;
 using System.Linq;
 using Android.Views;
+using AndroidX.AppCompat.App;
 using AndroidX.RecyclerView.Widget;
 using FenleDor.Droid;
+using FenleDor.Droid.Fragments;
 using FenleDor.Droid.Widgets;
 using FenleDor.UI.ViewModels;
 using FenleDor.UI.ViewModels.Calendar;
@@ -67,6 +69,29 @@ namespace FenleDor.Tests.Jobs
                     Assert.Equal(holidayDays.Select(h => holiday && h ? "Half term" : ""), Page(Resource.Id.LL_CalendarWeekHolidays).Children().Select(v => ((Android.Widget.TextView)v).Text ?? ""));
                     pager.CurrentItem++;
                 }
+            }
+        }
+
+        [Fact]
+        public void Job08_TheMonthCalendarShowsTheChosenDaysClassesAndTasks()
+        {
+            using (var host = Timetable.SignedInHost())
+            {
+                // The month is reached from the week calendar's title, whose popup switches views.
+                host.TapRow(Resource.Id.drawer_items, "Calendar");
+                host.Until(() => host.Shown is CalendarWeekViewModel);
+                Screen.Tap(((AppCompatActivity)host.Top).SupportActionBar.CustomView);
+                host.TapPopup("Month");
+                host.Until(() => host.Shown is CalendarMonthViewModel);
+                Assert.Equal(DateTime.Today.ToString("MMM yyyy"), host.TitleBar().Single());
+
+                // The cell of the day in three days is tapped: its classes and the task due then
+                // are listed below the month.
+                var cells = host.Find<MvxViewPager>(Resource.Id.pager).GetCurrentItemView().Children().OfType<CalendarMonthDayLayout>();
+                Screen.Tap(cells.Single(c => ((CalendarMonthModel.DayAndEntries)c.DataContext).Day == DateTime.Today.AddDays(3)));
+                host.Until(() => host.Find<ViewGroup>(Resource.Id.task_list).ChildCount == 1);
+                Assert.Equal("Maths: Algebra", host.Find<ViewGroup>(Resource.Id.agenda_list).RowTexts()[0]);
+                Assert.StartsWith("Sketchbook Art ", host.Find<ViewGroup>(Resource.Id.task_list).RowTexts().Single());
             }
         }
     }

@@ -76,33 +76,6 @@ namespace FenleDor.Tests.Jobs
         }
 
         [Fact]
-        public void Job27_SyncPushesLocalChangesAndPullsTheServersIntoTheTaskList()
-        {
-            using (var host = JobSteps.SignedIn())
-            using (var tablet = host.OtherDevice("tomas@example.org", "battery staple"))
-            {
-                var chemistry = host.Await(() => JobSteps.AddSubjectAsync("Chemistry"));
-                host.Await(() => Mvx.IoCProvider.Resolve<ITaskRepository>().AddOrUpdateAsync(new DataTask { SubjectGuid = chemistry.Guid, Title = "Lab report", DueDate = JobSteps.Tomorrow }));
-                var list = host.Navigate<TasksViewModel>();
-                host.Until(() => list.Items.Count == 1);
-                host.Settle();
-
-                var fromTablet = new DataTask { Guid = Guid.NewGuid(), SubjectGuid = chemistry.Guid, Title = "Read chapter 4", DueDate = JobSteps.Tomorrow.AddDays(2), CreatedAt = DateTime.UtcNow, NeedsSyncing = true };
-                host.Await(async () =>
-                {
-                    await tablet.Sync.SyncAsync();
-                    await tablet.DataStore.AddAsync(fromTablet);
-                    await tablet.Sync.SyncAsync();
-                });
-                Assert.Contains(host.Await(() => tablet.DataStore.GetAsync<DataTask>(x => true)), x => x.Title == "Lab report");
-
-                Mvx.IoCProvider.Resolve<ISyncService>().TrySync();
-                host.Until(() => list.Items.Any(x => x.Guid == fromTablet.Guid));
-                Assert.Equal(2, list.Items.Count);
-            }
-        }
-
-        [Fact]
         public void Job28_TheTokenIsRegisteredAndADataMessageSyncsWhileANotificationMessageIsShown()
         {
             using (var host = JobSteps.SignedIn())

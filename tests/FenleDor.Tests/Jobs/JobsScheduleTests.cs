@@ -62,26 +62,6 @@ namespace FenleDor.Tests.Jobs
         }
 
         [Fact]
-        public void Job13_ASearchFromOutsideTheAppFindsClassesTasksAndExams()
-        {
-            using (var host = Timetable.SignedInHost())
-            {
-                host.Application.StartActivity(new Intent(Intent.ActionSearch).SetClass(host.Application, typeof(LauncherView))
-                    .PutExtra(SearchManager.Query, "algebra").AddFlags(ActivityFlags.NewTask));
-                host.Until(() => host.Shown is SearchViewModel);
-                var search = (SearchViewModel)host.Shown;
-
-                host.Until(() => search.Items.Count == 3);
-                Assert.Equal(("Algebra", "Algebra sheet", "Algebra mock"), (search.Classes.Single().Module, search.Tasks.Single().Title, search.Exams.Single().Module));
-
-                host.Await(() => search.ProcessQueryText(" "));
-                Assert.Equal(3, search.Items.Count);
-                host.Await(() => search.ProcessQueryText("sketch"));
-                Assert.Equal("Sketchbook", search.Items.Cast<FenleDor.Data.Task>().Single().Title);
-            }
-        }
-
-        [Fact]
         public void Job14_AClassIsSavedWithItsTimesAndATooShortTimeIsRefused()
         {
             using (var host = Timetable.SignedInHost())

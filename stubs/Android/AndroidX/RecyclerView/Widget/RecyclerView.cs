@@ -1,6 +1,7 @@
 // Stands in for AndroidX.RecyclerView.Widget.RecyclerView (Xamarin.AndroidX.RecyclerView): holds its adapter, layout
-// manager and item decorations; whenever the adapter's data changes it creates and binds a holder for every item and
-// keeps their item views as its children. Nothing is drawn.
+// manager and item decorations; while it is attached to a window (as a device lays it out), whenever the adapter's
+// data changes, it creates and binds a holder for every item and keeps their item views as its children. Nothing is
+// drawn.
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -57,11 +58,17 @@ namespace AndroidX.RecyclerView.Widget
 
         public int GetChildAdapterPosition(View child) => _holders.FindIndex(h => h.ItemView == child);
 
+        protected override void OnAttachedToWindow()
+        {
+            base.OnAttachedToWindow();
+            OnAdapterChanged(this, EventArgs.Empty);
+        }
+
         void OnAdapterChanged(object sender, EventArgs e)
         {
             RemoveAllViews();
             _holders.Clear();
-            for (var position = 0; _adapter != null && position < _adapter.ItemCount; position++)
+            for (var position = 0; IsAttachedToWindow && _adapter != null && position < _adapter.ItemCount; position++)
             {
                 var holder = _adapter.OnCreateViewHolder(this, _adapter.GetItemViewType(position));
                 holder.Position = position;
