@@ -28,6 +28,7 @@ namespace FenleDor.Tests.Jobs
                 var pages = host.Find<ViewGroup>(Resource.Id.viewpager);
                 var (today, tasks, exams) = (pages.GetChildAt(0), pages.GetChildAt(1).FindViewById<RecyclerView>(Resource.Id.fragment_dashboard_recycler), pages.GetChildAt(2).FindViewById<RecyclerView>(Resource.Id.fragment_dashboard_recycler));
                 float[] Dial(View chart) => ((PieChart)chart).Data?.DataSet.Entries.Select(e => e.Value).ToArray();
+                host.Until(() => exams.ChildCount == 1 && Dial(today.FindViewById(Resource.Id.todayChart))?.Length == 1);
 
                 Assert.Equal("Today", Assert.Single(host.TitleBar()));
                 Assert.StartsWith("Today - ", today.Texts()[0]);
