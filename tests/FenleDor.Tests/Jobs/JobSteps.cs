@@ -148,6 +148,12 @@ namespace FenleDor.Tests.Jobs
         }
 
         /// <summary>
+        /// The alarm goes off: the receiver its intent names gets the intent, as Android hands it.
+        /// </summary>
+        public static void Fire(this JobHost host, Android.App.AlarmManager.Alarm alarm) =>
+            ((BroadcastReceiver)Activator.CreateInstance(alarm.Operation.Intent.Component.Type)).OnReceive(host.Application, alarm.Operation.Intent);
+
+        /// <summary>
         /// The reminders that the alarms set on the device carry, by type.
         /// </summary>
         public static Reminder[] AlarmedReminders(this JobHost host) => host.Alarms.Where(x => x.Operation.Intent.HasExtra("REMINDER"))

@@ -26,17 +26,16 @@ namespace FenleDor.Tests.Jobs
             {
                 host.Await(JobSteps.AddExamAndTasksAsync);
 
-                host.Await(() => Mvx.IoCProvider.Resolve<IReminderService>().RunAsync());
-
+                // The app's timer works the reminders out; then each of their alarms goes off.
+                host.Fire(host.Alarms.Single());
+                host.Until(() => host.AlarmedReminders().Length == 2);
                 var reminders = host.AlarmedReminders();
                 Assert.Equal(new[] { ReminderType.Exam, ReminderType.Task }, reminders.Select(x => x.Type));
                 Assert.Equal(new[] { "Lab report", "Worksheet" }, reminders[1].Lines.OrderBy(x => x));
 
+                host.Alarms.Where(x => x.Operation.Intent.HasExtra("REMINDER")).ToList().ForEach(host.Fire);
                 // A broadcast without a reminder (a stale alarm of an old version) posts nothing.
-                foreach (var intent in host.Alarms.Select(x => x.Operation.Intent).Append(new Intent(host.Application, typeof(ReminderBroadcastReceiver))))
-                {
-                    new ReminderBroadcastReceiver().OnReceive(host.Application, intent);
-                }
+                new ReminderBroadcastReceiver().OnReceive(host.Application, new Intent(host.Application, typeof(ReminderBroadcastReceiver)));
 
                 Assert.Equal(new[] { "2 tasks due tomorrow", "Chemistry: Paper 1" }, host.Notifications.Values.Select(x => x.ContentTitle).OrderBy(x => x));
                 Assert.EndsWith(" + 1 more", host.Notifications.Values.Single(x => x.ContentTitle.Contains("tasks")).ContentText);
@@ -67,8 +66,7 @@ namespace FenleDor.Tests.Jobs
                 new OnBootReceiver().OnReceive(host.Application, new Intent(Intent.ActionBootCompleted));
                 timer = Assert.Single(host.Alarms);
 
-                var receiver = (BroadcastReceiver)Activator.CreateInstance(timer.Operation.Intent.Component.Type);
-                receiver.OnReceive(host.Application, timer.Operation.Intent);
+                host.Fire(timer);
                 host.Until(() => host.AlarmedReminders().Length == 1);
                 Assert.Equal("Chemistry: Paper 1", host.AlarmedReminders()[0].Title);
                 Assert.Contains(timer, host.Alarms);
