@@ -55,12 +55,12 @@ namespace FenleDor.Tests.Jobs
 
         /// <summary>
         /// On the main screen, taps the drawer's row <paramref name="title"/> and returns the view
-        /// model of the screen it opens, once loaded.
+        /// model of the screen it opens.
         /// </summary>
         public static TViewModel OpenFromDrawer<TViewModel>(this JobHost host, string title) where TViewModel : BaseViewModel
         {
             host.TapRow(Resource.Id.drawer_items, title);
-            host.Until(() => (host.Shown as TViewModel)?.IsLoaded == true);
+            host.Until(() => host.Shown is TViewModel);
             return (TViewModel)host.Shown;
         }
 
@@ -146,6 +146,12 @@ namespace FenleDor.Tests.Jobs
 
             return (exam, tasks);
         }
+
+        /// <summary>
+        /// The alarm goes off: the receiver its intent names gets the intent, as Android hands it.
+        /// </summary>
+        public static void Fire(this JobHost host, Android.App.AlarmManager.Alarm alarm) =>
+            ((BroadcastReceiver)Activator.CreateInstance(alarm.Operation.Intent.Component.Type)).OnReceive(host.Application, alarm.Operation.Intent);
 
         /// <summary>
         /// The reminders that the alarms set on the device carry, by type.
