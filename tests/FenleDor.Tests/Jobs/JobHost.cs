@@ -241,7 +241,13 @@ namespace FenleDor.Tests.Jobs
             Settle();
 
             _activities.AsEnumerable().Reverse().ToList().ForEach(Close);
+
+            // What the app posted to its main thread since the last turn still runs, and what it
+            // posts later runs at once: a calendar page's load waits there while it holds the lock
+            // that all pages share, which the next test's pages would otherwise wait for in vain.
+            var looper = Looper.MainLooper;
             Looper.QuitMainLooper();
+            looper.RunPending();
             MvxSingleton.ClearAllSingletons();
             SQLiteAsyncConnection.ResetPool();
             Environment.SetEnvironmentVariable("HOME", _home);

@@ -50,7 +50,7 @@ namespace FenleDor.Tests.Jobs
         {
             using (var host = Timetable.SignedInHost())
             {
-                host.TapRow(Resource.Id.drawer_items, "Calendar");
+                host.OpenFromDrawer<CalendarWeekViewModel>("Calendar");
                 var pager = host.Find<MvxViewPager>(Resource.Id.pager);
                 var holidayDays = Enumerable.Range(0, 7).Select(i => Timetable.HolidayStart.StartOfWeek().AddDays(i)).Select(d => d == Timetable.HolidayStart || d == Timetable.HolidayStart.AddDays(1)).ToArray();
                 int[] columns = null;
@@ -79,8 +79,7 @@ namespace FenleDor.Tests.Jobs
             using (var host = Timetable.SignedInHost())
             {
                 // The month is reached from the week calendar's title, whose popup switches views.
-                host.TapRow(Resource.Id.drawer_items, "Calendar");
-                host.Until(() => host.Shown is CalendarWeekViewModel);
+                host.OpenFromDrawer<CalendarWeekViewModel>("Calendar");
                 Screen.Tap(((AppCompatActivity)host.Top).SupportActionBar.CustomView);
                 host.TapPopup("Month");
                 host.Until(() => host.Shown is CalendarMonthViewModel);
