@@ -70,7 +70,7 @@ namespace FenleDor.Tests.Jobs
         public static View[] Rows(this JobHost host, int id)
         {
             var list = host.Find<ViewGroup>(id);
-            return Enumerable.Range(0, list.ChildCount).Select(list.GetChildAt).Where(IsShown).ToArray();
+            return list.Children().Where(IsShown).ToArray();
         }
 
         /// <summary>The texts of each row of a list, a row's texts joined by spaces.</summary>
