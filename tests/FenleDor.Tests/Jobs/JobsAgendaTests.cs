@@ -1,7 +1,14 @@
 using System;
 using System.Linq;
+using Android.Views;
+using AndroidX.AppCompat.App;
+using AndroidX.RecyclerView.Widget;
+using FenleDor.Droid;
+using FenleDor.Droid.Fragments;
+using FenleDor.Droid.Widgets;
 using FenleDor.UI.ViewModels;
 using FenleDor.UI.ViewModels.Calendar;
+using MikePhil.Charting.Charts;
 using Xunit;
 
 namespace FenleDor.Tests.Jobs
@@ -9,42 +16,60 @@ namespace FenleDor.Tests.Jobs
     [Collection(JobHost.Collection)]
     public class JobsAgendaTests
     {
-
         [Fact]
         public void Job06_TheDashboardShowsTodaysClassesAndWhatIsDueButNotWhatIsDoneOrPast()
         {
             using (var host = Timetable.SignedInHost())
             {
-                var dashboard = host.Navigate<DashboardViewModel>();
+                // The student opens the app again, now with a timetable: the dashboard's pages are
+                // today, the tasks due and the exams due.
+                host.Restart();
+                Assert.IsType<DashboardViewModel>(host.Shown);
+                var pages = host.Find<ViewGroup>(Resource.Id.viewpager);
+                var (today, tasks, exams) = (pages.GetChildAt(0), pages.GetChildAt(1).FindViewById<RecyclerView>(Resource.Id.fragment_dashboard_recycler), pages.GetChildAt(2).FindViewById<RecyclerView>(Resource.Id.fragment_dashboard_recycler));
+                float[] Dial(View chart) => ((PieChart)chart).Data?.DataSet.Entries.Select(e => e.Value).ToArray();
+                host.Until(() => exams.ChildCount == 1 && Dial(today.FindViewById(Resource.Id.todayChart))?.Length == 1);
 
-                host.Until(() => dashboard.Entries?.Any(e => e.Title == "Maths: Algebra") == true && dashboard.Exams?.Count > 0 && dashboard.Tasks?.Count() >= 2);
-                Assert.Equal(new[] { "Algebra sheet", "Sketchbook" }, dashboard.Tasks.Select(t => t.Title).OrderBy(t => t));
-                Assert.Equal("Algebra mock", dashboard.Exams.Single().Base.Module);
+                Assert.Equal("Today", Assert.Single(host.TitleBar()));
+                Assert.StartsWith("Today - ", today.Texts()[0]);
+                Assert.Equal(new[] { "Maths: Algebra" }, today.FindViewById<ViewGroup>(Resource.Id.list_today).RowTexts());
+                Assert.Equal(new[] { "Algebra sheet", "Sketchbook" }, tasks.RowTexts());
+                Assert.Equal(new[] { "Due Tomorrow", "Due In The Next 7 Days" }, tasks.Headers());
+                Assert.Equal(new[] { "Maths: Algebra mock", "In The Next 7 Days" }, exams.RowTexts().Concat(exams.Headers()));
+
+                // The dials: today's hour of Maths, the two tasks and the exam due; the next day's
+                // classes begin with Maths, and the sheet is due then.
+                var nextDays = today.FindViewById<ViewGroup>(Resource.Id.nextDays).Children().Select(x => ((ViewGroup)x).GetChildAt(0)).ToArray();
+                Assert.Equal((60f, 2f, 1f), (Dial(today.FindViewById(Resource.Id.todayChart)).Single(), Dial(today.FindViewById(Resource.Id.taskChart)).Sum(), Dial(today.FindViewById(Resource.Id.examChart)).Single()));
+                Assert.Equal((60f, 1f), (Dial(nextDays[0])[0], Dial(nextDays[1]).Single()));
             }
         }
 
         [Fact]
-        public void Job07_TheWeekCalendarShowsTheHolidayAndTheClassesOfEachRotationWeek()
+        public void Job07_TheWeekCalendarShowsTheClassesOfEachRotationWeekAndTheHoliday()
         {
             using (var host = Timetable.SignedInHost())
             {
-                var calendar = host.Navigate<CalendarWeekViewModel>(new CalendarViewModel.NavObject { Date = Timetable.HolidayStart });
+                host.OpenFromDrawer<CalendarWeekViewModel>("Calendar");
+                var pager = host.Find<MvxViewPager>(Resource.Id.pager);
+                var holidayDays = Enumerable.Range(0, 7).Select(i => Timetable.HolidayStart.StartOfWeek().AddDays(i)).Select(d => d == Timetable.HolidayStart || d == Timetable.HolidayStart.AddDays(1)).ToArray();
+                int[] columns = null;
 
-                foreach (var _ in new[] { 1, 2 })
+                // This week (week 1 of the rotation), the next (week 2, with Art) and the holiday's
+                // week two weeks on, each reached by a swipe: each entry's left margin is its day's
+                // column, and the holiday's days show its name above them.
+                foreach (var (week, art, holiday) in new[] { ("Week 1", false, false), ("Week 2", true, false), ("Week 1", false, true) })
                 {
-                    var week = calendar.SelectedWeek;
-                    string[] Expected(bool holiday) => holiday ? new string[0]
-                        : week.CurrentRotationWeek == 2 ? new[] { "Maths: Algebra", "Art" } : new[] { "Maths: Algebra" };
+                    ViewGroup Page(int id) => pager.GetCurrentItemView().FindViewById<ViewGroup>(id);
+                    int[] Columns(string text) => Page(Resource.Id.CalendarWeekLayout).Children().Where(v => v.Texts().Single().Trim() == text).Select(v => ((ViewGroup.MarginLayoutParams)v.LayoutParameters).LeftMargin).ToArray();
 
-                    // One day of each of the two weeks is in the holiday; the week is read once it
-                    // shows what its rotation week holds, as it may still be filling.
-                    host.Until(() => week.IsPopulated && week.Days.Count(d => d.Entries.Count > 0) == 6
-                        && week.Days.All(d => Expected(d.IsHoliday).SequenceEqual(d.Entries.Select(e => e.Title))));
-                    calendar.NextPeriodCommand.Execute(null);
+                    host.Until(() => host.TitleBar().Last() == week && Columns("Maths: Algebra").Length == (holiday ? 7 - holidayDays.Count(x => x) : 7));
+                    columns = columns ?? Columns("Maths: Algebra").OrderBy(x => x).ToArray();
+                    Assert.Equal(columns.Where((_, i) => !holiday || !holidayDays[i]), Columns("Maths: Algebra").OrderBy(x => x));
+                    Assert.Equal(art ? columns : new int[0], Columns("Art").OrderBy(x => x));
+                    Assert.Equal(holidayDays.Select(h => holiday && h ? "Half term" : ""), Page(Resource.Id.LL_CalendarWeekHolidays).Children().Select(v => ((Android.Widget.TextView)v).Text ?? ""));
+                    pager.CurrentItem++;
                 }
-
-                Assert.Equal(new[] { Timetable.HolidayStart, Timetable.HolidayStart.AddDays(1) },
-                    calendar.Weeks.SelectMany(w => w.Days).Where(d => d.IsHoliday && d.HolidayName == "Half term").Select(d => d.Day).Distinct());
             }
         }
 
@@ -53,13 +78,20 @@ namespace FenleDor.Tests.Jobs
         {
             using (var host = Timetable.SignedInHost())
             {
-                var calendar = host.Navigate<CalendarMonthViewModel>();
-                host.Until(() => calendar.SelectedMonth.IsPopulated);
-                var month = calendar.SelectedMonth;
+                // The month is reached from the week calendar's title, whose popup switches views.
+                host.OpenFromDrawer<CalendarWeekViewModel>("Calendar");
+                Screen.Tap(((AppCompatActivity)host.Top).SupportActionBar.CustomView);
+                host.TapPopup("Month");
+                host.Until(() => host.Shown is CalendarMonthViewModel);
+                Assert.Equal(DateTime.Today.ToString("MMM yyyy"), host.TitleBar().Single());
 
-                calendar.ShowDayCommand.Execute(month.Days.First(d => d.Day == DateTime.Today.AddDays(3)));
-                host.Until(() => calendar.SelectedDayTasks?.Count == 1 && calendar.SelectedDay.Entries.Any(e => e.Title == "Maths: Algebra"));
-                Assert.Equal("Sketchbook", calendar.SelectedDayTasks.Single().Title);
+                // The cell of the day in three days is tapped: its classes and the task due then
+                // are listed below the month.
+                var cells = host.Find<MvxViewPager>(Resource.Id.pager).GetCurrentItemView().Children().OfType<CalendarMonthDayLayout>();
+                Screen.Tap(cells.Single(c => ((CalendarMonthModel.DayAndEntries)c.DataContext).Day == DateTime.Today.AddDays(3)));
+                host.Until(() => host.Find<ViewGroup>(Resource.Id.task_list).ChildCount == 1);
+                Assert.Equal("Maths: Algebra", host.Find<ViewGroup>(Resource.Id.agenda_list).RowTexts()[0]);
+                Assert.StartsWith("Sketchbook Art ", host.Find<ViewGroup>(Resource.Id.task_list).RowTexts().Single());
             }
         }
     }

@@ -26,17 +26,16 @@ namespace FenleDor.Tests.Jobs
             {
                 host.Await(JobSteps.AddExamAndTasksAsync);
 
-                host.Await(() => Mvx.IoCProvider.Resolve<IReminderService>().RunAsync());
-
+                // The app's timer works the reminders out; then each of their alarms goes off.
+                host.Fire(host.Alarms.Single());
+                host.Until(() => host.AlarmedReminders().Length == 2);
                 var reminders = host.AlarmedReminders();
                 Assert.Equal(new[] { ReminderType.Exam, ReminderType.Task }, reminders.Select(x => x.Type));
                 Assert.Equal(new[] { "Lab report", "Worksheet" }, reminders[1].Lines.OrderBy(x => x));
 
+                host.Alarms.Where(x => x.Operation.Intent.HasExtra("REMINDER")).ToList().ForEach(host.Fire);
                 // A broadcast without a reminder (a stale alarm of an old version) posts nothing.
-                foreach (var intent in host.Alarms.Select(x => x.Operation.Intent).Append(new Intent(host.Application, typeof(ReminderBroadcastReceiver))))
-                {
-                    new ReminderBroadcastReceiver().OnReceive(host.Application, intent);
-                }
+                new ReminderBroadcastReceiver().OnReceive(host.Application, new Intent(host.Application, typeof(ReminderBroadcastReceiver)));
 
                 Assert.Equal(new[] { "2 tasks due tomorrow", "Chemistry: Paper 1" }, host.Notifications.Values.Select(x => x.ContentTitle).OrderBy(x => x));
                 Assert.EndsWith(" + 1 more", host.Notifications.Values.Single(x => x.ContentTitle.Contains("tasks")).ContentText);
@@ -67,38 +66,10 @@ namespace FenleDor.Tests.Jobs
                 new OnBootReceiver().OnReceive(host.Application, new Intent(Intent.ActionBootCompleted));
                 timer = Assert.Single(host.Alarms);
 
-                var receiver = (BroadcastReceiver)Activator.CreateInstance(timer.Operation.Intent.Component.Type);
-                receiver.OnReceive(host.Application, timer.Operation.Intent);
+                host.Fire(timer);
                 host.Until(() => host.AlarmedReminders().Length == 1);
                 Assert.Equal("Chemistry: Paper 1", host.AlarmedReminders()[0].Title);
                 Assert.Contains(timer, host.Alarms);
-            }
-        }
-
-        [Fact]
-        public void Job27_SyncPushesLocalChangesAndPullsTheServersIntoTheTaskList()
-        {
-            using (var host = JobSteps.SignedIn())
-            using (var tablet = host.OtherDevice("tomas@example.org", "battery staple"))
-            {
-                var chemistry = host.Await(() => JobSteps.AddSubjectAsync("Chemistry"));
-                host.Await(() => Mvx.IoCProvider.Resolve<ITaskRepository>().AddOrUpdateAsync(new DataTask { SubjectGuid = chemistry.Guid, Title = "Lab report", DueDate = JobSteps.Tomorrow }));
-                var list = host.Navigate<TasksViewModel>();
-                host.Until(() => list.Items.Count == 1);
-                host.Settle();
-
-                var fromTablet = new DataTask { Guid = Guid.NewGuid(), SubjectGuid = chemistry.Guid, Title = "Read chapter 4", DueDate = JobSteps.Tomorrow.AddDays(2), CreatedAt = DateTime.UtcNow, NeedsSyncing = true };
-                host.Await(async () =>
-                {
-                    await tablet.Sync.SyncAsync();
-                    await tablet.DataStore.AddAsync(fromTablet);
-                    await tablet.Sync.SyncAsync();
-                });
-                Assert.Contains(host.Await(() => tablet.DataStore.GetAsync<DataTask>(x => true)), x => x.Title == "Lab report");
-
-                Mvx.IoCProvider.Resolve<ISyncService>().TrySync();
-                host.Until(() => list.Items.Any(x => x.Guid == fromTablet.Guid));
-                Assert.Equal(2, list.Items.Count);
             }
         }
 

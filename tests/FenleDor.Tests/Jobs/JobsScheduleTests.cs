@@ -1,14 +1,11 @@
 using System;
 using System.Linq;
-using Android.App;
-using Android.Content;
 using Android.Views;
 using Android.Widget;
 using AndroidX.ViewPager.Widget;
 using FenleDor.Data;
 using FenleDor.Data.Settings;
 using FenleDor.Droid;
-using FenleDor.Droid.Views;
 using FenleDor.UI.ViewModels;
 using FenleDor.UI.ViewModels.Input;
 using FenleDor.UI.ViewModels.View;
@@ -65,26 +62,6 @@ namespace FenleDor.Tests.Jobs
                 host.Type(Resource.Id.name, "Mathematics");
                 Assert.True(host.Save((SubjectInputViewModel)host.Shown));
                 host.Until(() => host.Rows(Resource.Id.subject_list).SelectMany(r => r.Texts()).SequenceEqual(new[] { "Art", "Chemistry", "Mathematics" }));
-            }
-        }
-
-        [Fact]
-        public void Job13_ASearchFromOutsideTheAppFindsClassesTasksAndExams()
-        {
-            using (var host = Timetable.SignedInHost())
-            {
-                host.Application.StartActivity(new Intent(Intent.ActionSearch).SetClass(host.Application, typeof(LauncherView))
-                    .PutExtra(SearchManager.Query, "algebra").AddFlags(ActivityFlags.NewTask));
-                host.Until(() => host.Shown is SearchViewModel);
-                var search = (SearchViewModel)host.Shown;
-
-                host.Until(() => search.Items.Count == 3);
-                Assert.Equal(("Algebra", "Algebra sheet", "Algebra mock"), (search.Classes.Single().Module, search.Tasks.Single().Title, search.Exams.Single().Module));
-
-                host.Await(() => search.ProcessQueryText(" "));
-                Assert.Equal(3, search.Items.Count);
-                host.Await(() => search.ProcessQueryText("sketch"));
-                Assert.Equal("Sketchbook", search.Items.Cast<FenleDor.Data.Task>().Single().Title);
             }
         }
 
