@@ -7,10 +7,7 @@ using FenleDor.Data;
 using FenleDor.Droid;
 using FenleDor.UI.ViewModels;
 using FenleDor.UI.ViewModels.Input;
-using MvvmCross;
-using MvvmCross.Commands;
 using Xunit;
-using DataTask = FenleDor.Data.Task;
 
 namespace FenleDor.Tests.Jobs
 {
@@ -18,49 +15,59 @@ namespace FenleDor.Tests.Jobs
     public class JobsInputTests
     {
         [Fact]
-        public void Job15_ATaskWithoutATitleIsRefusedAndTitledOnesAreStored()
+        public void Job15_TasksAreAddedWithTheirDueDateAndOneWithoutATitleIsRefused()
         {
             using (var host = JobSteps.SignedIn())
             {
-                var chemistry = host.Await(() => JobSteps.AddSubjectAsync("Chemistry"));
+                host.Await(() => JobSteps.AddSubjectAsync("Chemistry"));
+                host.OpenFromDrawer<TasksViewModel>("Tasks");
 
-                foreach (var (title, due) in new[] { ("", JobSteps.Tomorrow), ("Lab report", JobSteps.Tomorrow), ("Worksheet", JobSteps.Tomorrow.AddDays(1)) })
+                bool Save(string title, DateTime due)
                 {
-                    var input = host.Open<TaskInputViewModel>(new SubjectDependentInputViewModel<DataTask>.NavObject { SubjectGuid = chemistry.Guid });
-                    input.InputItem.Title = title;
-                    input.InputItem.DueDate = due;
-
-                    Assert.Equal(title != "", host.Save(input));
-                    Assert.Equal(title == "", input.HasErrors && input.Errors.ContainsKey("Title"));
+                    host.Until(() => host.Shown is TaskInputViewModel { InputItem.Subject: not null });
+                    host.Type(Resource.Id.name, title);
+                    host.PickDate(Resource.Id.due_date, due);
+                    Assert.Equal(due.ToString("D"), host.Text(Resource.Id.due_date));
+                    return host.Save((IInputViewModel)host.Shown);
                 }
 
-                var tasks = host.Await(() => Mvx.IoCProvider.Resolve<ITaskRepository>().GetAllNonDeletedAsync());
-                Assert.Equal(new[] { "Lab report", "Worksheet" }, tasks.OrderBy(x => x.DueDate).Select(x => x.Title));
-                Assert.All(tasks, x => Assert.Equal(chemistry.Guid, x.SubjectGuid));
+                host.Tap(Resource.Id.fab);
+                Assert.False(Save("", JobSteps.Tomorrow));
+                Assert.Equal("Title is required", host.Find<View>(Resource.Id.input_errorSummaryContainer).Texts().Single());
+                Assert.True(Save("Lab report", JobSteps.Tomorrow));
+                host.Tap(Resource.Id.fab);
+                Assert.True(Save("Worksheet", JobSteps.Tomorrow.AddDays(2)));
+
+                host.Until(() => host.Rows(Resource.Id.recyclerview).SelectMany(r => r.Texts()).SequenceEqual(new[] { "Lab report", "Worksheet" }));
             }
         }
 
         [Fact]
-        public void Job16_AnExamClashingWithAnotherIsRefusedWithADialog()
+        public void Job16_ExamsAreAddedWithTheirDateAndStartTimeAndOneClashingWithAnotherIsRefused()
         {
             using (var host = JobSteps.SignedIn())
             {
-                var chemistry = host.Await(() => JobSteps.AddSubjectAsync("Chemistry"));
+                host.Await(() => JobSteps.AddSubjectAsync("Chemistry"));
+                host.OpenFromDrawer<ExamsViewModel>("Exams");
 
-                foreach (var (module, start) in new[] { ("Paper 1", JobSteps.Tomorrow.AddHours(9)), ("Paper 2", JobSteps.Tomorrow.AddHours(9.5)), ("Paper 2", JobSteps.Tomorrow.AddDays(1).AddHours(9)) })
+                bool Save(string module, DateTime start)
                 {
-                    var input = host.Open<ExamInputViewModel>(new SubjectDependentInputViewModel<Exam>.NavObject { SubjectGuid = chemistry.Guid });
-                    input.InputItem.Module = module;
-                    input.InputItem.Date = start;
-                    input.InputItem.Duration = 60;
-
-                    var clash = start == JobSteps.Tomorrow.AddHours(9.5);
-                    Assert.Equal(!clash, host.Save(input));
-                    if (clash) Assert.Contains("The dates and duration of the exam 'Chemistry: Paper 1", ShownDialog.Text);
+                    host.Until(() => host.Shown is ExamInputViewModel { InputItem.Subject: not null });
+                    host.Type(Resource.Id.name, module);
+                    host.PickDate(Resource.Id.exam_date, start);
+                    host.PickTime(Resource.Id.exam_time, start.TimeOfDay);
+                    return host.Save((IInputViewModel)host.Shown);
                 }
 
-                var exams = host.Await(() => Mvx.IoCProvider.Resolve<IExamRepository>().GetAllNonDeletedAsync());
-                Assert.Equal(new[] { JobSteps.Tomorrow.AddHours(9), JobSteps.Tomorrow.AddDays(1).AddHours(9) }, exams.Select(x => x.Date).OrderBy(x => x));
+                host.Tap(Resource.Id.fab);
+                Assert.True(Save("Paper 1", JobSteps.Tomorrow.AddHours(9)));
+                host.Tap(Resource.Id.fab);
+                Assert.False(Save("Paper 2", JobSteps.Tomorrow.AddHours(9.5)));
+                Assert.Contains("The dates and duration of the exam 'Chemistry: Paper 1", ShownDialog.Text);
+                ShownDialog.Press("OK");
+                Assert.True(Save("Paper 2", JobSteps.Tomorrow.AddDays(1).AddHours(9)));
+
+                host.Until(() => host.Rows(Resource.Id.recyclerview).SelectMany(r => r.Texts()).SequenceEqual(new[] { "Chemistry: Paper 1", "Chemistry: Paper 2" }));
             }
         }
 
