@@ -1,4 +1,5 @@
 using System;
+using System.Collections.ObjectModel;
 using System.Linq;
 using Android.Views;
 using Android.Widget;
@@ -9,6 +10,7 @@ using FenleDor.Droid;
 using FenleDor.UI.ViewModels;
 using FenleDor.UI.ViewModels.Input;
 using FenleDor.UI.ViewModels.View;
+using MiroVo.DiscreteSeekBar;
 using Xunit;
 
 namespace FenleDor.Tests.Jobs
@@ -103,6 +105,8 @@ namespace FenleDor.Tests.Jobs
                 host.Until(() => host.Shown is ClassTimeInputViewModel { IsLoaded: true });
                 Assert.Equal(("Mon, Wed", "Week 1"), (host.Text(Resource.Id.select_days), host.Text(Resource.Id.select_date)));
                 host.PickTime(Resource.Id.end_time, TimeSpan.FromHours(12.5));
+
+                // The time is saved, then the class.
                 Assert.True(host.Save((IInputViewModel)host.Shown));
                 Assert.True(host.Save((IInputViewModel)host.Shown));
 
@@ -110,6 +114,56 @@ namespace FenleDor.Tests.Jobs
                 host.Until(() => host.Shown is ClassViewModel { IsLoaded: true });
                 var times = host.Find<View>(Resource.Id.ClassTimes);
                 host.Until(() => times.Texts().SequenceEqual(new[] { "Monday, Wednesday 11:00-12:30", "11:00-12:30", "Friday 14:00-15:00", "14:00-15:00" }));
+            }
+        }
+
+        [Fact]
+        public void Job20_ATaskIsCompletedAndDeletedAnExamDeletedOnceConfirmedAndASchoolClassLeftOnTheirScreens()
+        {
+            using (var host = new JobHost())
+            {
+                host.SignIn("amira@harbourside.example", "correct horse");
+                host.Tap("Get started");
+                host.Until(() => host.Shown is DashboardViewModel);
+                var (exam, _) = host.Await(JobSteps.AddExamAndTasksAsync);
+                host.Await(() => new ClassRepository().AddOrUpdateAsync(new Class { SubjectGuid = exam.SubjectGuid, Module = "Organic", SchoolId = 1, Type = ClassType.Recurring,
+                    Times = new ObservableCollection<ClassTime> { new ClassTime { Days = DaysOfWeek.Monday, StartTime = TimeSpan.FromHours(9), EndTime = TimeSpan.FromHours(10) } } }));
+                string[] Rows(int list) => host.Rows(list).SelectMany(r => r.Texts()).ToArray();
+
+                // The task's progress is dragged, then it is marked complete; its edit opens it.
+                host.OpenFromDrawer<TasksViewModel>("Tasks");
+                host.TapRow(Resource.Id.recyclerview, "Lab report");
+                host.Until(() => host.Text(Resource.Id.tvProgressText) == "0");
+                host.Find<DiscreteSeekBar>(Resource.Id.seekBar).Drag(60);
+                host.Until(() => host.Text(Resource.Id.tvProgressText) == "60");
+                host.Tap("Mark as complete");
+                host.Until(() => host.Text(Resource.Id.tvProgressText) == "100");
+                host.Tap("Edit");
+                host.Until(() => host.Shown is TaskInputViewModel && host.Text(Resource.Id.name) == "Lab report");
+                host.Top.OnBackPressed();
+                host.Tap("Delete");
+                ShownDialog.Press("OK");
+                host.Until(() => Rows(Resource.Id.recyclerview).SequenceEqual(new[] { "Worksheet", "Poster" }));
+
+                // Delete tapped by mistake is cancelled; the second time it is confirmed.
+                host.OpenFromDrawer<ExamsViewModel>("Exams");
+                host.TapRow(Resource.Id.recyclerview, "Chemistry: Paper 1");
+                foreach (var button in new[] { "Cancel", "OK" })
+                {
+                    host.Tap("Delete");
+                    Assert.Contains("Are you sure?", ShownDialog.Text);
+                    ShownDialog.Press(button);
+                    host.Settle();
+                }
+
+                host.Until(() => host.Shown is ExamsViewModel && host.Top.Window.DecorView.Texts().Contains("No exams."));
+
+                host.OpenFromDrawer<ScheduleViewModel>("Schedule");
+                host.TapRow(Resource.Id.ClassList, "Chemistry: Organic");
+                host.Until(() => host.Find<View>(Resource.Id.ClassTimes).Texts().SequenceEqual(new[] { "Monday 09:00-10:00", "09:00-10:00" }));
+                host.Tap("Leave class");
+                ShownDialog.Press("Leave");
+                host.Until(() => host.Shown is ScheduleViewModel && Rows(Resource.Id.ClassList).Length == 0);
             }
         }
     }

@@ -17,35 +17,6 @@ namespace FenleDor.Tests.Jobs
     public class JobsScreensTests
     {
         [Fact]
-        public void Job20_ATaskIsCompletedOnItsScreenAndAnExamDeletedOnceTheDeleteIsConfirmed()
-        {
-            using (var host = JobSteps.SignedIn())
-            {
-                var (exam, tasks) = host.Await(JobSteps.AddExamAndTasksAsync);
-                var taskScreen = host.Navigate<TaskViewModel>(new EntityViewModel<DataTask>.NavObject { Guid = tasks[0].Guid });
-                host.Until(() => taskScreen.DueRelativeText != null);
-                Assert.Equal("Chemistry Homework", taskScreen.SubTitle);
-                taskScreen.MarkAsCompleteCommand.Execute(null);
-                host.Until(() => host.Await(() => Mvx.IoCProvider.Resolve<ITaskRepository>().GetAsync(tasks[0].Guid)).IsComplete);
-
-                var examScreen = host.Navigate<ExamViewModel>(new EntityViewModel<Exam>.NavObject { Guid = exam.Guid });
-                host.Until(() => examScreen.IsAfterToday);
-
-                // Delete tapped by mistake is cancelled; the second time it is confirmed.
-                foreach (var button in new[] { "Cancel", "OK" })
-                {
-                    examScreen.DeleteWithConfirmationCommand.Execute(null);
-                    Assert.Contains("Are you sure?", ShownDialog.Text);
-                    ShownDialog.Press(button);
-                    host.Settle();
-
-                    Assert.Equal(button == "OK", !(host.Shown is ExamViewModel));
-                    Assert.Equal(button == "OK", !host.Await(() => Mvx.IoCProvider.Resolve<IExamRepository>().GetAllNonDeletedAsync()).Any());
-                }
-            }
-        }
-
-        [Fact]
         public void Job21_LeavingTheReminderAndGeneralSettingsStoresTheirChangesAndRedoesTheAlarms()
         {
             using (var host = JobSteps.SignedIn())
