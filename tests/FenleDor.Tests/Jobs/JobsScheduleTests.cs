@@ -34,7 +34,7 @@ namespace FenleDor.Tests.Jobs
                 });
                 host.OpenFromDrawer<ScheduleViewModel>("Schedule");
                 var pages = host.Find<ViewPager>(Resource.Id.PlaceholderPager);
-                host.Until(() => pages.Texts().SequenceEqual(new[] { "Maths: Algebra", "Art", "Half term" }));
+                host.Until(() => pages.Texts().SequenceEqual(new[] { "Maths", "Art", "Half term" }));
 
                 // The title opens the picker; the term shows under its year once the year's term
                 // count is tapped.
@@ -73,7 +73,7 @@ namespace FenleDor.Tests.Jobs
             using (var host = Timetable.SignedInHost())
             {
                 host.OpenFromDrawer<ScheduleViewModel>("Schedule");
-                host.Find<TextView>("Maths: Algebra");
+                host.Find<TextView>("Maths");
                 host.Tap(Resource.Id.AddClassButton);
                 host.Until(() => host.Shown is ClassInputViewModel { IsLoaded: true });
                 host.Type(Resource.Id.name, "Drawing");
@@ -110,7 +110,9 @@ namespace FenleDor.Tests.Jobs
                 Assert.True(host.Save((IInputViewModel)host.Shown));
                 Assert.True(host.Save((IInputViewModel)host.Shown));
 
-                host.TapRow(Resource.Id.ClassList, "Art: Drawing");
+                // The new class is the last row.
+                host.Until(() => host.Rows(Resource.Id.ClassList).Length == 3);
+                Screen.Tap(host.Rows(Resource.Id.ClassList).Last());
                 host.Until(() => host.Shown is ClassViewModel { IsLoaded: true });
                 var times = host.Find<View>(Resource.Id.ClassTimes);
                 host.Until(() => times.Texts().SequenceEqual(new[] { "Monday, Wednesday 11:00-12:30", "11:00-12:30", "Friday 14:00-15:00", "14:00-15:00" }));
@@ -159,7 +161,7 @@ namespace FenleDor.Tests.Jobs
                 host.Until(() => host.Shown is ExamsViewModel && host.Top.Window.DecorView.Texts().Contains("No exams."));
 
                 host.OpenFromDrawer<ScheduleViewModel>("Schedule");
-                host.TapRow(Resource.Id.ClassList, "Chemistry: Organic");
+                host.TapRow(Resource.Id.ClassList, "Chemistry");
                 host.Until(() => host.Find<View>(Resource.Id.ClassTimes).Texts().SequenceEqual(new[] { "Monday 09:00-10:00", "09:00-10:00" }));
                 host.Tap("Leave class");
                 ShownDialog.Press("Leave");
