@@ -242,12 +242,10 @@ namespace FenleDor.Tests.Jobs
 
             _activities.AsEnumerable().Reverse().ToList().ForEach(Close);
 
-            // What the app posted to its main thread since the last turn still runs, and what it
-            // posts later runs at once: a calendar page's load waits there while it holds the lock
-            // that all pages share, which the next test's pages would otherwise wait for in vain.
-            var looper = Looper.MainLooper;
+            // What the app posted to its main thread still runs once it has quit: a calendar page's
+            // load waits there while it holds the lock that all pages share, which the next test's
+            // pages would otherwise wait for in vain.
             Looper.QuitMainLooper();
-            looper.RunPending();
             MvxSingleton.ClearAllSingletons();
             SQLiteAsyncConnection.ResetPool();
             Environment.SetEnvironmentVariable("HOME", _home);

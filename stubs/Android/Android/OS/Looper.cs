@@ -36,13 +36,30 @@ namespace Android.OS
             System.Threading.SynchronizationContext.SetSynchronizationContext(MainLooper.SynchronizationContext);
         }
 
-        /// <summary>The host's end of the app: nothing posted after this runs.</summary>
+        /// <summary>
+        /// The host's end of the app's process: what was posted, and what work still running elsewhere posts later,
+        /// runs at once on a pool thread, its errors dropped, so none of it waits (holding what it holds) for a main
+        /// thread that is gone.
+        /// </summary>
         public static void QuitMainLooper()
         {
-            if (MainLooper?.IsCurrentThread == true)
+            var looper = MainLooper;
+            if (looper?.IsCurrentThread == true)
                 System.Threading.SynchronizationContext.SetSynchronizationContext(null);
             _current = MainLooper = null;
+            if (looper == null)
+                return;
+            List<(long Due, long Order, Action Action)> pending;
+            lock (looper._messages)
+            {
+                looper._quit = true;
+                pending = new List<(long, long, Action)>(looper._messages);
+                looper._messages.Clear();
+            }
+            pending.ForEach(m => looper.Post(m.Action, 0));
         }
+
+        bool _quit;
 
         public bool IsCurrentThread => Thread.CurrentThread == _thread;
 
@@ -53,9 +70,24 @@ namespace Android.OS
         {
             lock (_messages)
             {
-                _messages.Add((_clock.ElapsedMilliseconds + Math.Max(0, delayMillis), _posted++, action));
-                Monitor.PulseAll(_messages);
+                if (!_quit)
+                {
+                    _messages.Add((_clock.ElapsedMilliseconds + Math.Max(0, delayMillis), _posted++, action));
+                    Monitor.PulseAll(_messages);
+                    return;
+                }
             }
+            ThreadPool.QueueUserWorkItem(_ =>
+            {
+                try
+                {
+                    action();
+                }
+                catch (Exception)
+                {
+                    // The app's process has ended.
+                }
+            });
         }
 
         /// <summary>
