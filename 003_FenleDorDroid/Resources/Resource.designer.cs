@@ -472,6 +472,7 @@ namespace FenleDor.Droid
 			public const int exams = 2131165201;
 			public const int exclude_past = 2131165234;
 			public const int findoutmore_body = 2131165189;
+			public const int forceUpdate_heading = 2131166385;
 			public const int generic_select = 2131165240;
 			public const int holidays_view_title = 2131165242;
 			public const int include_past = 2131165233;
@@ -509,6 +510,7 @@ namespace FenleDor.Droid
 			public const int term_academic_singular = 2131165218;
 			public const int updateWarning_closeDeadline = 2131165272;
 			public const int updateWarning_deadline = 2131165271;
+			public const int updateWarning_heading = 2131166384;
 			public const int whichTimetableDays = 2131165268;
 		}
 		public partial class Style
