@@ -56,7 +56,7 @@ namespace FenleDor.Droid.Fragments
                     if (this.ViewModel.IsSigningOut) break;
 
                     this.ViewModel.SignOutCommand.Execute();
-                    break;
+                    return true;
             }
             return base.OnOptionsItemSelected(item);
         }

@@ -87,9 +87,9 @@ namespace FenleDor.Droid.Views.Settings
             }
             else
             {
-                // This listener is not stored in a field, so it lives only as long as nothing
-                // collects it.
-                new MvxPropertyChangedListener(this.ViewModel)
+                // The view model holds the listener weakly, so the field keeps it until Settings
+                // arrives.
+                this._settingsListener = new MvxPropertyChangedListener(this.ViewModel)
                     .Listen(() => this.ViewModel.Settings, () =>
                     {
                         if (this.ViewModel.Settings != null)

@@ -180,8 +180,9 @@ namespace FenleDor.Droid.Views.Settings
             else
             {
                 // Waits for Settings to be assigned later and wires the listeners then; if it is
-                // set again to null, nothing is wired.
-                new MvxPropertyChangedListener(ViewModel)
+                // set again to null, nothing is wired. The view model holds the listener weakly,
+                // so the field keeps it until then.
+                _settingsListener = new MvxPropertyChangedListener(ViewModel)
                     .Listen(() => ViewModel.Settings, () =>
                     {
                         if (ViewModel.Settings != null)
