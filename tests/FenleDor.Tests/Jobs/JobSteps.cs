@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using Android.Content;
+using AndroidX.Fragment.App;
 using FenleDor.Data;
 using FenleDor.Data.Store;
 using FenleDor.Droid;
@@ -18,6 +19,7 @@ using MvvmCross.ViewModels;
 using Newtonsoft.Json;
 using SQLite;
 using DataTask = FenleDor.Data.Task;
+using TimePickerDialog = Wdullaer.MaterialDateTimePicker.Time.TimePickerDialog;
 
 namespace FenleDor.Tests.Jobs
 {
@@ -91,6 +93,16 @@ namespace FenleDor.Tests.Jobs
             host.Tap(Resource.Id.action_save);
             host.Until(() => host.Top != screen || screen.FindViewById(Resource.Id.input_errorSummaryContainer).Visibility == Android.Views.ViewStates.Visible || Android.App.Dialog.Shown.Count > dialogs);
             return host.Top != screen;
+        }
+
+        /// <summary>
+        /// In the time picker in front, the user sets the time and presses OK.
+        /// </summary>
+        public static void PickTime(this JobHost host, int hour, int minute)
+        {
+            TimePickerDialog picker = null;
+            host.Until(() => (picker = ((FragmentActivity)host.Top).SupportFragmentManager.Fragments.OfType<TimePickerDialog>().LastOrDefault()) != null);
+            picker.SetTime(hour, minute, 0);
         }
 
         /// <summary>

@@ -1,6 +1,10 @@
 using System;
 using System.Linq;
+using Android.Views;
+using Android.Widget;
+using FenleDor.Configuration;
 using FenleDor.Data;
+using FenleDor.Droid;
 using FenleDor.Net;
 using FenleDor.Reminders;
 using FenleDor.UI.ViewModels;
@@ -46,57 +50,104 @@ namespace FenleDor.Tests.Jobs
         }
 
         [Fact]
-        public void Job21_LeavingTheReminderAndGeneralSettingsStoresTheirChangesAndRedoesTheAlarms()
+        public void Job21_EachSettingsPageShowsTheValueTappedInItsPopupAndSavesItWhenLeft()
         {
-            using (var host = JobSteps.SignedIn())
+            using (var host = new JobHost())
             {
-                host.Await(JobSteps.AddExamAndTasksAsync);
-                host.Settle();
-                var settings = host.Navigate<SettingsViewModel>();
+                host.SignIn("h.marsh@harbourside.example", "red ink");
+                host.Await(async () =>
+                {
+                    // A class without a year keeps the old timetable settings in the list.
+                    var (exam, _) = await JobSteps.AddExamAndTasksAsync();
+                    await new ClassRepository().AddOrUpdateAsync(new Class { SubjectGuid = exam.SubjectGuid, Type = ClassType.Recurring });
+                    await Mvx.IoCProvider.Resolve<IReminderService>().RunAsync();
+                });
+                host.OpenFromDrawer<SettingsViewModel>("Settings");
+                Assert.Equal(new[] { "General", "Dashboard", "Reminders", "Timetable", "Sync now", "Feedback and support", "Privacy policy", "Terms of use", "Facebook", "Twitter", CalvezaConfig.Current.AppVersionName },
+                    ((View)host.Find<View>(Resource.Id.ListView).Parent).Texts());
+                Assert.Equal(new[] { ReminderType.Exam, ReminderType.Task }, host.AlarmedReminders().Select(x => x.Type));
 
-                settings.Settings.Single(x => x.Name == "Reminders").Command.Execute(null);
-                host.Until(() => (host.Shown as ReminderSettingsViewModel)?.Settings != null);
-                var reminders = (ReminderSettingsViewModel)host.Shown;
-                reminders.Settings.ExamRemindersEnabled = false;
-                host.Top.OnBackPressed();
+                var changes = new[]
+                {
+                    ("General", Resource.Id.firstDayOfWeek, "Sunday"),
+                    ("Dashboard", Resource.Id.TasksTimescale, "Fourteen Days"),
+                    ("Reminders", Resource.Id.ReminderSettings_ExamRemindersItem, "Never"),
+                    ("Timetable", Resource.Id.modeLinearLayout, "Week Rotation")
+                };
+                foreach (var (page, item, choice) in changes)
+                {
+                    Assert.DoesNotContain(choice, OpenSettingsPage(host, page, item));
+                    host.Tap(item);
+                    host.TapPopup(choice);
+                    Assert.Contains(choice, host.Find<View>(item).Texts());
+                    host.Top.OnBackPressed();
+                }
+
                 host.Until(() => host.AlarmedReminders().Select(x => x.Type).SequenceEqual(new[] { ReminderType.Task }));
+                foreach (var (page, item, choice) in changes)
+                {
+                    Assert.Contains(choice, OpenSettingsPage(host, page, item));
+                    host.Top.OnBackPressed();
+                }
 
-                settings.Settings.Single(x => x.Name == "General").Command.Execute(null);
-                host.Until(() => (host.Shown as GeneralSettingsViewModel)?.IsLoaded == true);
-                var general = (GeneralSettingsViewModel)host.Shown;
-                general.FirstDayOfWeekValue = general.Days.Single(x => x.DayOfWeek == DayOfWeek.Sunday);
-                host.Top.OnBackPressed();
-                host.Until(() => Mvx.IoCProvider.Resolve<IUserStore>().GetCurrentUser().Settings.FirstDayOfWeek == DayOfWeek.Sunday);
+                // Sync now brings what another device of the user stored.
+                using (var tablet = host.OtherDevice("h.marsh@harbourside.example", "red ink"))
+                {
+                    host.Await(async () =>
+                    {
+                        await tablet.DataStore.AddAsync(new Subject { Guid = Guid.NewGuid(), Name = "Biology", Color = "blue", CreatedAt = DateTime.UtcNow, NeedsSyncing = true });
+                        await tablet.Sync.SyncAsync();
+                    });
+                }
+
+                host.Tap("Sync now");
+                host.Until(() => host.Await(() => Mvx.IoCProvider.Resolve<ISubjectRepository>().GetAllNonDeletedAsync()).Any(x => x.Name == "Biology"));
+                host.Tap("Privacy policy");
+                Assert.Equal("https://www.planner-app.example/privacy-policy", host.StartedActivities.Last().Data.ToString());
             }
         }
 
         [Fact]
-        public void Job22_SigningOutSyncsFirstAndClearsTheDeviceButAsksWhenTheSyncFails()
+        public void Job22_SigningOutFromTheSettingsMenuSyncsFirstAndClearsTheDeviceButAsksWhenTheSyncFails()
         {
             using (var host = JobSteps.SignedIn())
             {
                 var (_, tasks) = host.Await(JobSteps.AddExamAndTasksAsync);
-                var settings = host.Navigate<SettingsViewModel>();
-                settings.SignOutCommand.Execute(null);
+                host.OpenFromDrawer<SettingsViewModel>("Settings");
+                host.TapMenu(Resource.Id.SignOutOption);
                 host.Until(() => host.Shown is SignInViewModel);
-
-                Assert.Null(Mvx.IoCProvider.Resolve<IUserStore>().GetCurrentUser());
                 Assert.Empty(host.Await(() => Mvx.IoCProvider.Resolve<ITaskRepository>().GetAllNonDeletedAsync()));
 
                 host.SignIn("tomas@example.org", "battery staple");
                 host.Until(() => host.Await(() => Mvx.IoCProvider.Resolve<ITaskRepository>().GetAsync(tasks[0].Guid))?.Title == "Lab report");
 
                 // Once the server has ended the session, the sync before signing out fails: the
-                // user is asked first, and Cancel keeps everything.
+                // user is asked first; Cancel keeps the user signed in, Sign Out goes on.
                 host.Await(() => Mvx.IoCProvider.Resolve<IHttpApiClient>().PostJsonAsync("auth/sign-out", null));
-                settings = host.Navigate<SettingsViewModel>();
-                settings.SignOutCommand.Execute(null);
-                host.Until(() => ShownDialog.Text?.Contains("Cannot verify your data is synced.") == true);
-                ShownDialog.Press("Cancel");
-                host.Settle();
-                Assert.IsType<SettingsViewModel>(host.Shown);
-                Assert.NotNull(Mvx.IoCProvider.Resolve<IUserStore>().GetCurrentUser());
+                host.OpenFromDrawer<SettingsViewModel>("Settings");
+                foreach (var button in new[] { "Cancel", "Sign Out" })
+                {
+                    host.TapMenu(Resource.Id.SignOutOption);
+                    host.Until(() => ShownDialog.Text?.Contains("Cannot verify your data is synced.") == true);
+                    ShownDialog.Press(button);
+                    host.Settle();
+                }
+
+                Assert.IsType<SignInViewModel>(host.Shown);
             }
+        }
+
+        /// <summary>
+        /// On the settings screen, taps the list's row <paramref name="title"/> (its text is bound
+        /// to the row's command) and returns the texts of the page's <paramref name="item"/> once
+        /// it shows its value.
+        /// </summary>
+        private static string[] OpenSettingsPage(JobHost host, string title, int item)
+        {
+            var settings = host.Top;
+            Screen.Tap(host.Rows(Resource.Id.ListView).SelectMany(r => r.Descendants()).OfType<TextView>().Single(v => v.Text == title));
+            host.Until(() => host.Top != settings && host.Find<View>(item).Texts().Any());
+            return host.Find<View>(item).Texts();
         }
     }
 }

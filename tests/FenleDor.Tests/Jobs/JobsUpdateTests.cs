@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using Android.App;
 using FenleDor.Configuration;
 using FenleDor.Data;
 using FenleDor.Droid.Platform;
@@ -19,36 +20,45 @@ namespace FenleDor.Tests.Jobs
         private static IStorageProvider Storage => Mvx.IoCProvider.Resolve<IStorageProvider>();
 
         [Fact]
-        public void Job23_AfterTheUpdateFrom30TheLauncherUpgradesItsJsonFilesIntoTheDatabase()
+        public void Job23_AfterTheUpdateFrom30TheUpgradeScreenMovesTheJsonFilesIntoTheDatabaseOrOffersAFreshStart()
         {
             using (var host = JobSteps.SignedIn())
             {
                 // 3.0 kept the data in JSON files; one task lost its subject, so it cannot be kept.
                 var subject = new { guid = Guid.NewGuid(), user_id = 102, created = new DateTime(2015, 9, 1), name = "Chemistry", color = "green" };
                 var lost = new { guid = Guid.NewGuid(), user_id = 102, created = new DateTime(2015, 9, 1), name = "Latin", color = "red" };
-                host.Await(async () =>
+                var tasks = JsonConvert.SerializeObject(new[] { ("Lab report", subject), ("Translation", lost) }.Select(x => new { guid = Guid.NewGuid(), subject = x.Item2, title = x.Item1, due_date = DateTime.Today.AddDays(3) }));
+
+                // The second time a file no longer reads.
+                foreach (var (tasksJson, screen) in new[] { (tasks, typeof(DashboardViewModel)), ("[{", typeof(UpgradeViewModel)) })
                 {
-                    await Storage.WriteFileContentsAsync("Subjects.json", JsonConvert.SerializeObject(new[] { subject }));
-                    await Storage.WriteFileContentsAsync("Classes.json", "[]");
-                    await Storage.WriteFileContentsAsync("Exams.json", "[]");
-                    await Storage.WriteFileContentsAsync("Tasks.json", JsonConvert.SerializeObject(new[] { ("Lab report", subject), ("Translation", lost) }.Select(x => new { guid = Guid.NewGuid(), subject = x.Item2, title = x.Item1, due_date = DateTime.Today.AddDays(3) })));
-                });
-                host.Settle();
-                Storage.AddOrUpdateSetting("APP_VERSION", "3.0.0");
+                    host.Await(async () =>
+                    {
+                        await Storage.WriteFileContentsAsync("Subjects.json", JsonConvert.SerializeObject(new[] { subject }));
+                        await Storage.WriteFileContentsAsync("Classes.json", "[]");
+                        await Storage.WriteFileContentsAsync("Exams.json", "[]");
+                        await Storage.WriteFileContentsAsync("Tasks.json", tasksJson);
+                    });
+                    host.Settle();
+                    Storage.AddOrUpdateSetting("APP_VERSION", "3.0.0");
+                    var started = host.StartedActivities.Count;
+                    host.Restart();
+                    Assert.Contains(host.StartedActivities.Skip(started), x => x.Component?.Type == typeof(UpgradeView));
+                    Assert.IsType(screen, host.Shown);
+                }
 
-                var started = host.StartedActivities.Count;
-                host.Restart();
-                host.Until(() => host.StartedActivities.Last().Component?.Type == typeof(CoreView));
-
-                Assert.Contains(host.StartedActivities.Skip(started), x => x.Component?.Type == typeof(UpgradeView));
-                Assert.IsType<DashboardViewModel>(host.Shown);
-                Assert.Equal(CalvezaConfig.Current.AppVersionName, Storage.GetSetting<string>("APP_VERSION"));
                 Assert.Equal("Lab report", Assert.Single(host.Await(() => Mvx.IoCProvider.Resolve<ITaskRepository>().GetAllNonDeletedAsync())).Title);
+                Assert.Contains("Sorry, something went wrong while updating your data.", host.Top.Window.DecorView.Texts());
+                host.Tap("Start afresh");
+                host.Until(() => ShownDialog.Text?.Contains("Any unsynced data will be lost and you will be signed out.") == true);
+                ShownDialog.Press("OK");
+                host.Until(() => host.Shown is SignInViewModel);
+                Assert.Equal(CalvezaConfig.Current.AppVersionName, Storage.GetSetting<string>("APP_VERSION"));
             }
         }
 
         [Fact]
-        public void Job24_AnOutdatedVersionIsWarnedUntilTheApisDeadlineAndThenOnlyOffersTheUpdate()
+        public void Job24_AnOutdatedVersionIsWarnedOnceUntilTheApisDeadlineAndThenOnlyOffersTheUpdate()
         {
             using (var host = JobSteps.SignedIn())
             {
@@ -57,24 +67,25 @@ namespace FenleDor.Tests.Jobs
 
                 try
                 {
-                    host.Settle();
                     host.Restart();
-                    host.Until(() => host.Shown is UpdateWarningViewModel);
-
-                    var warning = (UpdateWarningViewModel)host.Shown;
-                    Assert.Equal((new DateTime(2027, 3, 1) - DateTime.Today).Days, warning.RemainingDaysInForceUpdate);
-                    Assert.Equal(DurationType.Month, warning.RemainingDurationInForceUpdate.DurationType);
+                    host.Until(() => ShownDialog.Buttons.Contains("OK"));
+                    var months = (new DateTime(2027, 3, 1) - DateTime.Today).Days / 30;
+                    Assert.Equal($"A new version of FenleDor is available\nPlease update FenleDor within {months} months.", ShownDialog.Text);
+                    ShownDialog.Press("OK");
+                    host.Settle();
+                    Assert.Empty(Dialog.Shown);
+                    Assert.IsType<DashboardViewModel>(host.Shown);
 
                     // The dashboard warns once.
                     host.Restart();
-                    Assert.IsType<DashboardViewModel>(host.Shown);
+                    Assert.Empty(Dialog.Shown);
 
                     // Later the API's deadline has passed.
                     Storage.AddOrUpdateSetting("FORCE_UPDATE_APP_VERSION", new JObject { ["minimum_version"] = "1.0.0", ["deadline"] = DateTime.Today.AddDays(-1) });
                     host.Restart();
 
-                    var forced = Assert.IsType<ForceUpdateViewModel>(host.Shown);
-                    forced.UpdateNowCommand.Execute(null);
+                    Assert.Equal(new[] { "This version of FenleDor is no longer supported", "Update now" }, host.Top.Window.DecorView.Texts());
+                    host.Tap("Update now");
                     Assert.StartsWith("market://details?id=", host.StartedActivities.Last().Data.ToString());
                 }
                 finally

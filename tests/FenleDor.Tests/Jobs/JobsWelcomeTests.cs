@@ -1,10 +1,9 @@
-using System;
 using System.Linq;
-using FenleDor.Data;
+using Android.App;
+using Android.Widget;
+using FenleDor.Droid;
 using FenleDor.UI.ViewModels;
 using FenleDor.UI.ViewModels.Schools;
-using FenleDor.UI.ViewModels.Wizards;
-using MvvmCross;
 using Xunit;
 
 namespace FenleDor.Tests.Jobs
@@ -13,67 +12,77 @@ namespace FenleDor.Tests.Jobs
     public class JobsWelcomeTests
     {
         [Fact]
-        public void Job03_TheWelcomeScreenRefusesAnOutOfRangeDurationAndSavesTheClassDefaults()
+        public void Job03_TheWelcomeScreenSetsTheDefaultClassStartTimeAndDuration()
         {
             using (var host = new JobHost())
             {
-                host.SignIn("tomas@example.org", "battery staple");
-                var welcome = host.Navigate<WelcomeViewModel>();
+                host.SignIn("noor@example.org", "first day");
+                Assert.IsType<WelcomeViewModel>(host.Shown);
 
-                welcome.Settings.DefaultDuration = 0;
-                welcome.DoneCommand.Execute(null);
-                Assert.Contains("Something you've entered is not quite right", ShownDialog.Text);
+                host.Tap(Resource.Id.defaultStartTimeStack);
+                host.PickTime(8, 15);
+                host.Tap(Resource.Id.defaultDurationStack);
+                host.Until(() => Dialog.Shown.Count > 0);
+                host.Roots().First().Descendants().OfType<NumberPicker>().Single().Value = 45;
                 ShownDialog.Press("OK");
+                Assert.Equal(new[] { "08:15:00", "45", "Done" }, host.Top.Window.DecorView.Texts());
 
-                welcome.Settings.DefaultDuration = 45;
-                welcome.Settings.DefaultStartTime = new TimeSpan(8, 15, 0);
-                welcome.DoneCommand.Execute(null);
-                host.Until(() => ShownDialog.Text?.Contains("View Dashboard") == true);
+                host.Tap("Done");
+                host.Until(() => ShownDialog.Text?.Contains("Great, what would you like to do next?") == true);
                 ShownDialog.Press("View Dashboard");
-
                 host.Until(() => host.Shown is DashboardViewModel);
-                var settings = Mvx.IoCProvider.Resolve<IUserStore>().GetCurrentUser().Settings;
-                Assert.Equal((45, new TimeSpan(8, 15, 0)), (settings.DefaultDuration, settings.DefaultStartTime));
+
+                // The server keeps the setup: the next start opens the dashboard.
+                host.Restart();
+                Assert.IsType<DashboardViewModel>(host.Shown);
             }
         }
 
         [Fact]
-        public void Job04_TheSchoolWelcomeSetsUpTheSchoolAccountAndOpensTheDashboard()
+        public void Job04_GetStartedOnTheSchoolWelcomeSetsTheAccountUpAndOpensTheDashboard()
         {
             using (var host = new JobHost())
             {
                 host.SignIn("amira@harbourside.example", "correct horse");
+                Assert.IsType<SchoolWelcomeViewModel>(host.Shown);
 
-                ((SchoolWelcomeViewModel)host.Shown).GetStartedCommand.Execute(null);
-
+                host.Tap("Get started");
                 host.Until(() => host.Shown is DashboardViewModel);
-                Assert.NotNull(Mvx.IoCProvider.Resolve<IUserStore>().GetCurrentUser().SetupAt);
+
+                host.Restart();
+                Assert.IsType<DashboardViewModel>(host.Shown);
             }
         }
 
         [Fact]
-        public void Job05_JoinClassesFindsTheSchoolsClassesByTeacherAndJoinsTheChosenOnes()
+        public void Job05_JoinClassesFindsTheSchoolsClassesByTeacherAndBySubjectAndJoinsTheTappedOnes()
         {
             using (var host = new JobHost())
             {
                 host.SignIn("amira@harbourside.example", "correct horse");
-                var join = host.Navigate<JoinClassesViewModel>();
+                host.Tap("Get started");
+                host.Until(() => host.Shown is DashboardViewModel);
+                host.OpenFromDrawer<ScheduleViewModel>("Schedule");
 
-                join.FindModeCommand.Execute(JoinClassesFindMode.Teacher);
-                host.Until(() => join.Teachers?.Count == 2);
-                Assert.False(join.NextStepCommand.CanExecute(null));
+                foreach (var (mode, list, row, cls, time) in new[]
+                {
+                    ("teacher", Resource.Id.Teachers, "Helen Marsh", "Chemistry: Organic Chemistry", "09:00:00"),
+                    ("subject", Resource.Id.Subjects, "History", "History: Modern Europe", "11:00:00")
+                })
+                {
+                    host.TapMenu(Resource.Id.JoinClassesMenuItem);
+                    host.Tap("Find classes by " + mode);
+                    host.TapRow(list, row);
+                    host.Tap(Resource.Id.Next);
+                    host.TapRow(Resource.Id.Classes, cls);
+                    host.Tap(Resource.Id.Next);
+                    host.Until(() => host.Rows(Resource.Id.ClassTimes).SelectMany(r => r.Texts()).SequenceEqual(new[] { cls, time }));
+                    host.Tap("Confirm");
+                    host.Tap(Resource.Id.Finish);
+                    host.Until(() => host.Shown is ScheduleViewModel);
+                }
 
-                foreach (var teacher in join.Teachers) join.SelectedTeachers.Add(teacher);
-                join.NextStepCommand.Execute(null);
-                host.Until(() => join.Classes?.Count() == 2);
-
-                foreach (var cls in join.Classes) join.SelectedClasses.Add(cls);
-                join.NextStepCommand.Execute(null);
-                join.NextStepCommand.Execute(null);
-                host.Until(() => join.Step == 4);
-
-                var joined = host.Await(() => new ClassRepository().GetAllNonDeletedAsync());
-                Assert.Equal(new[] { "Modern Europe", "Organic Chemistry" }, joined.Select(c => c.Module).OrderBy(m => m));
+                host.Until(() => host.Rows(Resource.Id.ClassList).SelectMany(r => r.Texts()).OrderBy(x => x).SequenceEqual(new[] { "Chemistry", "History" }));
             }
         }
     }

@@ -96,7 +96,8 @@ namespace FenleDor.Tests.Jobs
 
         private static IEnumerable<IMenuItem> Items(IMenu menu) => menu == null ? Enumerable.Empty<IMenuItem>() : Enumerable.Range(0, menu.Size()).Select(menu.GetItem);
 
-        private static IEnumerable<View> Descendants(View view)
+        /// <summary>The view and all the views in it.</summary>
+        public static IEnumerable<View> Descendants(this View view)
         {
             var children = view is ViewGroup group ? Enumerable.Range(0, group.ChildCount).Select(group.GetChildAt) : Enumerable.Empty<View>();
             return children.SelectMany(Descendants).Prepend(view);
