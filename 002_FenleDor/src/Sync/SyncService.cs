@@ -101,6 +101,7 @@ namespace FenleDor.Sync
 
             var user = _userStore.GetCurrentUser();
             var body = new JObject { ["timestamp"] = _storageProvider.GetSetting<string>(TimestampSettingKey), ["tables"] = pushed };
+            var sentSettingsAt = user?.Settings?.UpdatedAt;
 
             if (user?.Settings?.NeedsSyncing == true)
             {
@@ -121,6 +122,11 @@ namespace FenleDor.Sync
             {
                 args.User = userJson.ToObject<User>(Serializer);
                 args.User.Settings.NeedsSyncing = false;
+
+                // Settings changed on this device while the request ran stay, to go with the next
+                // sync.
+                var localSettings = _userStore.GetCurrentUser()?.Settings;
+                if (localSettings != null && !Nullable.Equals(localSettings.UpdatedAt, sentSettingsAt)) args.User.Settings = localSettings;
                 args.UserSettingsModified = true;
 
                 await _userStore.PersistUserAsync(args.User).ConfigureAwait(false);

@@ -4,9 +4,11 @@ using Android.Views;
 using Android.Widget;
 using FenleDor.Configuration;
 using FenleDor.Data;
+using FenleDor.Data.Settings;
 using FenleDor.Droid;
 using FenleDor.Net;
 using FenleDor.Reminders;
+using FenleDor.Sync;
 using FenleDor.UI.ViewModels;
 using FenleDor.UI.ViewModels.Settings;
 using FenleDor.UI.ViewModels.View;
@@ -81,6 +83,7 @@ namespace FenleDor.Tests.Jobs
                     host.TapPopup(choice);
                     Assert.Contains(choice, host.Find<View>(item).Texts());
                     host.Top.OnBackPressed();
+                    host.Settle();
                 }
 
                 host.Until(() => host.AlarmedReminders().Select(x => x.Type).SequenceEqual(new[] { ReminderType.Task }));
@@ -90,14 +93,17 @@ namespace FenleDor.Tests.Jobs
                     host.Top.OnBackPressed();
                 }
 
-                // Sync now brings what another device of the user stored.
+                // Another device of the user gets the settings; Sync now brings what it stored.
                 using (var tablet = host.OtherDevice("h.marsh@harbourside.example", "red ink"))
                 {
+                    SyncCompletedEventArgs received = null;
+                    tablet.Sync.Completed += (s, e) => received ??= e;
                     host.Await(async () =>
                     {
                         await tablet.DataStore.AddAsync(new Subject { Guid = Guid.NewGuid(), Name = "Biology", Color = "blue", CreatedAt = DateTime.UtcNow, NeedsSyncing = true });
                         await tablet.Sync.SyncAsync();
                     });
+                    Assert.Equal((DayOfWeek.Sunday, DashboardTasksTimescale.FourteenDays), (received.User.Settings.FirstDayOfWeek, received.User.Settings.DashboardTasksTimescale));
                 }
 
                 host.Tap("Sync now");

@@ -5,7 +5,6 @@ using FenleDor.Configuration;
 using FenleDor.Data;
 using FenleDor.Droid.Platform;
 using FenleDor.Droid.Views;
-using FenleDor.UI.Models;
 using FenleDor.UI.ViewModels;
 using MvvmCross;
 using Newtonsoft.Json;
@@ -70,7 +69,7 @@ namespace FenleDor.Tests.Jobs
                     host.Restart();
                     host.Until(() => ShownDialog.Buttons.Contains("OK"));
                     var months = (new DateTime(2027, 3, 1) - DateTime.Today).Days / 30;
-                    Assert.Equal($"A new version of FenleDor is available\nPlease update FenleDor within {months} months.", ShownDialog.Text);
+                    Assert.Equal($"A new version of FenleDor is available\nPlease update FenleDor within {months} month{(months == 1 ? "" : "s")}.\nOK", ShownDialog.Text);
                     ShownDialog.Press("OK");
                     host.Settle();
                     Assert.Empty(Dialog.Shown);

@@ -1,5 +1,8 @@
 using System;
 using System.Linq;
+using FenleDor.Authorization;
+using FenleDor.Data;
+using FenleDor.Data.Settings;
 using FenleDor.Sync;
 using Xunit;
 using Task = System.Threading.Tasks.Task;
@@ -38,6 +41,41 @@ namespace FenleDor.Tests.Services
                 Assert.Equal("Read chapter 5", changed.Title);
                 Assert.False(changed.NeedsSyncing);
                 Assert.Empty(await phone.DataStore.GetAsync<DataTask>(x => x.NeedsSyncing));
+            }
+        }
+
+        [Fact]
+        public async Task SettingsChangedWhileASyncRunsAreKeptAndGoWithTheNext()
+        {
+            using (var phone = new SignedInClient("tomas@example.org", "battery staple"))
+            using (var tablet = new SignedInClient("tomas@example.org", "battery staple"))
+            {
+                var users = new UserStore(phone.Storage);
+                await users.PersistUserAsync((await new AuthorizationService(phone.Api, phone.Storage).AuthorizeCredentials("tomas@example.org", "battery staple")).User);
+                var sync = new SyncService(phone.Api, phone.DataStore, users, phone.Storage, null);
+                var settings = users.GetCurrentUser().Settings;
+                settings.DefaultDuration = 55;
+                settings.UpdatedAt = DateTime.UtcNow;
+                settings.Syncify();
+
+                // The dashboard is changed on the phone while the sync that sends the duration is on its way.
+                EventHandler<SyncStatusChangedEventArgs> changeDashboard = (s, e) =>
+                {
+                    if (e.NewStatus != SyncStatus.InProgress) return;
+                    settings.DashboardTasksTimescale = DashboardTasksTimescale.FourteenDays;
+                    settings.UpdatedAt = DateTime.UtcNow.AddSeconds(1);
+                    settings.Syncify();
+                };
+                sync.StatusChanged += changeDashboard;
+                await sync.SyncAsync();
+                sync.StatusChanged -= changeDashboard;
+                await sync.SyncAsync();
+
+                Assert.Equal(DashboardTasksTimescale.FourteenDays, users.GetCurrentUser().Settings.DashboardTasksTimescale);
+                SyncCompletedEventArgs received = null;
+                tablet.Sync.Completed += (s, e) => received = e;
+                await tablet.Sync.SyncAsync();
+                Assert.Equal((55, DashboardTasksTimescale.FourteenDays), (received.User.Settings.DefaultDuration, received.User.Settings.DashboardTasksTimescale));
             }
         }
     }

@@ -162,6 +162,7 @@ namespace FenleDor.UI.ViewModels.Settings
                 // The timestamp is set before the values are copied, and both happen before
                 // persisting, so the save and the sync carry the new timestamp.
                 User.Settings.UpdatedAt = DateTime.UtcNow;
+                User.Settings.Syncify();
 
                 // The settings are written on the main thread because objects bound to them may
                 // raise change notifications.

@@ -1,6 +1,7 @@
 // Stands in for Android.App.Activity (Mono.Android). The host drives the lifecycle through the Perform* calls, as
 // Android would; the activity keeps its content in its Window, and its menu, result and finishing state. Its OnCreate,
-// OnResume and OnDestroy tell the application's activity lifecycle callbacks.
+// OnResume and OnDestroy tell the application's activity lifecycle callbacks. A destroyed activity's dialogs go with
+// its windows.
 using System;
 using Android.Content;
 using Android.Content.PM;
@@ -79,6 +80,7 @@ namespace Android.App
         {
             OnDestroy();
             IsDestroyed = true;
+            Dialog.Shown.RemoveAll(d => d.Context == this);
         }
 
         public void PerformNewIntent(Intent intent) => OnNewIntent(intent);
