@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using Android.Content;
+using AndroidX.Fragment.App;
 using FenleDor.Data;
 using FenleDor.Data.Store;
 using FenleDor.Droid;
@@ -18,6 +19,7 @@ using MvvmCross.ViewModels;
 using Newtonsoft.Json;
 using SQLite;
 using DataTask = FenleDor.Data.Task;
+using TimePickerDialog = Wdullaer.MaterialDateTimePicker.Time.TimePickerDialog;
 
 namespace FenleDor.Tests.Jobs
 {
@@ -124,6 +126,16 @@ namespace FenleDor.Tests.Jobs
             var picker = (Android.App.TimePickerDialog)Android.App.Dialog.Shown.Last();
             (picker.TimePicker.Hour, picker.TimePicker.Minute) = (time.Hours, time.Minutes);
             picker.PerformPositiveClick();
+        }
+
+        /// <summary>
+        /// In the time picker in front, the user sets the time and presses OK.
+        /// </summary>
+        public static void PickTime(this JobHost host, int hour, int minute)
+        {
+            TimePickerDialog picker = null;
+            host.Until(() => (picker = ((FragmentActivity)host.Top).SupportFragmentManager.Fragments.OfType<TimePickerDialog>().LastOrDefault()) != null);
+            picker.SetTime(hour, minute, 0);
         }
 
         /// <summary>
