@@ -16,10 +16,13 @@ namespace FenleDor.Tests.TestSupport
         /// Waits until for 200 ms the sync service has been idle, no work has been queued on the
         /// thread pool and no more of its threads have been busy than the fewest seen (those of the
         /// test runner), so that no late step lands on a screen being read, on a folder being
-        /// deleted or on the next test's services.
+        /// deleted or on the next test's services. On an app's main thread (a job test's other
+        /// device) it does not wait: the app's work needs that thread, and the job host settles it.
         /// </summary>
         public static void WaitUntilQuiet()
         {
+            if (Android.OS.Looper.MainLooper?.IsCurrentThread == true) return;
+
             var sync = Mvx.IoCProvider.Resolve<ISyncService>();
             var fewestBusy = int.MaxValue;
 

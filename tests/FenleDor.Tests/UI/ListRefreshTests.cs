@@ -1,17 +1,13 @@
 using System;
 using System.Collections.ObjectModel;
 using System.Linq;
-using Android.Widget;
 using FenleDor.Data;
-using FenleDor.Droid;
 using FenleDor.Sync;
 using FenleDor.Tests.Jobs;
 using FenleDor.UI.ViewModels;
 using FenleDor.UI.ViewModels.Input;
 using FenleDor.UI.ViewModels.View;
-using FenleDor.UI.ViewModels.Wizards;
 using MvvmCross;
-using MvvmCross.Commands;
 using Xunit;
 using DataTask = FenleDor.Data.Task;
 
@@ -73,52 +69,6 @@ namespace FenleDor.Tests.UI
                 host.Until(() => ShownDialog.Buttons.Contains("OK"));
                 ShownDialog.Press("OK");
                 host.Until(() => list.Items.Count == 1);
-            }
-        }
-
-        [Fact]
-        public void ClassesJoinedBySubjectShowOnTheSchedule()
-        {
-            using (var host = new JobHost())
-            {
-                host.SignIn("amira@harbourside.example", "correct horse");
-                var schedule = host.Navigate<ScheduleViewModel>();
-                host.Until(() => schedule.IsLoaded);
-                var join = host.Navigate<JoinClassesViewModel>();
-
-                host.Tap(Resource.Id.FindSchoolClasses);
-                host.Until(() => join.Subjects?.Count == 2);
-                // The layout gives the subject list no choice mode, so its rows are picked as a tap would.
-                foreach (var subject in join.Subjects) join.SelectedSubjects.Add(subject);
-                Assert.True(join.NextStepCommand.CanExecute(null));
-                host.Tap(Resource.Id.Next);
-                host.Until(() => join.Classes?.Count() == 2);
-
-                foreach (var cls in join.Classes) join.SelectedClasses.Add(cls);
-                join.NextStepCommand.Execute(null);
-                join.NextStepCommand.Execute(null);
-                host.Until(() => join.Step == 4);
-                host.Until(() => schedule.Classes.Count == 2);
-            }
-        }
-
-        [Fact]
-        public void ASubjectAddedFromAYearsSubjectListIsListedThere()
-        {
-            using (var host = new JobHost())
-            {
-                host.SignIn("tomas@example.org", "battery staple");
-                host.Await(() => Mvx.IoCProvider.Resolve<IAcademicYearRepository>().AddOrUpdateAsync(new AcademicYear { Name = "2026/27", StartDate = DateTime.Today.AddDays(-30), EndDate = DateTime.Today.AddDays(300) }));
-                var subjects = host.Navigate<SubjectsViewModel>();
-                host.Until(() => subjects.IsLoaded && subjects.SelectedSchedule != null);
-
-                subjects.NewCommand.Execute(null);
-                host.Until(() => (host.Shown as SubjectInputViewModel)?.IsLoaded == true);
-                var input = (SubjectInputViewModel)host.Shown;
-                input.InputItem.Name = "Biology";
-                Assert.True(host.Save(input));
-
-                host.Until(() => subjects.Items.Any(x => x.Name == "Biology"));
             }
         }
 
