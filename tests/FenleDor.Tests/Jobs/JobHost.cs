@@ -103,7 +103,8 @@ namespace FenleDor.Tests.Jobs
             var deadline = DateTime.UtcNow.AddSeconds(30);
             for (RunOnce(); !condition(); RunOnce())
             {
-                Assert.True(DateTime.UtcNow < deadline, "The screen did not come to the expected state within 30 seconds.");
+                Assert.True(DateTime.UtcNow < deadline, $"The screen did not come to the expected state within 30 seconds; {Top?.GetType().Name} shows: "
+                    + string.Join(" | ", this.Roots().SelectMany(r => r.Texts())));
                 Looper.MainLooper.WaitForMessage(10);
             }
         }

@@ -10,6 +10,7 @@ using FenleDor.Net;
 using FenleDor.Reminders;
 using FenleDor.Sync;
 using FenleDor.UI.ViewModels;
+using FenleDor.UI.ViewModels.Base;
 using FenleDor.UI.ViewModels.Settings;
 using FenleDor.UI.ViewModels.View;
 using MvvmCross;
@@ -123,7 +124,8 @@ namespace FenleDor.Tests.Jobs
         {
             var settings = host.Top;
             Screen.Tap(host.Rows(Resource.Id.ListView).SelectMany(r => r.Descendants()).OfType<TextView>().Single(v => v.Text == title));
-            host.Until(() => host.Top != settings && host.Find<View>(item).Texts().Any());
+            // The page is left once it has loaded: it tracks its settings' changes from then on.
+            host.Until(() => host.Top != settings && host.Find<View>(item).Texts().Any() && ((BaseViewModel)host.Shown).IsLoaded);
             return host.Find<View>(item).Texts();
         }
     }
