@@ -10,7 +10,6 @@ using FenleDor.Net;
 using FenleDor.Reminders;
 using FenleDor.Sync;
 using FenleDor.UI.ViewModels;
-using FenleDor.UI.ViewModels.Base;
 using FenleDor.UI.ViewModels.Settings;
 using FenleDor.UI.ViewModels.View;
 using MvvmCross;
@@ -124,8 +123,10 @@ namespace FenleDor.Tests.Jobs
         {
             var settings = host.Top;
             Screen.Tap(host.Rows(Resource.Id.ListView).SelectMany(r => r.Descendants()).OfType<TextView>().Single(v => v.Text == title));
-            // The page is left once it has loaded: it tracks its settings' changes from then on.
-            host.Until(() => host.Top != settings && host.Find<View>(item).Texts().Any() && ((BaseViewModel)host.Shown).IsLoaded);
+            host.Until(() => host.Top != settings && host.Find<View>(item).Texts().Any());
+            // The page is read before it is left, as a user does; the general page tracks its
+            // settings' changes only once its load has ended, a moment after it shows them.
+            host.Settle();
             return host.Find<View>(item).Texts();
         }
     }
