@@ -12,7 +12,6 @@ using FenleDor.Sync;
 using FenleDor.UI;
 using FenleDor.UI.ViewModels;
 using FenleDor.UI.ViewModels.Base;
-using FenleDor.UI.ViewModels.Input;
 using MvvmCross;
 using MvvmCross.Base;
 using MvvmCross.ViewModels;
@@ -87,7 +86,7 @@ namespace FenleDor.Tests.Jobs
         /// Taps the input screen's Save; true when the screen closed, which it does once the item
         /// is stored, false when it shows an error (in its error box or a dialog) instead.
         /// </summary>
-        public static bool Save(this JobHost host, IInputViewModel input)
+        public static bool Save(this JobHost host)
         {
             var (screen, dialogs) = (host.Top, Android.App.Dialog.Shown.Count);
             host.Tap(Resource.Id.action_save);

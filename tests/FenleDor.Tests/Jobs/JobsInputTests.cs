@@ -28,7 +28,7 @@ namespace FenleDor.Tests.Jobs
                     host.Type(Resource.Id.name, title);
                     host.PickDate(Resource.Id.due_date, due);
                     Assert.Equal(due.ToString("D"), host.Text(Resource.Id.due_date));
-                    return host.Save((IInputViewModel)host.Shown);
+                    return host.Save();
                 }
 
                 host.Tap(Resource.Id.fab);
@@ -56,7 +56,7 @@ namespace FenleDor.Tests.Jobs
                     host.Type(Resource.Id.name, module);
                     host.PickDate(Resource.Id.exam_date, start);
                     host.PickTime(Resource.Id.exam_time, start.TimeOfDay);
-                    return host.Save((IInputViewModel)host.Shown);
+                    return host.Save();
                 }
 
                 host.Tap(Resource.Id.fab);
@@ -88,7 +88,7 @@ namespace FenleDor.Tests.Jobs
                     host.Type(Resource.Id.name, name);
                     host.PickDate(Resource.Id.start_date, Timetable.HolidayStart.AddDays(startDay));
                     host.PickDate(Resource.Id.end_date, Timetable.HolidayStart.AddDays(endDay));
-                    return host.Save((IInputViewModel)host.Shown);
+                    return host.Save();
                 }
 
                 Screen.Tap(holidays.FindViewById(Resource.Id.AddClassButton));
@@ -124,7 +124,7 @@ namespace FenleDor.Tests.Jobs
                     host.Tap(Resource.Id.color_button);
                     var circles = host.Find<ViewGroup>(Resource.Id.colors_layout);
                     Screen.Tap(Enumerable.Range(0, circles.ChildCount).Select(circles.GetChildAt).Single(x => x.Tag.ToString() == color));
-                    return host.Save((IInputViewModel)host.Shown);
+                    return host.Save();
                 }
 
                 Assert.True(Save("Biology", "red"));
@@ -166,18 +166,18 @@ namespace FenleDor.Tests.Jobs
                     host.Until(() => host.Shown is AcademicTermInputViewModel { IsLoaded: true });
                     host.Type(Resource.Id.name, term);
                     Dates(start, end);
-                    Assert.True(host.Save((IInputViewModel)host.Shown));
+                    Assert.True(host.Save());
                     host.Until(() => host.Top == year);
                 }
 
                 Assert.Equal(new[] { "Autumn", "Spring" }, host.Rows(Resource.Id.term_list).SelectMany(r => r.Texts()));
-                Assert.True(host.Save((IInputViewModel)host.Shown));
+                Assert.True(host.Save());
 
                 host.TapMenu(Resource.Id.NewAcademicYearMenuItem);
                 host.Until(() => host.Shown is AcademicYearInputViewModel { IsLoaded: true });
                 host.Type(Resource.Id.name, "2027");
                 Dates(new DateTime(2027, 1, 4), new DateTime(2027, 12, 17));
-                Assert.False(host.Save((IInputViewModel)host.Shown));
+                Assert.False(host.Save());
                 Assert.Contains("The entered dates overlap with 2026/27. Academic years cannot overlap.", ShownDialog.Text);
                 ShownDialog.Press("OK");
                 host.Top.OnBackPressed();

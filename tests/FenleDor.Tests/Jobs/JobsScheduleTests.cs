@@ -62,7 +62,7 @@ namespace FenleDor.Tests.Jobs
                 host.TapRow(Resource.Id.subject_list, "Maths");
                 host.Until(() => host.Shown is SubjectInputViewModel && host.Text(Resource.Id.name) == "Maths");
                 host.Type(Resource.Id.name, "Mathematics");
-                Assert.True(host.Save((SubjectInputViewModel)host.Shown));
+                Assert.True(host.Save());
                 host.Until(() => host.Rows(Resource.Id.subject_list).SelectMany(r => r.Texts()).SequenceEqual(new[] { "Art", "Chemistry", "Mathematics" }));
             }
         }
@@ -88,14 +88,14 @@ namespace FenleDor.Tests.Jobs
                     host.TapItem(week);
                     host.PickTime(Resource.Id.start_time, TimeSpan.FromHours(start));
                     host.PickTime(Resource.Id.end_time, TimeSpan.FromHours(end));
-                    return host.Save((IInputViewModel)host.Shown);
+                    return host.Save();
                 }
 
                 host.Tap(Resource.Id.button_time);
                 Assert.False(SaveTime(new[] { "Mon", "Wed" }, "Week 1", 11, 11.05));
                 Assert.Equal("End time must be 5 or more minutes after the start time", host.Find<View>(Resource.Id.input_errorSummaryContainer).Texts().Single());
                 host.PickTime(Resource.Id.end_time, TimeSpan.FromHours(12));
-                Assert.True(host.Save((IInputViewModel)host.Shown));
+                Assert.True(host.Save());
                 host.Tap(Resource.Id.button_time);
                 Assert.True(SaveTime(new[] { "Fri" }, "Week 2", 14, 15));
 
@@ -107,8 +107,8 @@ namespace FenleDor.Tests.Jobs
                 host.PickTime(Resource.Id.end_time, TimeSpan.FromHours(12.5));
 
                 // The time is saved, then the class.
-                Assert.True(host.Save((IInputViewModel)host.Shown));
-                Assert.True(host.Save((IInputViewModel)host.Shown));
+                Assert.True(host.Save());
+                Assert.True(host.Save());
 
                 // The new class is the last row.
                 host.Until(() => host.Rows(Resource.Id.ClassList).Length == 3);

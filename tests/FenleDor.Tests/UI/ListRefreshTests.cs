@@ -24,7 +24,7 @@ namespace FenleDor.Tests.UI
         {
             var input = host.Open<AcademicYearInputViewModel>(new BaseInputViewModel<AcademicYear>.NavObject { Guid = guid });
             fill(input.InputItem);
-            Assert.True(host.Save(input));
+            Assert.True(host.Save());
             return input.InputItem;
         }
 
