@@ -36,8 +36,9 @@ namespace FenleDor.Tests.Jobs
                     await Mvx.IoCProvider.Resolve<IReminderService>().RunAsync();
                 });
                 host.OpenFromDrawer<SettingsViewModel>("Settings");
-                Assert.Equal(new[] { "General", "Dashboard", "Reminders", "Timetable", "Sync now", "Feedback and support", "Privacy policy", "Terms of use", "Facebook", "Twitter", CalvezaConfig.Current.AppVersionName },
-                    ((View)host.Find<View>(Resource.Id.ListView).Parent).Texts());
+                // The pages that the user's school and timetable call for join the list as it loads.
+                var shown = new[] { "General", "Dashboard", "Reminders", "Timetable", "Sync now", "Feedback and support", "Privacy policy", "Terms of use", "Facebook", "Twitter", CalvezaConfig.Current.AppVersionName };
+                host.Until(() => ((View)host.Find<View>(Resource.Id.ListView).Parent).Texts().SequenceEqual(shown));
                 Assert.Equal(new[] { ReminderType.Exam, ReminderType.Task }, host.AlarmedReminders().Select(x => x.Type));
 
                 var changes = new[]
