@@ -15,7 +15,7 @@ namespace Android.OS
         [ThreadStatic]
         static Looper _current;
 
-        readonly Thread _thread = Thread.CurrentThread;
+        Thread _thread = Thread.CurrentThread;
         readonly List<(long Due, long Order, Action Action)> _messages = new List<(long, long, Action)>();
         readonly Stopwatch _clock = Stopwatch.StartNew();
         long _posted;
@@ -37,9 +37,9 @@ namespace Android.OS
         }
 
         /// <summary>
-        /// The host's end of the app's process: what was posted, and what work still running elsewhere posts later,
-        /// runs at once on a pool thread, its errors dropped, so none of it waits (holding what it holds) for a main
-        /// thread that is gone.
+        /// The host's end of the app's process: the looper goes on running what is posted to it on a thread of its own
+        /// in the background, its errors dropped, so the ended app's work still running elsewhere ends there instead of
+        /// waiting (holding what it holds) for a main thread that is gone.
         /// </summary>
         public static void QuitMainLooper()
         {
@@ -49,17 +49,24 @@ namespace Android.OS
             _current = MainLooper = null;
             if (looper == null)
                 return;
-            List<(long Due, long Order, Action Action)> pending;
-            lock (looper._messages)
+            new Thread(() =>
             {
-                looper._quit = true;
-                pending = new List<(long, long, Action)>(looper._messages);
-                looper._messages.Clear();
-            }
-            pending.ForEach(m => looper.Post(m.Action, 0));
+                looper._thread = Thread.CurrentThread;
+                System.Threading.SynchronizationContext.SetSynchronizationContext(looper.SynchronizationContext);
+                while (true)
+                {
+                    try
+                    {
+                        looper.RunPending();
+                    }
+                    catch (Exception)
+                    {
+                        // The app's process has ended.
+                    }
+                    looper.WaitForMessage(1000);
+                }
+            }) { IsBackground = true }.Start();
         }
-
-        bool _quit;
 
         public bool IsCurrentThread => Thread.CurrentThread == _thread;
 
@@ -70,24 +77,9 @@ namespace Android.OS
         {
             lock (_messages)
             {
-                if (!_quit)
-                {
-                    _messages.Add((_clock.ElapsedMilliseconds + Math.Max(0, delayMillis), _posted++, action));
-                    Monitor.PulseAll(_messages);
-                    return;
-                }
+                _messages.Add((_clock.ElapsedMilliseconds + Math.Max(0, delayMillis), _posted++, action));
+                Monitor.PulseAll(_messages);
             }
-            ThreadPool.QueueUserWorkItem(_ =>
-            {
-                try
-                {
-                    action();
-                }
-                catch (Exception)
-                {
-                    // The app's process has ended.
-                }
-            });
         }
 
         /// <summary>
