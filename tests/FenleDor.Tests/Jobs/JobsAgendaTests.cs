@@ -89,7 +89,7 @@ namespace FenleDor.Tests.Jobs
                 // are listed below the month.
                 var cells = host.Find<MvxViewPager>(Resource.Id.pager).GetCurrentItemView().Children().OfType<CalendarMonthDayLayout>();
                 Screen.Tap(cells.Single(c => ((CalendarMonthModel.DayAndEntries)c.DataContext).Day == DateTime.Today.AddDays(3)));
-                host.Until(() => host.Find<ViewGroup>(Resource.Id.task_list).ChildCount == 1);
+                host.Until(() => host.Find<ViewGroup>(Resource.Id.task_list).ChildCount == 1 && host.Find<ViewGroup>(Resource.Id.agenda_list).ChildCount > 0);
                 Assert.Equal("Maths: Algebra", host.Find<ViewGroup>(Resource.Id.agenda_list).RowTexts()[0]);
                 Assert.StartsWith("Sketchbook Art ", host.Find<ViewGroup>(Resource.Id.task_list).RowTexts().Single());
             }
