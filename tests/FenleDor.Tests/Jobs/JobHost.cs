@@ -23,7 +23,6 @@ using MvvmCross;
 using MvvmCross.Base;
 using MvvmCross.ViewModels;
 using MvvmCross.Views;
-using SQLite;
 using Xunit;
 
 namespace FenleDor.Tests.Jobs
@@ -245,10 +244,11 @@ namespace FenleDor.Tests.Jobs
 
             // What the app posted to its main thread still runs once it has quit: a calendar page's
             // load waits there while it holds the lock that all pages share, which the next test's
-            // pages would otherwise wait for in vain.
+            // pages would otherwise wait for in vain. Database connections stay open, for that work
+            // and for the tests that run beside this one: closing one under a running statement
+            // ends the process.
             Looper.QuitMainLooper();
             MvxSingleton.ClearAllSingletons();
-            SQLiteAsyncConnection.ResetPool();
             Environment.SetEnvironmentVariable("HOME", _home);
             Environment.SetEnvironmentVariable(CalvezaConfig.ApiBaseUriVariable, _apiBaseUri);
             _api.Dispose();

@@ -16,7 +16,6 @@ using MvvmCross;
 using MvvmCross.Base;
 using MvvmCross.ViewModels;
 using Newtonsoft.Json;
-using SQLite;
 using DataTask = FenleDor.Data.Task;
 using TimePickerDialog = Wdullaer.MaterialDateTimePicker.Time.TimePickerDialog;
 
@@ -138,12 +137,12 @@ namespace FenleDor.Tests.Jobs
         }
 
         /// <summary>
-        /// The app's process ends and the launcher starts it again on the same device.
+        /// The app's process ends and the launcher starts it again on the same device (which
+        /// reopens the same database file, so the pooled connection serves it).
         /// </summary>
         public static void Restart(this JobHost host)
         {
             MvxSingleton.ClearAllSingletons();
-            SQLiteAsyncConnection.ResetPool();
             host.Application.StartActivity(new Intent(host.Application, typeof(LauncherView)).AddFlags(ActivityFlags.NewTask | ActivityFlags.ClearTask));
             host.Settle();
         }

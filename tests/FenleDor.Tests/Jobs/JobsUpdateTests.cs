@@ -47,7 +47,7 @@ namespace FenleDor.Tests.Jobs
                 }
 
                 Assert.Equal("Lab report", Assert.Single(host.Await(() => Mvx.IoCProvider.Resolve<ITaskRepository>().GetAllNonDeletedAsync())).Title);
-                Assert.Contains("Sorry, something went wrong while updating your data.", host.Top.Window.DecorView.Texts());
+                host.Until(() => host.Top.Window.DecorView.Texts().Contains("Sorry, something went wrong while updating your data."));
                 host.Tap("Start afresh");
                 host.Until(() => ShownDialog.Text?.Contains("Any unsynced data will be lost and you will be signed out.") == true);
                 ShownDialog.Press("OK");

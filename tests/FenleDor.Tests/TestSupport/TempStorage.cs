@@ -77,8 +77,9 @@ namespace FenleDor.Tests.TestSupport
 
         public void Dispose()
         {
+            // The database connection stays open for work still running: closing it under a
+            // running statement ends the process.
             BackgroundWork.WaitUntilQuiet();
-            DataStore.GetConnection().CloseAsync().Wait();
             try
             {
                 Directory.Delete(Folder, true);
