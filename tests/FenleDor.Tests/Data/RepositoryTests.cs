@@ -180,6 +180,16 @@ namespace FenleDor.Tests.Data
             await _classes.AddOrUpdateAsync(stored);
 
             Assert.Equal(DaysOfWeek.Thursday, Assert.Single((await _classes.GetAsync(cls.Guid)).Times).Days);
+
+            // A read beside the writes gets the class with all its times, never half written.
+            stored.Times = new ObservableCollection<ClassTime>(Enumerable.Range(0, 100).Select(i => new ClassTime { Days = DaysOfWeek.Friday, StartTime = TimeSpan.FromMinutes(i), EndTime = TimeSpan.FromMinutes(i + 5) }));
+            await _classes.AddOrUpdateAsync(stored);
+            var writing = Task.Run(async () =>
+            {
+                for (var i = 0; i < 20; i++) await _classes.AddOrUpdateAsync(stored);
+            });
+            while (!writing.IsCompleted) Assert.Equal(100, (await _classes.GetAsync(cls.Guid)).Times.Count);
+            await writing;
         }
     }
 }

@@ -10,7 +10,12 @@ namespace FenleDor.Data.Store
     /// </summary>
     public class DataConnection : SQLiteAsyncConnection
     {
-        public DataConnection(string databasePath) : base(databasePath)
+        /// <summary>
+        /// Opened without FullMutex, with which sqlite-net skips its lock: each call, and a whole
+        /// transaction, then holds the lock, so no reader sees half a write (a class without its
+        /// times).
+        /// </summary>
+        public DataConnection(string databasePath) : base(databasePath, SQLiteOpenFlags.ReadWrite | SQLiteOpenFlags.Create)
         {
         }
 
