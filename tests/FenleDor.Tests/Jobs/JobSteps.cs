@@ -144,6 +144,7 @@ namespace FenleDor.Tests.Jobs
         {
             MvxSingleton.ClearAllSingletons();
             host.Application.StartActivity(new Intent(host.Application, typeof(LauncherView)).AddFlags(ActivityFlags.NewTask | ActivityFlags.ClearTask));
+            host.Until(() => host.Top != null && !(host.Top is LauncherView));
             host.Settle();
         }
 

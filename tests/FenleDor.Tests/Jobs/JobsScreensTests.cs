@@ -111,7 +111,7 @@ namespace FenleDor.Tests.Jobs
                     host.Settle();
                 }
 
-                Assert.IsType<SignInViewModel>(host.Shown);
+                host.Until(() => host.Shown is SignInViewModel);
             }
         }
 
