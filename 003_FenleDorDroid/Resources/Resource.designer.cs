@@ -93,6 +93,7 @@ namespace FenleDor.Droid
 			public const int list_selector_background = 2130837519;
 			public const int outline_circle = 2130837520;
 			public const int search_cursor = 2130837521;
+			public const int tasks_pill = 2130837522;
 		}
 		public partial class Id
 		{

@@ -19,7 +19,8 @@ namespace FenleDor.Tests.Jobs
         [Fact]
         public void Job06_TheDashboardShowsTodaysClassesAndWhatIsDueButNotWhatIsDoneOrPast()
         {
-            using (var host = Timetable.SignedInHost())
+            // Today's Maths is still to come, as for a student in the morning (under way late at night).
+            using (var host = Timetable.SignedInHost(TimeSpan.FromMinutes(Math.Min((int)DateTime.Now.TimeOfDay.TotalMinutes + 10, 23 * 60 - 1))))
             {
                 // The student opens the app again, now with a timetable: the dashboard's pages are
                 // today, the tasks due and the exams due.
@@ -32,13 +33,14 @@ namespace FenleDor.Tests.Jobs
 
                 Assert.Equal("Today", Assert.Single(host.TitleBar()));
                 Assert.StartsWith("Today - ", today.Texts()[0]);
-                Assert.Equal(new[] { "Maths: Algebra" }, today.FindViewById<ViewGroup>(Resource.Id.list_today).RowTexts());
+                Assert.Equal(new[] { "Maths: Algebra 0 TASKS DUE" }, today.FindViewById<ViewGroup>(Resource.Id.list_today).RowTexts());
                 Assert.Equal(new[] { "Algebra sheet", "Sketchbook" }, tasks.RowTexts());
                 Assert.Equal(new[] { "Due Tomorrow", "Due In The Next 7 Days" }, tasks.Headers());
                 Assert.Equal(new[] { "Maths: Algebra mock", "In The Next 7 Days" }, exams.RowTexts().Concat(exams.Headers()));
 
-                // The dials: today's hour of Maths, the two tasks and the exam due; the next day's
-                // classes begin with Maths, and the sheet is due then.
+                // The dials: today's hour of Maths, the two tasks and the exam due; the next day's,
+                // named above its dials: its first class is an hour long, and the sheet is due then.
+                Assert.StartsWith("Tomorrow - " + JobSteps.Tomorrow.ToString("dddd d MMMM"), today.Texts().Last());
                 var nextDays = today.FindViewById<ViewGroup>(Resource.Id.nextDays).Children().Select(x => ((ViewGroup)x).GetChildAt(0)).ToArray();
                 Assert.Equal((60f, 2f, 1f), (Dial(today.FindViewById(Resource.Id.todayChart)).Single(), Dial(today.FindViewById(Resource.Id.taskChart)).Sum(), Dial(today.FindViewById(Resource.Id.examChart)).Single()));
                 Assert.Equal((60f, 1f), (Dial(nextDays[0])[0], Dial(nextDays[1]).Single()));

@@ -8,7 +8,7 @@ namespace FenleDor.Tests.Jobs
     /// <summary>
     /// A student's timetable, saved one item at a time through the app's repositories, as the
     /// input screens save them: this year (two rotation weeks, every day), a two-day holiday in
-    /// two weeks, Maths (Algebra) every day at 9:00, Art at 13:00 in week 2, two tasks due
+    /// two weeks, Maths (Algebra) every day at 9:00 (or at the hour given), Art at 13:00 in week 2, two tasks due
     /// (tomorrow and in three days) and one done last week, an exam in five days and one ten
     /// days ago.
     /// </summary>
@@ -19,15 +19,15 @@ namespace FenleDor.Tests.Jobs
         /// <summary>
         /// The app started and signed in as a student without a school, with the timetable added.
         /// </summary>
-        public static JobHost SignedInHost()
+        public static JobHost SignedInHost(TimeSpan? mathsStart = null)
         {
             var host = JobSteps.SignedIn();
-            host.Await(AddAsync);
+            host.Await(() => AddAsync(mathsStart ?? TimeSpan.FromHours(9)));
             host.Settle();
             return host;
         }
 
-        private static async System.Threading.Tasks.Task AddAsync()
+        private static async System.Threading.Tasks.Task AddAsync(TimeSpan mathsStart)
         {
             var today = DateTime.Today;
             var year = new AcademicYear
@@ -52,7 +52,7 @@ namespace FenleDor.Tests.Jobs
 
                 foreach (var cls in new[]
                 {
-                    new Class { Subject = maths, Module = "Algebra", Type = ClassType.Recurring, YearGuid = year.Guid, Times = new ObservableCollection<ClassTime> { new ClassTime { Days = DaysOfWeek.All, StartTime = TimeSpan.FromHours(9), EndTime = TimeSpan.FromHours(10) } } },
+                    new Class { Subject = maths, Module = "Algebra", Type = ClassType.Recurring, YearGuid = year.Guid, Times = new ObservableCollection<ClassTime> { new ClassTime { Days = DaysOfWeek.All, StartTime = mathsStart, EndTime = mathsStart.Add(TimeSpan.FromHours(1)) } } },
                     new Class { Subject = art, Type = ClassType.Recurring, YearGuid = year.Guid, Times = new ObservableCollection<ClassTime> { new ClassTime { Days = DaysOfWeek.All, RotationWeek = 2, StartTime = TimeSpan.FromHours(13), EndTime = TimeSpan.FromHours(14) } } }
                 })
                 {

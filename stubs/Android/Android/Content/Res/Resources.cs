@@ -78,7 +78,9 @@ namespace Android.Content.Res
 
         public bool GetBoolean(int id) => ResourceLoader.Resolve(ResourceLoader.Value("Boolean", id, "bool")?.Value.Trim()) == "true";
 
-        public Drawable GetDrawable(int id) => new ColorDrawable();
+        /// <summary>A drawable file whose root is a &lt;shape&gt; gives a GradientDrawable, as on Android; any other a ColorDrawable.</summary>
+        public Drawable GetDrawable(int id) =>
+            ResourceLoader.Document("Drawable", "drawable", id)?.Name.LocalName == "shape" ? new GradientDrawable() : new ColorDrawable();
 
         public Drawable GetDrawable(int id, Theme theme) => GetDrawable(id);
 
