@@ -41,12 +41,13 @@ namespace FenleDor.Tests.Jobs
                 host.Until(() => ((View)host.Find<View>(Resource.Id.ListView).Parent).Texts().SequenceEqual(shown));
                 Assert.Equal(new[] { ReminderType.Exam, ReminderType.Task }, host.AlarmedReminders().Select(x => x.Type));
 
+                // The timetable's days are read while the week still starts on Monday.
                 var changes = new[]
                 {
+                    ("Timetable", Resource.Id.modeLinearLayout, "Week Rotation"),
                     ("General", Resource.Id.firstDayOfWeek, "Sunday"),
                     ("Dashboard", Resource.Id.TasksTimescale, "Fourteen Days"),
-                    ("Reminders", Resource.Id.ReminderSettings_ExamRemindersItem, "Never"),
-                    ("Timetable", Resource.Id.modeLinearLayout, "Week Rotation")
+                    ("Reminders", Resource.Id.ReminderSettings_ExamRemindersItem, "Never")
                 };
                 foreach (var (page, item, choice) in changes)
                 {
@@ -54,6 +55,7 @@ namespace FenleDor.Tests.Jobs
                     host.Tap(item);
                     host.TapPopup(choice);
                     Assert.Contains(choice, host.Find<View>(item).Texts());
+                    if (page == "Timetable") Assert.Equal(new[] { "1", "Mon, Tue, Wed, Thu, Fri" }, new[] { Resource.Id.setWeekLinearLayout, Resource.Id.daysLinearLayout }.SelectMany(id => host.Find<View>(id).Texts()));
                     host.Top.OnBackPressed();
                     host.Settle();
                 }

@@ -125,13 +125,13 @@ namespace FenleDor.UI.ViewModels.Settings
             get
             {
                 var days = new List<string>();
-                for (int i = 0; i < 7; i++)
+                foreach (var day in DateTimeFormat.ShortDays)
                 {
-                    // Bit i of the days mask is matched with ShortDayNames[i], so the mask's bit
-                    // order has to follow the order of that names array.
-                    if ((TimetableDays & (DaysOfWeek)(1 << i)) != 0)
+                    // Each day's own bit (1 << DayOfWeek) is tested, so the names follow the
+                    // display order while matching their days.
+                    if ((TimetableDays & (DaysOfWeek)(1 << (int)day.DayOfWeek)) != 0)
                     {
-                        days.Add(DateTimeFormat.ShortDayNames[i]);
+                        days.Add(day.Name);
                     }
                 }
                 return String.Join(", ", days);
