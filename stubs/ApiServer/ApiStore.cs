@@ -1,4 +1,4 @@
-// Part of the stand-in for the planner's web API: its accounts, schools and the rows users push,
+// Part of the stand-in for the planner's web API: its accounts, schools and what users push,
 // loaded from seed.json and kept in memory. Every stored change takes the next value of one clock,
 // which is the sync timestamp clients send back.
 using System;
@@ -104,9 +104,9 @@ namespace ApiServer
         }
 
         /// <summary>
-        /// Stores the pushed rows and user settings, then answers with every row of the user's
-        /// tables stored after the client's timestamp (the pushed ones included) and the user when
-        /// it changed since then.
+        /// Stores the pushed rows, user settings and timetable settings, then answers with every
+        /// row of the user's tables stored after the client's timestamp (the pushed ones included),
+        /// and the user and the timetable settings when they changed since then.
         /// </summary>
         public JsonObject Sync(JsonObject account, JsonObject body)
         {
@@ -130,6 +130,12 @@ namespace ApiServer
                     account["user_timestamp"] = ++_clock;
                 }
 
+                if (body["timetable_settings"] is JsonObject timetable)
+                {
+                    account["timetable_settings"] = timetable.DeepClone();
+                    account["timetable_timestamp"] = ++_clock;
+                }
+
                 var changed = new JsonObject();
                 foreach (var table in _rows.Where(x => x.Key.UserId == userId))
                 {
@@ -138,6 +144,7 @@ namespace ApiServer
 
                 var response = new JsonObject { ["timestamp"] = _clock.ToString(), ["tables"] = changed };
                 if ((long?)account["user_timestamp"] > since) response["user"] = account["user"].DeepClone();
+                if ((long?)account["timetable_timestamp"] > since) response["timetable_settings"] = account["timetable_settings"].DeepClone();
 
                 return response;
             }

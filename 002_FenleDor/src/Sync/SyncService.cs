@@ -5,6 +5,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using MvvmCross.Plugin.Messenger;
 using FenleDor.Data;
+using FenleDor.Data.Settings;
 using FenleDor.Data.Store;
 using FenleDor.Messaging;
 using FenleDor.Net;
@@ -16,9 +17,10 @@ namespace FenleDor.Sync
 {
     /// <summary>
     /// Exchanges changes with the API in one request: sends every row marked NeedsSyncing (and
-    /// the user's settings when changed) with the timestamp of the last sync, stores what the API
-    /// answers as changed since then, and keeps the new timestamp. Status, completion and errors
-    /// are raised as events and published as ProxyEventMessage. Nothing happens while signed out.
+    /// the user's and the timetable's settings when changed) with the timestamp of the last sync,
+    /// stores what the API answers as changed since then, and keeps the new timestamp. Status,
+    /// completion and errors are raised as events and published as ProxyEventMessage. Nothing
+    /// happens while signed out.
     /// </summary>
     public class SyncService : ISyncService
     {
@@ -28,15 +30,17 @@ namespace FenleDor.Sync
 
         private readonly IHttpApiClient _httpApiClient;
         private readonly IDataStore _dataStore;
+        private readonly ISingletonDataStore _singletonDataStore;
         private readonly IUserStore _userStore;
         private readonly IStorageProvider _storageProvider;
         private readonly IMvxMessenger _messenger;
         private readonly SemaphoreSlim _gate = new SemaphoreSlim(1, 1);
 
-        public SyncService(IHttpApiClient httpApiClient, IDataStore dataStore, IUserStore userStore, IStorageProvider storageProvider, IMvxMessenger messenger)
+        public SyncService(IHttpApiClient httpApiClient, IDataStore dataStore, ISingletonDataStore singletonDataStore, IUserStore userStore, IStorageProvider storageProvider, IMvxMessenger messenger)
         {
             _httpApiClient = httpApiClient;
             _dataStore = dataStore;
+            _singletonDataStore = singletonDataStore;
             _userStore = userStore;
             _storageProvider = storageProvider;
             _messenger = messenger;
@@ -108,6 +112,14 @@ namespace FenleDor.Sync
                 body["user_settings"] = JObject.FromObject(user.Settings, Serializer);
             }
 
+            var timetableSettings = await _singletonDataStore.GetSingleton<TimetableSettings>().ConfigureAwait(false);
+            var sentTimetableAt = timetableSettings?.UpdatedAt;
+
+            if (timetableSettings?.NeedsSyncing == true)
+            {
+                body["timetable_settings"] = JObject.FromObject(timetableSettings, Serializer);
+            }
+
             SetStatus(SyncStatus.InProgress, triggerKind);
 
             var response = await _httpApiClient.PostJsonAsync<JObject>("sync", body.ToString(Formatting.None)).ConfigureAwait(false);
@@ -131,6 +143,13 @@ namespace FenleDor.Sync
 
                 await _userStore.PersistUserAsync(args.User).ConfigureAwait(false);
                 User.Current = args.User;
+            }
+
+            // As the user's settings: those changed on this device while the request ran stay.
+            if (response["timetable_settings"] is JObject timetableJson
+                && Nullable.Equals((await _singletonDataStore.GetSingleton<TimetableSettings>().ConfigureAwait(false))?.UpdatedAt, sentTimetableAt))
+            {
+                await _singletonDataStore.SetSingleton(timetableJson.ToObject<TimetableSettings>(Serializer)).ConfigureAwait(false);
             }
 
             _storageProvider.AddOrUpdateSetting(TimestampSettingKey, response.Value<string>("timestamp"));

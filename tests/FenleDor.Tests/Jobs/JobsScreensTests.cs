@@ -78,6 +78,7 @@ namespace FenleDor.Tests.Jobs
                         await tablet.Sync.SyncAsync();
                     });
                     Assert.Equal((DayOfWeek.Sunday, DashboardTasksTimescale.FourteenDays), (received.User.Settings.FirstDayOfWeek, received.User.Settings.DashboardTasksTimescale));
+                    Assert.Equal(TimetableMode.WeekRotation, host.Await(() => tablet.DataStore.GetSingleton<TimetableSettings>()).Mode);
                 }
 
                 host.Tap("Sync now");

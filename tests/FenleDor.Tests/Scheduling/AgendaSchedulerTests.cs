@@ -27,7 +27,7 @@ namespace FenleDor.Tests.Scheduling
         public AgendaSchedulerTests()
         {
             // Signed out, so the sync that every change requests does nothing.
-            Mvx.IoCProvider.RegisterSingleton<ISyncService>(new SyncService(null, _storage.DataStore, new UserStore(_storage), _storage, null));
+            Mvx.IoCProvider.RegisterSingleton<ISyncService>(new SyncService(null, _storage.DataStore, _storage.DataStore, new UserStore(_storage), _storage, null));
             User.Current = new User { Id = 7 };
             _scheduler = new AgendaScheduler(_classes, _exams, _years, new TaskRepository(), _storage.DataStore);
         }

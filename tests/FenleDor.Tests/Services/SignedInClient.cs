@@ -18,7 +18,7 @@ namespace FenleDor.Tests.Services
         {
             Storage = new TempStorage();
             Api = new HttpApiClient(new DefaultHttpClientFactory(), Storage);
-            Sync = new SyncService(Api, Storage.DataStore, new UserStore(Storage), Storage, null);
+            Sync = new SyncService(Api, Storage.DataStore, Storage.DataStore, new UserStore(Storage), Storage, null);
 
             Assert.True(new AuthorizationService(Api, Storage).AuthorizeCredentials(email, password).Result.IsAuthorized);
         }

@@ -52,19 +52,25 @@ namespace FenleDor.Tests.Services
             {
                 var users = new UserStore(phone.Storage);
                 await users.PersistUserAsync((await new AuthorizationService(phone.Api, phone.Storage).AuthorizeCredentials("tomas@example.org", "battery staple")).User);
-                var sync = new SyncService(phone.Api, phone.DataStore, users, phone.Storage, null);
+                var sync = new SyncService(phone.Api, phone.DataStore, phone.DataStore, users, phone.Storage, null);
                 var settings = users.GetCurrentUser().Settings;
                 settings.DefaultDuration = 55;
                 settings.UpdatedAt = DateTime.UtcNow;
                 settings.Syncify();
+                var timetable = TimetableSettings.Default;
+                timetable.Syncify();
+                await phone.DataStore.SetSingleton(timetable);
 
-                // The dashboard is changed on the phone while the sync that sends the duration is on its way.
+                // The dashboard and the timetable's days are changed on the phone while the sync that sends the duration is on its way.
                 EventHandler<SyncStatusChangedEventArgs> changeDashboard = (s, e) =>
                 {
                     if (e.NewStatus != SyncStatus.InProgress) return;
                     settings.DashboardTasksTimescale = DashboardTasksTimescale.FourteenDays;
                     settings.UpdatedAt = DateTime.UtcNow.AddSeconds(1);
                     settings.Syncify();
+                    timetable.Days = DaysOfWeek.All;
+                    timetable.UpdatedAt = settings.UpdatedAt;
+                    phone.DataStore.SetSingleton(timetable).Wait();
                 };
                 sync.StatusChanged += changeDashboard;
                 await sync.SyncAsync();
@@ -76,6 +82,7 @@ namespace FenleDor.Tests.Services
                 tablet.Sync.Completed += (s, e) => received = e;
                 await tablet.Sync.SyncAsync();
                 Assert.Equal((55, DashboardTasksTimescale.FourteenDays), (received.User.Settings.DefaultDuration, received.User.Settings.DashboardTasksTimescale));
+                Assert.Equal(DaysOfWeek.All, (await tablet.DataStore.GetSingleton<TimetableSettings>()).Days);
             }
         }
     }

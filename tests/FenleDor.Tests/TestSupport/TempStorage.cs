@@ -34,7 +34,7 @@ namespace FenleDor.Tests.TestSupport
             Mvx.IoCProvider.RegisterSingleton<IStorageProvider>(this);
             Mvx.IoCProvider.RegisterSingleton<IDataStore>(DataStore);
             Mvx.IoCProvider.RegisterSingleton<ISingletonDataStore>(DataStore);
-            Mvx.IoCProvider.RegisterSingleton<ISyncService>(new SyncService(null, DataStore, new UserStore(this), this, null));
+            Mvx.IoCProvider.RegisterSingleton<ISyncService>(new SyncService(null, DataStore, DataStore, new UserStore(this), this, null));
         }
 
         public string Folder { get; }
