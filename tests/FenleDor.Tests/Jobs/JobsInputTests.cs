@@ -48,11 +48,13 @@ namespace FenleDor.Tests.Jobs
             using (var host = JobSteps.SignedIn())
             {
                 host.Await(() => JobSteps.AddSubjectAsync("Chemistry"));
+                host.Await(() => JobSteps.AddSubjectAsync("Biology"));
                 host.OpenFromDrawer<ExamsViewModel>("Exams");
 
                 bool Save(string module, DateTime start)
                 {
                     host.Until(() => host.Shown is ExamInputViewModel { InputItem.Subject: not null });
+                    host.Pick("Chemistry");
                     host.Type(Resource.Id.name, module);
                     host.PickDate(Resource.Id.exam_date, start);
                     host.PickTime(Resource.Id.exam_time, start.TimeOfDay);

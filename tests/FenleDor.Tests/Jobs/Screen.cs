@@ -111,6 +111,18 @@ namespace FenleDor.Tests.Jobs
             }
         }
 
+        /// <summary>
+        /// Picks the row that shows <paramref name="text"/> from the screen's dropdown: Android's
+        /// popup lists a row from the spinner's adapter for each item, and a tap selects its item.
+        /// </summary>
+        public static void Pick(this JobHost host, string text)
+        {
+            var spinner = host.Roots().SelectMany(Descendants).OfType<Spinner>().Single(IsShown);
+            var position = -1;
+            host.Until(() => (position = Enumerable.Range(0, spinner.Count).FirstOrDefault(i => spinner.Adapter.GetView(i, null, spinner).Texts().Contains(text), -1)) >= 0);
+            spinner.SetSelection(position);
+        }
+
         /// <summary>Taps the options-menu item <paramref name="itemId"/> of the top activity.</summary>
         public static void TapMenu(this JobHost host, int itemId)
         {

@@ -16,7 +16,8 @@ namespace MvvmCross.Platforms.Android.Binding.Views
     /// <summary>
     /// A list adapter over a bindable ItemsSource: each row is an IMvxListItemView made from
     /// ItemTemplateId, reused for another item when the recycled view was made from the same
-    /// template. A collection that raises CollectionChanged refreshes the list.
+    /// template; without a template a row is a plain text view showing the item's ToString(). A
+    /// collection that raises CollectionChanged refreshes the list.
     /// </summary>
     public class MvxAdapter : BaseAdapter, IMvxAdapter
     {
@@ -105,6 +106,11 @@ namespace MvvmCross.Platforms.Android.Binding.Views
 
         protected virtual IMvxListItemView CreateBindableView(object dataContext, ViewGroup parent, int templateId)
         {
+            if (templateId == 0)
+            {
+                return new TextRow(new TextView(Context)) { DataContext = dataContext };
+            }
+
             return new MvxListItemView(Context, BindingContext.LayoutInflaterHolder, dataContext, parent, templateId);
         }
 
@@ -132,6 +138,39 @@ namespace MvvmCross.Platforms.Android.Binding.Views
             }
 
             base.Dispose(disposing);
+        }
+
+        /// <summary>
+        /// A row made without a template: a plain text view showing the item's ToString().
+        /// </summary>
+        private sealed class TextRow : Java.Lang.Object, IMvxListItemView
+        {
+            private object _dataContext;
+
+            public TextRow(TextView content)
+            {
+                Content = content;
+            }
+
+            public IMvxBindingContext BindingContext
+            {
+                get => null;
+                set => throw new NotSupportedException("A row without a template has no binding context");
+            }
+
+            public View Content { get; set; }
+
+            public object DataContext
+            {
+                get => _dataContext;
+                set
+                {
+                    _dataContext = value;
+                    ((TextView)Content).Text = value?.ToString();
+                }
+            }
+
+            public int TemplateId => 0;
         }
     }
 }

@@ -9,8 +9,8 @@ using Android.Widget;
 namespace MvvmCross.Platforms.Android.Binding.Views
 {
     /// <summary>
-    /// A Spinner over a bindable ItemsSource (rows from the MvxItemTemplate layout) whose
-    /// SelectedItem binds two-way: a selection raises SelectedItemChanged.
+    /// A Spinner over a bindable ItemsSource (rows from the MvxItemTemplate layout, else plain
+    /// text) whose SelectedItem binds two-way: a selection raises SelectedItemChanged.
     /// </summary>
     [Register("mvvmcross.platforms.android.binding.views.MvxSpinner")]
     public class MvxSpinner : Spinner
