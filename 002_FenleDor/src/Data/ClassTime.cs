@@ -139,7 +139,7 @@ namespace FenleDor.Data
             return text + " " + Time;
         }
 
-        private string GetDaysText(DateComponentNaming naming)
+        public string GetDaysText(DateComponentNaming naming = default)
         {
             if (RotationDays.HasValue)
             {

@@ -8,8 +8,8 @@ using FenleDor.Data;
 namespace FenleDor.Droid.Widgets
 {
     /// <summary>
-    /// Shows when a class time occurs ("Mon, Wed" or with its rotation week or days). The time's
-    /// own change events are not watched; the owner calls NotifyValueChanged.
+    /// Shows on which days a class time occurs ("Monday, Wednesday" or its rotation days); its time
+    /// is shown beside. The time's own change events are not watched; the owner calls NotifyValueChanged.
     /// </summary>
     [Register("fenledor.droid.widgets.ClassTimeOccurrenceTextView")]
     public class ClassTimeOccurrenceTextView : TextView
@@ -36,7 +36,7 @@ namespace FenleDor.Droid.Widgets
 
         public void NotifyValueChanged()
         {
-            Text = _value?.GetOccurrenceText();
+            Text = _value?.GetDaysText();
         }
     }
 }

@@ -106,8 +106,9 @@ namespace FenleDor.Tests.Jobs
                 Assert.Equal(("Mon, Wed", "Week 1"), (host.Text(Resource.Id.select_days), host.Text(Resource.Id.select_date)));
                 host.PickTime(Resource.Id.end_time, TimeSpan.FromHours(12.5));
 
-                // The time is saved, then the class.
+                // The time is saved, its row shows the edited time, then the class is saved.
                 Assert.True(host.Save());
+                host.Until(() => host.Rows(Resource.Id.timesContainer)[0].Texts().SequenceEqual(new[] { "Monday, Wednesday", "11:00-12:30" }));
                 Assert.True(host.Save());
 
                 // The new class is the last row.
