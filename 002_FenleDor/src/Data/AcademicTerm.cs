@@ -31,7 +31,7 @@ namespace FenleDor.Data
 
         public bool EqualsRecursive(IAcademicSchedule other)
         {
-            return other is AcademicTerm term && term.Guid == Guid && term.YearGuid == YearGuid;
+            return other is AcademicTerm term ? term.Guid == Guid && term.YearGuid == YearGuid : other is AcademicYear year && year.Guid == YearGuid;
         }
     }
 }

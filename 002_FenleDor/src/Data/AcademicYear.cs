@@ -71,7 +71,7 @@ namespace FenleDor.Data
 
         public bool EqualsRecursive(IAcademicSchedule other)
         {
-            return other is AcademicYear year && year.Guid == Guid;
+            return other is AcademicYear year ? year.Guid == Guid : other is AcademicTerm term && term.YearGuid == Guid;
         }
     }
 }

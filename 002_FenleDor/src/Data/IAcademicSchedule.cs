@@ -15,7 +15,7 @@ namespace FenleDor.Data
         bool IsCurrent { get; }
 
         /// <summary>
-        /// True when both are the same schedule, a term also comparing its year.
+        /// True when both are the same schedule (a term also comparing its year) or a year and one of its terms.
         /// </summary>
         bool EqualsRecursive(IAcademicSchedule other);
     }

@@ -121,6 +121,8 @@ namespace FenleDor.Tests.Data
             Assert.Equal(new[] { "Chemistry", "History" }, (await _subjects.GetByScheduleAsync(year)).Select(x => x.Name).OrderBy(x => x));
             Assert.Equal(new[] { "Chemistry", "History" }, (await _subjects.GetByScheduleAsync(term)).Select(x => x.Name).OrderBy(x => x));
             Assert.Equal("Art", Assert.Single(await _subjects.GetByScheduleAsync(otherYear)).Name);
+            Assert.True(year.EqualsRecursive(term) && term.EqualsRecursive(year) && term.EqualsRecursive(term));
+            Assert.False(otherYear.EqualsRecursive(term) || term.EqualsRecursive(otherYear) || otherYear.EqualsRecursive(year));
 
             // Items follow their subject's schedule, and a class its own when it has one.
             await _tasks.AddOrUpdateAsync(new DataTask { Subject = chemistry, Title = "Lab report", DueDate = Monday });

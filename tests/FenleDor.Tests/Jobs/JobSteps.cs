@@ -165,11 +165,22 @@ namespace FenleDor.Tests.Jobs
             return other;
         }
 
-        public static async System.Threading.Tasks.Task<Subject> AddSubjectAsync(string name)
+        public static async System.Threading.Tasks.Task<Subject> AddSubjectAsync(string name, AcademicYear year = null)
         {
-            var subject = new Subject { Name = name, Color = "green" };
+            var subject = new Subject { Name = name, Color = "green", YearGuid = year?.Guid };
             await Mvx.IoCProvider.Resolve<ISubjectRepository>().AddOrUpdateAsync(subject);
             return subject;
+        }
+
+        /// <summary>
+        /// Chemistry of this year, whose term holds today, so the lists show that term at first.
+        /// </summary>
+        public static async System.Threading.Tasks.Task<Subject> AddSubjectOfTermAsync()
+        {
+            var year = new AcademicYear { Name = "This year", StartDate = DateTime.Today.AddDays(-100), EndDate = DateTime.Today.AddDays(200) };
+            year.Terms.Add(new AcademicTerm { Name = "This term", StartDate = DateTime.Today.AddDays(-30), EndDate = DateTime.Today.AddDays(60) });
+            await new AcademicYearRepository().AddOrUpdateAsync(year);
+            return await AddSubjectAsync("Chemistry", year);
         }
 
         /// <summary>

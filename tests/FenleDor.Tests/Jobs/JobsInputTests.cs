@@ -19,8 +19,9 @@ namespace FenleDor.Tests.Jobs
         {
             using (var host = JobSteps.SignedIn())
             {
-                host.Await(() => JobSteps.AddSubjectAsync("Chemistry"));
+                host.Await(JobSteps.AddSubjectOfTermAsync);
                 host.OpenFromDrawer<TasksViewModel>("Tasks");
+                host.Until(() => host.TitleBar().Contains("This term"));
 
                 bool Save(string title, DateTime due)
                 {
@@ -47,8 +48,9 @@ namespace FenleDor.Tests.Jobs
         {
             using (var host = JobSteps.SignedIn())
             {
-                host.Await(() => JobSteps.AddSubjectAsync("Chemistry"));
+                host.Await(JobSteps.AddSubjectOfTermAsync);
                 host.OpenFromDrawer<ExamsViewModel>("Exams");
+                host.Until(() => host.TitleBar().Contains("This term"));
 
                 bool Save(string module, DateTime start)
                 {
