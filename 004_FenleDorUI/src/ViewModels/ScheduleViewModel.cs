@@ -770,6 +770,9 @@ namespace FenleDor.UI.ViewModels {
                     }
 
                     SelectedSchedule = schedule;
+
+                    // The listed year may stay selected as the same object, which raises no change.
+                    await RaisePropertyChanged(() => SelectedScheduleText);
                     break;
                 case ItemAction.Create:
                     if (!AcademicYears.Any(x => x.Guid == year.Guid)) {

@@ -188,6 +188,14 @@ namespace FenleDor.Tests.Jobs
                 host.Tap("2026/27");
                 host.Tap("2 terms");
                 Assert.Equal(new[] { "2026/27", "Autumn", "Spring" }, host.Rows(Resource.Id.listview).Select(r => r.Texts()[0]));
+
+                // The selected year is renamed; the schedule's title shows the new name.
+                host.TapRow(Resource.Id.listview, "2026/27");
+                host.TapMenu(Resource.Id.EditAcademicYearMenuItem);
+                host.Until(() => host.Shown is AcademicYearInputViewModel { IsLoaded: true });
+                host.Type(Resource.Id.name, "School year 2026/27");
+                Assert.True(host.Save());
+                host.Until(() => host.TitleBar().Contains("School year 2026/27"));
             }
         }
     }
