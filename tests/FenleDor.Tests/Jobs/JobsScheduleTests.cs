@@ -121,7 +121,7 @@ namespace FenleDor.Tests.Jobs
         }
 
         [Fact]
-        public void Job20_ATaskIsCompletedAndDeletedAnExamDeletedOnceConfirmedAndASchoolClassLeftOnTheirScreens()
+        public void Job20_ATaskIsCompletedAndDeletedAnExamEditedAndDeletedOnceConfirmedAndASchoolClassLeftOnTheirScreens()
         {
             using (var host = new JobHost())
             {
@@ -148,9 +148,19 @@ namespace FenleDor.Tests.Jobs
                 ShownDialog.Press("OK");
                 host.Until(() => Rows(Resource.Id.recyclerview).SequenceEqual(new[] { "Worksheet", "Poster" }));
 
-                // Delete tapped by mistake is cancelled; the second time it is confirmed.
                 host.OpenFromDrawer<ExamsViewModel>("Exams");
                 host.TapRow(Resource.Id.recyclerview, "Chemistry: Paper 1");
+
+                // The exam is edited with its view open, which the save and then the sync reload.
+                host.Until(() => host.Shown is ExamViewModel { IsLoaded: true });
+                host.Tap("Edit");
+                host.Until(() => host.Shown is ExamInputViewModel && host.Text(Resource.Id.name) == "Paper 1");
+                host.Type(Resource.Id.name, "Paper 2");
+                Assert.True(host.Save());
+                host.Settle();
+                host.Until(() => new[] { "Chemistry: Paper 2", "Tomorrow" }.All(host.Top.Window.DecorView.Texts().Contains));
+
+                // Delete tapped by mistake is cancelled; the second time it is confirmed.
                 foreach (var button in new[] { "Cancel", "OK" })
                 {
                     host.Tap("Delete");

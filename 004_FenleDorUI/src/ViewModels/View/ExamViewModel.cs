@@ -234,9 +234,9 @@ namespace FenleDor.UI.ViewModels.View
                             break;
                     }
 
-                    // Reads Item rather than newItem; both name the same exam unless Item changes
-                    // again while the lookups above are still awaited.
-                    DateRelativeText = Item.Date.ToRelativeDateString(Tense.Future).ToSentenceCase();
+                    // Reads newItem, as Item is cleared while an update message reloads it during
+                    // the lookups above.
+                    DateRelativeText = newItem.Date.ToRelativeDateString(Tense.Future).ToSentenceCase();
                 }
                 else
                 {
