@@ -19,8 +19,9 @@ namespace FenleDor.Tests.Jobs
         {
             using (var host = JobSteps.SignedIn())
             {
-                host.Await(() => JobSteps.AddSubjectAsync("Chemistry"));
+                host.Await(JobSteps.AddSubjectOfTermAsync);
                 host.OpenFromDrawer<TasksViewModel>("Tasks");
+                host.Until(() => host.TitleBar().Contains("This term"));
 
                 bool Save(string title, DateTime due)
                 {
@@ -47,9 +48,10 @@ namespace FenleDor.Tests.Jobs
         {
             using (var host = JobSteps.SignedIn())
             {
-                host.Await(() => JobSteps.AddSubjectAsync("Chemistry"));
-                host.Await(() => JobSteps.AddSubjectAsync("Biology"));
+                var chemistry = host.Await(JobSteps.AddSubjectOfTermAsync);
+                host.Await(() => JobSteps.AddSubjectAsync("Biology", chemistry.YearGuid));
                 host.OpenFromDrawer<ExamsViewModel>("Exams");
+                host.Until(() => host.TitleBar().Contains("This term"));
 
                 bool Save(string module, DateTime start)
                 {
@@ -188,6 +190,14 @@ namespace FenleDor.Tests.Jobs
                 host.Tap("2026/27");
                 host.Tap("2 terms");
                 Assert.Equal(new[] { "2026/27", "Autumn", "Spring" }, host.Rows(Resource.Id.listview).Select(r => r.Texts()[0]));
+
+                // The selected year is renamed; the schedule's title shows the new name.
+                host.TapRow(Resource.Id.listview, "2026/27");
+                host.TapMenu(Resource.Id.EditAcademicYearMenuItem);
+                host.Until(() => host.Shown is AcademicYearInputViewModel { IsLoaded: true });
+                host.Type(Resource.Id.name, "School year 2026/27");
+                Assert.True(host.Save());
+                host.Until(() => host.TitleBar().Contains("School year 2026/27"));
             }
         }
     }
