@@ -102,8 +102,8 @@ namespace FenleDor.Tests.Jobs
                 // A time is edited from its row.
                 host.Until(() => host.Rows(Resource.Id.timesContainer).Length == 2);
                 Screen.Tap(host.Rows(Resource.Id.timesContainer)[0]);
-                host.Until(() => host.Shown is ClassTimeInputViewModel { IsLoaded: true });
-                Assert.Equal(("Mon, Wed", "Week 1"), (host.Text(Resource.Id.select_days), host.Text(Resource.Id.select_date)));
+                host.Until(() => host.Shown is ClassTimeInputViewModel { IsLoaded: true } && host.Text(Resource.Id.select_days) == "Mon, Wed");
+                Assert.Equal("Week 1", host.Text(Resource.Id.select_date));
                 host.PickTime(Resource.Id.end_time, TimeSpan.FromHours(12.5));
 
                 // The time is saved, its row shows the edited time, then the class is saved.
