@@ -104,9 +104,11 @@ namespace ApiServer
         }
 
         /// <summary>
-        /// Stores the pushed rows, user settings and timetable settings, then answers with every
-        /// row of the user's tables stored after the client's timestamp (the pushed ones included),
-        /// and the user and the timetable settings when they changed since then.
+        /// Stores the pushed rows (a school teacher's subjects and classes are also her school's; a
+        /// school student's class tells that she joined or left it), user settings and timetable
+        /// settings, then answers with every row of the user's tables stored after the client's
+        /// timestamp (the pushed ones included), and the user and the timetable settings when they
+        /// changed since then.
         /// </summary>
         public JsonObject Sync(JsonObject account, JsonObject body)
         {
@@ -114,12 +116,15 @@ namespace ApiServer
             {
                 var userId = (int)account["user"]["id"];
                 var since = long.TryParse((string)body["timestamp"], out var t) ? t : 0;
+                var school = FindSchool(account, (int?)account["user"]["school"]?["id"] ?? 0);
 
                 foreach (var (table, rows) in body["tables"]?.AsObject() ?? new JsonObject())
                 {
                     foreach (var row in rows.AsArray().Select(x => x.DeepClone().AsObject()))
                     {
                         row["timestamp"] = (++_clock).ToString();
+                        if (school != null && (string)account["user"]["type"] == "Teacher" && (table == "subjects" || table == "classes")) Share(school, table, row, userId);
+                        else if (school != null && table == "classes") Join(school, row, userId);
                         Table(userId, table)[(string)row["guid"]] = row;
                     }
                 }
@@ -181,6 +186,39 @@ namespace ApiServer
             var ids = school["classes"].AsArray().FirstOrDefault(x => (string)x["guid"] == classGuid)?["student_ids"].AsArray().Select(x => (int)x).ToList();
 
             return ids == null ? null : new JsonArray(school["students"].AsArray().Where(x => ids.Contains((int)x["id"])).Select(x => x.DeepClone()).ToArray());
+        }
+
+        /// <summary>
+        /// The teacher's row takes the school's id and replaces the school's copy, a class with its
+        /// teacher and the students who joined it; a deleted one leaves the school.
+        /// </summary>
+        private static void Share(JsonObject school, string table, JsonObject row, int userId)
+        {
+            row["school_id"] = (int)school["id"];
+            var rows = school[table].AsArray();
+            var old = rows.FirstOrDefault(x => (string)x["guid"] == (string)row["guid"]);
+            var shared = row.DeepClone().AsObject();
+
+            if (table == "classes")
+            {
+                shared["teacher"] = school["teachers"].AsArray().FirstOrDefault(x => (int)x["id"] == userId)?.DeepClone();
+                shared["student_ids"] = old?["student_ids"].DeepClone() ?? new JsonArray();
+            }
+
+            rows.Remove(old);
+            if (row["deleted_at"] == null) rows.Add(shared);
+        }
+
+        /// <summary>
+        /// A student joins a school class by syncing it and leaves it by deleting it.
+        /// </summary>
+        private static void Join(JsonObject school, JsonObject row, int userId)
+        {
+            var students = school["classes"].AsArray().FirstOrDefault(x => (string)x["guid"] == (string)row["guid"])?["student_ids"].AsArray();
+            if (students == null) return;
+
+            students.Remove(students.FirstOrDefault(x => (int)x == userId));
+            if (row["deleted_at"] == null) students.Add(userId);
         }
 
         private IEnumerable<JsonObject> Accounts => _accounts.Select(x => x.AsObject());

@@ -116,7 +116,7 @@ namespace FenleDor.Tests.Jobs
                 Screen.Tap(host.Rows(Resource.Id.ClassList).Last());
                 host.Until(() => host.Shown is ClassViewModel { IsLoaded: true });
                 var times = host.Find<View>(Resource.Id.ClassTimes);
-                host.Until(() => times.Texts().SequenceEqual(new[] { "Monday, Wednesday 11:00-12:30", "11:00-12:30", "Friday 14:00-15:00", "14:00-15:00" }));
+                host.Until(() => times.Texts().SequenceEqual(new[] { "Monday, Wednesday 11:00-12:30", "Friday 14:00-15:00" }));
             }
         }
 
@@ -173,7 +173,7 @@ namespace FenleDor.Tests.Jobs
 
                 host.OpenFromDrawer<ScheduleViewModel>("Schedule");
                 host.TapRow(Resource.Id.ClassList, "Chemistry");
-                host.Until(() => host.Find<View>(Resource.Id.ClassTimes).Texts().SequenceEqual(new[] { "Monday 09:00-10:00", "09:00-10:00" }));
+                host.Until(() => host.Find<View>(Resource.Id.ClassTimes).Texts().SequenceEqual(new[] { "Monday 09:00-10:00" }));
                 host.Tap("Leave class");
                 ShownDialog.Press("Leave");
                 host.Until(() => host.Shown is ScheduleViewModel && Rows(Resource.Id.ClassList).Length == 0);

@@ -1,9 +1,15 @@
+using System;
 using System.Linq;
 using Android.App;
 using Android.Widget;
+using FenleDor.Data;
 using FenleDor.Droid;
 using FenleDor.UI.ViewModels;
+using FenleDor.UI.ViewModels.Input;
 using FenleDor.UI.ViewModels.Schools;
+using FenleDor.UI.ViewModels.Settings;
+using FenleDor.UI.ViewModels.View;
+using MvvmCross;
 using Xunit;
 
 namespace FenleDor.Tests.Jobs
@@ -55,10 +61,40 @@ namespace FenleDor.Tests.Jobs
         }
 
         [Fact]
-        public void Job05_JoinClassesFindsTheSchoolsClassesByTeacherAndBySubjectAndJoinsTheTappedOnes()
+        public void Job05_JoinClassesFindsTheSchoolsClassesByTeacherAndBySubjectAndJoinsTheTappedOnesWhichTheirTeacherSeesJoined()
         {
             using (var host = new JobHost())
             {
+                // A teacher's class is her school's once synced; its view counts the students who joined it.
+                host.SignIn("h.marsh@harbourside.example", "red ink");
+                host.Await(() => JobSteps.AddSubjectAsync("Physics"));
+                host.OpenFromDrawer<ScheduleViewModel>("Schedule");
+                host.Tap(Resource.Id.AddClassButton);
+                host.Until(() => ShownDialog.Text?.Contains("No academic years") == true);
+                ShownDialog.Press("Ignore");
+                host.Until(() => host.Shown is ClassInputViewModel { IsLoaded: true });
+                host.Type(Resource.Id.name, "Optics");
+                host.Tap(Resource.Id.button_time);
+                host.Until(() => host.Shown is ClassTimeInputViewModel { IsLoaded: true });
+                host.Tap(Resource.Id.select_days);
+                host.TapItem("Tue");
+                ShownDialog.Press("OK");
+                host.PickTime(Resource.Id.start_time, TimeSpan.FromHours(13));
+                host.PickTime(Resource.Id.end_time, TimeSpan.FromHours(14));
+                Assert.True(host.Save());
+                Assert.True(host.Save());
+                host.Until(() => host.Await(() => Mvx.IoCProvider.Resolve<IClassRepository>().GetAllNonDeletedAsync()).Single().IsFromSchool);
+
+                void SeeJoined(string students)
+                {
+                    host.TapRow(Resource.Id.ClassList, "Physics");
+                    host.Until(() => host.Shown is ClassViewModel && host.Top.Window.DecorView.Texts().Contains(students));
+                }
+
+                SeeJoined("0 students joined");
+                host.Top.OnBackPressed();
+                SignOut(host);
+
                 host.SignIn("amira@harbourside.example", "correct horse");
                 host.Tap("Get started");
                 host.Until(() => host.Shown is DashboardViewModel);
@@ -67,6 +103,7 @@ namespace FenleDor.Tests.Jobs
                 foreach (var (mode, list, row, cls, time) in new[]
                 {
                     ("teacher", Resource.Id.Teachers, "Helen Marsh", "Chemistry: Organic Chemistry", "09:00:00"),
+                    ("teacher", Resource.Id.Teachers, "Helen Marsh", "Physics: Optics", "13:00:00"),
                     ("subject", Resource.Id.Subjects, "History", "History: Modern Europe", "11:00:00")
                 })
                 {
@@ -82,8 +119,20 @@ namespace FenleDor.Tests.Jobs
                     host.Until(() => host.Shown is ScheduleViewModel);
                 }
 
-                host.Until(() => host.Rows(Resource.Id.ClassList).SelectMany(r => r.Texts()).OrderBy(x => x).SequenceEqual(new[] { "Chemistry", "History" }));
+                host.Until(() => host.Rows(Resource.Id.ClassList).SelectMany(r => r.Texts()).OrderBy(x => x).SequenceEqual(new[] { "Chemistry", "History", "Physics" }));
+                SignOut(host);
+
+                host.SignIn("h.marsh@harbourside.example", "red ink");
+                host.OpenFromDrawer<ScheduleViewModel>("Schedule");
+                SeeJoined("1 student joined");
             }
+        }
+
+        private static void SignOut(JobHost host)
+        {
+            host.OpenFromDrawer<SettingsViewModel>("Settings");
+            host.TapMenu(Resource.Id.SignOutOption);
+            host.Until(() => host.Shown is SignInViewModel);
         }
     }
 }
