@@ -12,6 +12,7 @@ using FenleDor.Sync;
 using FenleDor.UI;
 using FenleDor.UI.ViewModels;
 using FenleDor.UI.ViewModels.Base;
+using FenleDor.UI.ViewModels.Settings;
 using MvvmCross;
 using MvvmCross.Base;
 using MvvmCross.ViewModels;
@@ -51,6 +52,17 @@ namespace FenleDor.Tests.Jobs
 
             host.Until(() => host.Top != signIn || ShownDialog.Buttons.Length > 0);
             host.Settle();
+        }
+
+        /// <summary>
+        /// On the main screen, signs out from the settings menu; returns once the sign-in screen is
+        /// in front.
+        /// </summary>
+        public static void SignOut(this JobHost host)
+        {
+            host.OpenFromDrawer<SettingsViewModel>("Settings");
+            host.TapMenu(Resource.Id.SignOutOption);
+            host.Until(() => host.Shown is SignInViewModel);
         }
 
         /// <summary>

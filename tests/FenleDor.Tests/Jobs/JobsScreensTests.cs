@@ -94,9 +94,7 @@ namespace FenleDor.Tests.Jobs
             using (var host = JobSteps.SignedIn())
             {
                 var (_, tasks) = host.Await(JobSteps.AddExamAndTasksAsync);
-                host.OpenFromDrawer<SettingsViewModel>("Settings");
-                host.TapMenu(Resource.Id.SignOutOption);
-                host.Until(() => host.Shown is SignInViewModel);
+                host.SignOut();
                 Assert.Empty(host.Await(() => Mvx.IoCProvider.Resolve<ITaskRepository>().GetAllNonDeletedAsync()));
 
                 host.SignIn("tomas@example.org", "battery staple");

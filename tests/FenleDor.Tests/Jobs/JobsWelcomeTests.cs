@@ -7,7 +7,6 @@ using FenleDor.Droid;
 using FenleDor.UI.ViewModels;
 using FenleDor.UI.ViewModels.Input;
 using FenleDor.UI.ViewModels.Schools;
-using FenleDor.UI.ViewModels.Settings;
 using FenleDor.UI.ViewModels.View;
 using MvvmCross;
 using Xunit;
@@ -93,7 +92,7 @@ namespace FenleDor.Tests.Jobs
 
                 SeeJoined("0 students joined");
                 host.Top.OnBackPressed();
-                SignOut(host);
+                host.SignOut();
 
                 host.SignIn("amira@harbourside.example", "correct horse");
                 host.Tap("Get started");
@@ -120,19 +119,12 @@ namespace FenleDor.Tests.Jobs
                 }
 
                 host.Until(() => host.Rows(Resource.Id.ClassList).SelectMany(r => r.Texts()).OrderBy(x => x).SequenceEqual(new[] { "Chemistry", "History", "Physics" }));
-                SignOut(host);
+                host.SignOut();
 
                 host.SignIn("h.marsh@harbourside.example", "red ink");
                 host.OpenFromDrawer<ScheduleViewModel>("Schedule");
                 SeeJoined("1 student joined");
             }
-        }
-
-        private static void SignOut(JobHost host)
-        {
-            host.OpenFromDrawer<SettingsViewModel>("Settings");
-            host.TapMenu(Resource.Id.SignOutOption);
-            host.Until(() => host.Shown is SignInViewModel);
         }
     }
 }
