@@ -416,7 +416,7 @@ namespace FenleDor.Data
         /// 	Gets a textual representation of the time of a one-time class.
         /// </summary>
         [JsonIgnore]
-        public string Time => this.Type.Equals(ClassType.OneOff)
+        public string Time => this.Type.Equals(ClassType.OneOff) && this.StartTime.HasValue && this.EndTime.HasValue
             ? DateTimeFormat.FormatTimeRange(this.StartTime.Value, this.EndTime.Value)
             : null;
         
