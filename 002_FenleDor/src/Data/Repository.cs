@@ -50,7 +50,7 @@ namespace FenleDor.Data
 				return _instance;
 			}
 
-			if (storageProvider != null && !Mvx.IoCProvider.CanResolve<IStorageProvider>())
+			if (storageProvider == null && !Mvx.IoCProvider.CanResolve<IStorageProvider>())
 			{
 				throw new ArgumentNullException(nameof(storageProvider), "Storage provider cannot be null when Mvx.IoCProvider.Resolve is inaccessible.");
 			}
@@ -185,15 +185,17 @@ namespace FenleDor.Data
 
 			itemList.Apply(x => x.Syncify());
 
-			// Here the new items get CreatedAt but no Guid, UserId or hooks, unlike the
-			// single-item path; the else branch then does not run.
+			// Here the new items get a Guid, CreatedAt and UserId but no hooks, unlike the
+			// single-item path; the remaining items then go through the block below.
 			var toAdd = itemList.Where(x => x.Guid.IsEmpty()).ToList();
 			if (toAdd.Any())
 			{
-				toAdd.Apply(x => x.CreatedAt = DateTime.UtcNow);
+				toAdd.Apply(x => { x.Guid = Guid.NewGuid(); x.CreatedAt = DateTime.UtcNow; x.UserId = User.Current.Id; });
 				await this.DataStore.AddAsync(toAdd);
+				itemList = itemList.Except(toAdd).ToList();
 			}
-			else
+
+			if (itemList.Any())
 			{
 				// Items that carry a Guid but have no row yet are inserted instead of updated,
 				// e.g. items that came in from sync.
