@@ -125,9 +125,9 @@ namespace FenleDor.Data
 		/// </summary>
 		public void ClearCachedData()
 		{
-			// The load flag is not reset, so the next fetch returns null until Persist runs; the
-			// file is not read again.
+			// The load flag is reset as well, so the next fetch reads the file again.
 			_stored = null;
+			_loadedFromFile = false;
 		}
     }
 }
