@@ -157,7 +157,7 @@ namespace FenleDor.Data
 
             // The in-memory objects and the database row receive the same values. Rows already
             // soft-deleted are left untouched, although their objects were still changed above.
-            await DataStore.GetConnection().ExecuteAsync("UPDATE [Tasks] SET [_needsSyncing] = 1, [UpdatedAt] = ?, [Progress] = ?, [CompletedAt] = ? WHERE [Guid] IN (" + string.Join(",", taskList.Select(x => "?"))  + ") AND [DeletedAt] IS NULL", param);
+            await DataStore.GetConnection().ExecuteAsync("UPDATE [Tasks] SET [_needsSyncing] = 1, [UpdatedAt] = ?, [Progress] = ?, [CompletedAt] = CASE WHEN ?3 IS NOT NULL AND [CompletedAt] IS NOT NULL AND ([UpdatedAt] IS NULL OR [CompletedAt] <> [UpdatedAt]) THEN [CompletedAt] ELSE ?3 END WHERE [Guid] IN (" + string.Join(",", taskList.Select(x => "?"))  + ") AND [DeletedAt] IS NULL", param);
 
             // Sync is started after the write, with the flag already set optimistically.
             TrySync();
