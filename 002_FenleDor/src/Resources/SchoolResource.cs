@@ -103,9 +103,8 @@ namespace FenleDor.Resources
         {
             var user = _userStore.GetCurrentUser();
 
-            // Throws only when both flags are false; a user with HasSchool false and a managed
-            // school passes.
-            if (user.HasSchool == false && user.School.IsManaged == false)
+            // Throws when the user has no school; users of a managed school pass as well.
+            if (user.HasSchool == false)
             {
                 throw new UnauthorizedAccessException("Cannot perform operation for user who does not belong to an unmanaged school.");
             }
