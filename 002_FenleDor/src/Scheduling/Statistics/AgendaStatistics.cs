@@ -104,7 +104,7 @@ namespace FenleDor.Scheduling.Statistics
                 // single predicate.
                 tasks = (await taskRepo.GetAllNonDeletedAsync(t =>
                     // 1. Tasks due on given day
-                    (t.DueDate == d)
+                    (t.DueDate == d.Date)
                     // 2. Incomplete tasks that are/were due and are part of subjects
                     //    that have classes in given day.
                     || (
