@@ -277,6 +277,7 @@ namespace FenleDor.Versioning.Shared
                 var e = new V4Class
                 {
                     Guid = Guid,
+                    UserId = UserId,
                     Created = Created,
                     Updated = Updated,
                     Deleted = Deleted,
