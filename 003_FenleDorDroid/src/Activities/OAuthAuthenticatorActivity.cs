@@ -108,6 +108,8 @@ namespace FenleDor.Droid.Activities
         {
             if (item.ItemId == Android.Resource.Id.Home)
             {
+                CurrentRequest?.InvokeCanceled();
+
                 this.Finish();
 
                 return true;
