@@ -283,7 +283,8 @@ namespace FenleDor.Droid.Controls
         {
             // After data changes, a page whose item has moved is repositioned by looking its data
             // context up again.
-            return GetPosition(((MvxViewPagerItem)@object).DataContext);
+            var position = GetPosition(((MvxViewPagerItem)@object).DataContext);
+            return position < 0 ? PositionNone : position;
         }
 
         public virtual int GetPosition(object item)
