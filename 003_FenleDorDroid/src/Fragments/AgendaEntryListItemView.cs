@@ -236,7 +236,11 @@ namespace FenleDor.Droid.Fragments
 
             // Returns early when the state is unchanged, so bindings are not cleared and the
             // layout is not re-inflated on every data context update.
-            if (this._currentState != null && this._currentState == entry.State) return;
+            if (this._currentState != null && this._currentState == entry.State)
+            {
+                this.UpdateTasksPill();
+                return;
+            }
 
             this._currentState = entry.State;
             this.TemplateId = GetTemplateIdForState(entry.State);
