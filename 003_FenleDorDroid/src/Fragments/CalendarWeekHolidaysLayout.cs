@@ -66,6 +66,7 @@ namespace FenleDor.Droid.Fragments
                 MeasureSpec.GetSize(ResolveSize(heightSize, heightMeasureSpec))
             );
 
+            this._dayWidth = null;
             int dayWidth = this.DayWidth;
 
             int dayWidthSpec = MeasureSpec.MakeMeasureSpec(dayWidth, MeasureSpecMode.Exactly);
