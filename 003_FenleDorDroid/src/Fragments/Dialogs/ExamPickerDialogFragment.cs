@@ -43,8 +43,18 @@ public sealed class ExamPickerDialogFragment : DialogFragment
     public ExamPickerDialogFragment()
     {
         // The parameterless constructor is what Android uses when it recreates the fragment, and
-        // that copy has no listener or exams, so it is dismissed straight away.
-        this.DismissAllowingStateLoss();
+        // that copy has no listener or exams, so it is dismissed as soon as it is created.
+    }
+
+    public override void OnCreate(Bundle savedInstanceState)
+    {
+        base.OnCreate(savedInstanceState);
+
+        if (_exams == null)
+        {
+            this.ShowsDialog = false;
+            this.DismissAllowingStateLoss();
+        }
     }
 
     public ExamPickerDialogFragment(

@@ -23,6 +23,8 @@ namespace AndroidX.Fragment.App
 
         public bool Cancelable { get; set; } = true;
 
+        public bool ShowsDialog { get; set; } = true;
+
         public virtual Dialog OnCreateDialog(Bundle savedInstanceState) => new Dialog(Activity);
 
         internal void CreateDialog(ViewGroup container)

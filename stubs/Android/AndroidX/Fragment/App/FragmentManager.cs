@@ -35,7 +35,7 @@ namespace AndroidX.Fragment.App
             _fragments.Add(fragment);
             fragment.OnCreate(null);
             var container = containerViewId == 0 ? null : _activity.FindViewById<ViewGroup>(containerViewId);
-            if (fragment is DialogFragment dialogFragment)
+            if (fragment is DialogFragment { ShowsDialog: true } dialogFragment)
                 dialogFragment.CreateDialog(container);
             else
             {
