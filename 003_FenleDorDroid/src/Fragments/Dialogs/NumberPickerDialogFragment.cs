@@ -28,6 +28,7 @@ namespace FenleDor.Droid.Fragments.Dialogs
         private readonly string _pickerTag;
 
         private int _newValue;
+        private readonly bool _recreated;
 
         #endregion
 
@@ -39,7 +40,7 @@ namespace FenleDor.Droid.Fragments.Dialogs
         /// </summary>
         public NumberPickerDialogFragment()
         {
-            this.DismissAllowingStateLoss();
+            this._recreated = true;
         }
 
         public NumberPickerDialogFragment(int titleResId, int min, int max, int current, NumberPicker.IOnValueChangeListener listener)
@@ -63,6 +64,17 @@ namespace FenleDor.Droid.Fragments.Dialogs
         #endregion
 
         #region Methods
+
+        public override void OnCreate(Bundle savedInstanceState)
+        {
+            base.OnCreate(savedInstanceState);
+
+            if (this._recreated)
+            {
+                this.ShowsDialog = false;
+                this.DismissAllowingStateLoss();
+            }
+        }
 
         public override Dialog OnCreateDialog(Bundle savedState)
         {
