@@ -14,11 +14,19 @@ namespace FenleDor.Droid.Fragments.Dialogs
 	{
 		private TimeSpan _time;
 		private readonly TimePickerDialog.IOnTimeSetListener _listener;
+		private readonly bool _dismissOnStart;
 
 		public TimePickerDialogFragment() : base()
 		{
-			// A system-recreated instance has no time or listener, so it dismisses itself.
-			this.DismissAllowingStateLoss();
+			// A system-recreated instance has no time or listener, so it dismisses itself once started.
+			_dismissOnStart = true;
+		}
+
+		public override void OnStart()
+		{
+			base.OnStart();
+			if (_dismissOnStart)
+				this.DismissAllowingStateLoss();
 		}
 
 		public TimePickerDialogFragment(TimeSpan time, TimePickerDialog.IOnTimeSetListener listener)
