@@ -76,9 +76,6 @@ namespace FenleDor.Droid.Platform
             }
 
             ShowViewModel(request, options);
-            // Pushes again after the overload below may already have pushed, so one navigation can
-            // add the type twice.
-            this.BackStack.Push(request.ViewModelType);
         }
 
         private void ShowViewModel(MvxViewModelRequest request, ActivityOptionsCompat options)
