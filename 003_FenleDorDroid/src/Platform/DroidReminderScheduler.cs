@@ -109,7 +109,7 @@ namespace FenleDor.Droid.Platform
                     }
                     else
                     {
-                        pendingIntent = PendingIntent.GetBroadcast(this._context, 0, this.GetIntentForReminderWithId(reminderId), PendingIntentFlags.UpdateCurrent);
+                        pendingIntent = PendingIntent.GetBroadcast(this._context, 0, this.GetIntentForReminderWithId(reminderId), PendingIntentFlags.OneShot);
                     }
 
                     // Cancelling the pending intent and removing it from the alarm manager are
