@@ -48,10 +48,10 @@ namespace FenleDor.Droid.Platform
         }
 
         /// <summary>
-        /// As async void, the first await returns control to IntentService, which can stop the
-        /// service before the post finishes; the finally then runs later on completion.
+        /// Runs on the IntentService worker thread and blocks until the registration post
+        /// finishes, so the service is not stopped early; the finally then releases the wake lock.
         /// </summary>
-        protected override async void OnHandleIntent(Intent intent)
+        protected override void OnHandleIntent(Intent intent)
         {
             try
             {
@@ -61,12 +61,16 @@ namespace FenleDor.Droid.Platform
                 // Action names are compared exactly; any other action only releases the wake lock.
                 if (action.Equals("com.google.android.c2dm.intent.REGISTRATION"))
                 {
-                    await HandleRegistration(context, intent);
+                    HandleRegistration(context, intent).GetAwaiter().GetResult();
                 }
                 else if (action.Equals("com.google.android.c2dm.intent.RECEIVE"))
                 {
                     HandleMessage(context, intent);
                 }
+            }
+            catch (Exception ex)
+            {
+                Debug.WriteLine(ex);
             }
             finally
             {
@@ -100,7 +104,7 @@ namespace FenleDor.Droid.Platform
             else if (intent.HasExtra("error"))
             {
                 // An error extra becomes an exception; the finally still releases the wake lock,
-                // but nothing here catches it.
+                // and OnHandleIntent catches and logs it.
                 throw new Exception("C2DM registration failed with error: " + intent.GetStringExtra("error"));
             }
         }
