@@ -191,9 +191,9 @@ namespace FenleDor.Droid.Services
                 stackBuilder.AddNextIntent(GetCoreViewIntent<DashboardViewModel>(context));
                 stackBuilder.AddNextIntent(mvxRequestTranslator.GetIntentFor(mvxViewModelRequest));
 
-                // CancelCurrent replaces any earlier pending intent for request code 0, so the tap
+                // CancelCurrent replaces any earlier pending intent for this reminder's id, so the tap
                 // carries this reminder's parameters.
-                builder.SetContentIntent(stackBuilder.GetPendingIntent(0, (int)(PendingIntentFlags.CancelCurrent | PendingIntentFlags.Mutable)));
+                builder.SetContentIntent(stackBuilder.GetPendingIntent(reminder.Id, (int)(PendingIntentFlags.CancelCurrent | PendingIntentFlags.Mutable)));
             }
             else if (reminder.Type == ReminderType.Task)
             {
