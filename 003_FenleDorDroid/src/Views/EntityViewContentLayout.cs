@@ -15,7 +15,7 @@ namespace FenleDor.Droid.Views
     {
         /// <summary>
         /// Stays zero when the theme does not resolve actionBarSize, so the height limit then
-        /// becomes the parent's full measured height.
+        /// becomes the parent's measured height less the top padding.
         /// </summary>
         private readonly int _toolbarHeight;
 
@@ -46,8 +46,8 @@ namespace FenleDor.Droid.Views
 
         /// <summary>
         /// Grows the content only when it is taller than the parent's space but shorter than the
-        /// parent minus the toolbar. Example: parent 1000, toolbar 56, padding 0, content 1010 is
-        /// measured as 944 instead; content 1200 is left as measured.
+        /// parent plus the toolbar. Example: parent 1000, toolbar 56, padding 0, content 1010 is
+        /// measured as 1056 instead; content 1200 is left as measured.
         /// </summary>
         protected override void OnMeasure(int widthMeasureSpec, int heightMeasureSpec)
         {
@@ -57,7 +57,7 @@ namespace FenleDor.Droid.Views
 
             var contentHeight = MeasuredHeight - PaddingTop;
             var parentHeight = parent.MeasuredHeight - PaddingTop;
-            var maxHeight = parent.MeasuredHeight - _toolbarHeight;
+            var maxHeight = parentHeight + _toolbarHeight;
 
             if (parentHeight < contentHeight && contentHeight < maxHeight)
             {
