@@ -16,7 +16,7 @@ namespace FenleDor.Droid.Views.Input
     {
         private void ActionBarTitleOnClick(object sender, EventArgs e)
         {
-            this.GetAcademicSchedulePicker().Show(this.FragmentManager, "schedule-picker");
+            this.GetAcademicSchedulePicker().Show(this.SupportFragmentManager, "schedule-picker");
         }
 
         protected virtual AcademicSchedulePickerDialogFragment GetAcademicSchedulePicker()
