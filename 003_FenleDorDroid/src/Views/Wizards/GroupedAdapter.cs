@@ -54,11 +54,11 @@ namespace FenleDor.Droid.Views.Wizards {
                                 ? ResolveLonelyViewDataContext(group.Key)
                                 : group.Key));
 
+                            position++;
                             _emptyGroupPositions.Add(position);
                         }
 
-                        // Counts the header, or the lonely row of an empty group, so later headers
-                        // record a distinct position.
+                        // Counts the header row, so the next header records its own row.
                         position++;
                     }
                 }
