@@ -183,7 +183,10 @@ namespace FenleDor.Droid.Views.Wizards {
                 for (int i = 0; i < size; i++) {
                     // KeyAt gives the ListView position of the i-th recorded entry, which indexes
                     // the ungrouped source list directly.
-                    var item = list[checkedPositions.KeyAt(i)];
+                    var position = checkedPositions.KeyAt(i);
+                    if (position >= list.Count) continue;
+
+                    var item = list[position];
 
                     if (checkedPositions.ValueAt(i)) {
                         if (!selectedItems.Contains(item)) {
