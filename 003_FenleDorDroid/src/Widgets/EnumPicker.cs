@@ -236,9 +236,8 @@ namespace FenleDor.Droid.Widgets
                     enumPicker.ValueType = value.GetType();
                 }
 
-                // Unboxing to int succeeds only for enums whose underlying type is int. Other
-                // types throw InvalidCastException.
-                enumPicker.Value = (int)value;
+                // The enum value is turned into its position in GetValues order, matching the titles.
+                enumPicker.Value = System.Array.IndexOf(System.Enum.GetValues(enumPicker.ValueType), value);
             }
 
             public override void SubscribeToEvents()
