@@ -55,14 +55,20 @@ namespace FenleDor.Droid.Widgets
         public StatisticGroup Statistics
         {
             get { return this._statistics; }
-            // Swapping groups drops only the collection subscription; the subscriptions for the
-            // old pairs stay in the list and are added to, not replaced.
+            // Swapping groups drops the collection subscription and the subscriptions for the
+            // old pairs before the new group is subscribed to.
             set
             {
                 if (_statisticsCollectionSubscription != null)
                 {
                     _statisticsCollectionSubscription.Dispose();
                 }
+
+                foreach (var subscription in _statisticsPairSubscriptions)
+                {
+                    subscription.Dispose();
+                }
+                _statisticsPairSubscriptions.Clear();
 
                 this._statistics = value;
 
@@ -175,6 +181,9 @@ namespace FenleDor.Droid.Widgets
             // The index is looked up on every change because pairs can move within the collection.
             var pairIndex = this.Statistics.Statistics.IndexOf(statisticPair);
 
+            // Pairs after the first two are not displayed.
+            if (pairIndex > 1) return;
+
             switch (pairIndex)
             {
                 case 0:
@@ -191,8 +200,7 @@ namespace FenleDor.Droid.Widgets
                         case "Two": _gTwoNTwo.Text = statisticPair.Two; break;
                     }
                     break;
-                // A pair at index 2 or later, or one no longer in the list, throws here, so a
-                // group with more than two pairs fails on the first change to a later pair.
+                // A pair no longer in the list throws here.
                 default:
                     throw new Exception("Could not find StatisticPair in current Statistics");
             }
