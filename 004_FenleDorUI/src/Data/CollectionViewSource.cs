@@ -191,10 +191,10 @@ namespace FenleDor.UI.Data
                 }
 
                 // View isn't replaced on update of source item, so need to detect changes, based on the ItemEqualityComparer.
-                var updatedItem = this.Source.FirstOrDefault(x => this.EqualityComparer.Equals(x, itemInView));
+                var matches = this.Source.Where(x => this.EqualityComparer.Equals(x, itemInView)).Take(1).ToList();
 
-                // A default value means no source item matched, so the view item is dropped.
-                if (updatedItem == null)
+                // No match means no source item matched, so the view item is dropped.
+                if (matches.Count == 0)
                 {
                     // Equality comparer used may restrict to only equal reference types, but always want to update if not matched from source,
                     // even if reference type removed.
@@ -202,6 +202,7 @@ namespace FenleDor.UI.Data
                     continue;
                 }
 
+                var updatedItem = matches[0];
                 toReplace.Add(new Tuple<T, T>(itemInView, updatedItem));
             }
 
