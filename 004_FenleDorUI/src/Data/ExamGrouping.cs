@@ -23,7 +23,7 @@ namespace FenleDor.UI.Data
             this.Name = name;
             this.Kind = kind;
 
-            this.Color = kind == ExamGroupingKind.Today
+            this.Color = kind == ExamGroupingKind.Today || kind == ExamGroupingKind.Days3
                 ? UserColors.Attention
                 : kind == ExamGroupingKind.Days7
                     ? UserColors.Warning
