@@ -94,6 +94,23 @@ namespace FenleDor.Tests.Jobs
                 host.Until(() => host.Find<ViewGroup>(Resource.Id.task_list).ChildCount == 1 && host.Find<ViewGroup>(Resource.Id.agenda_list).ChildCount > 0);
                 Assert.Equal("Maths: Algebra", host.Find<ViewGroup>(Resource.Id.agenda_list).RowTexts()[0]);
                 Assert.StartsWith("Sketchbook Art ", host.Find<ViewGroup>(Resource.Id.task_list).RowTexts().Single());
+
+                // Opened from three months on (paged there, to the week view and back) and paged two
+                // months on, "today" lays the months out around this month: one back is last month.
+                var pager = host.Find<MvxViewPager>(Resource.Id.pager);
+                for (var i = 0; i < 3; i++) pager.CurrentItem++;
+                foreach (var view in new[] { "Week", "Month" })
+                {
+                    Screen.Tap(((AppCompatActivity)host.Top).SupportActionBar.CustomView);
+                    host.TapPopup(view);
+                    host.Until(() => host.Shown is CalendarWeekViewModel == (view == "Week"));
+                }
+                pager = host.Find<MvxViewPager>(Resource.Id.pager);
+                pager.CurrentItem++;
+                pager.CurrentItem++;
+                host.TapMenu(Resource.Id.menu_current);
+                pager.CurrentItem--;
+                host.Until(() => host.TitleBar().Single() == DateTime.Today.AddMonths(-1).ToString("MMM yyyy"));
             }
         }
     }

@@ -240,7 +240,7 @@ namespace FenleDor.UI.ViewModels.Calendar
             {
                 // Offsets count from the selected month; for example with the selection at index
                 // 1, index 0 becomes one month earlier.
-                this.Months[i].MonthStart = selectedMonth.MonthStart.AddMonths(-(i + 1));
+                this.Months[i].MonthStart = selectedMonth.MonthStart.AddMonths(-(selectedMonthIndex - i));
             }
 
             for (var i = selectedMonthIndex + 1; i < this.Months.Count; i++)
@@ -435,7 +435,7 @@ namespace FenleDor.UI.ViewModels.Calendar
                 return;
 
             // If the task was added or due date on this day or the task was deleted which was on this day
-            if (message.Entity == null || message.Entity.DueDate == SelectedDay.Day || SelectedDayTasks.Any(x => x.Guid == message.Entity.Guid))
+            if (message.Entity == null || message.Entity.DueDate.Date == SelectedDay.Day.Date || SelectedDayTasks.Any(x => x.Guid == message.Entity.Guid))
             {
                 this.SetSelectedDayTasks();
             }
@@ -447,7 +447,7 @@ namespace FenleDor.UI.ViewModels.Calendar
             {
                 // Only the visible month is repopulated at once when the exam falls inside its
                 // grid range, including the days shown from adjacent months.
-                if (message.Entity.Date.Date.IsBetween(SelectedMonth.CalendarStart, SelectedMonth.CalendarEnd, DateTimeComparison.Day))
+                if (message.Entity == null || message.Entity.Date.Date.IsBetween(SelectedMonth.CalendarStart, SelectedMonth.CalendarEnd, DateTimeComparison.Day))
                 {
                     SelectedMonth.SetNeedsPopulating();
                     SelectedMonth.EnsurePopulated();
