@@ -72,6 +72,23 @@ namespace FenleDor.Tests.Jobs
                     Assert.Equal(holidayDays.Select(h => holiday && h ? "Half term" : ""), Page(Resource.Id.LL_CalendarWeekHolidays).Children().Select(v => ((Android.Widget.TextView)v).Text ?? ""));
                     pager.CurrentItem++;
                 }
+
+                // Opened from the next month (the title switches to the month view, paged on once,
+                // and back) and paged two weeks on, "today" lays the weeks out around this week:
+                // one back is last week.
+                Screen.Tap(((AppCompatActivity)host.Top).SupportActionBar.CustomView);
+                host.TapPopup("Month");
+                host.Until(() => host.Shown is CalendarMonthViewModel);
+                host.Find<MvxViewPager>(Resource.Id.pager).CurrentItem++;
+                Screen.Tap(((AppCompatActivity)host.Top).SupportActionBar.CustomView);
+                host.TapPopup("Week");
+                host.Until(() => host.Shown is CalendarWeekViewModel);
+                pager = host.Find<MvxViewPager>(Resource.Id.pager);
+                pager.CurrentItem++;
+                pager.CurrentItem++;
+                host.TapMenu(Resource.Id.menu_current);
+                pager.CurrentItem--;
+                host.Until(() => host.TitleBar()[0].Contains(DateTime.Today.StartOfWeek().AddDays(-1).ToString("d MMM, yyyy")));
             }
         }
 

@@ -218,9 +218,8 @@ namespace FenleDor.UI.ViewModels.Calendar {
 			curr.WeekStart = weekStart;
 
 			for (int j = i - 1; 0 <= j; j--) {
-				// Gives slot j the date weekStart - (i - j) weeks only when i is 0 or 1; for
-				// larger i the spacing differs.
-				this.Weeks[j].WeekStart = curr.WeekStart.AddWeeks(-(j + 1));
+				// Gives slot j the date weekStart - (i - j) weeks.
+				this.Weeks[j].WeekStart = curr.WeekStart.AddWeeks(j - i);
 			}
 
 			for (int j = i + 1; j < this.Weeks.Count; j++) {
