@@ -59,7 +59,7 @@ namespace FenleDor.UI.ViewModels.Input
 
             if (SelectedColor == null)
             {
-                SelectedColor = Colors.FirstOrDefault();
+                SetProperty(ref _selectedColor, Colors.FirstOrDefault(), nameof(SelectedColor));
             }
         }
 
