@@ -499,6 +499,8 @@ namespace FenleDor.UI.ViewModels {
                         return;
                     }
                 }
+
+                SelectedSchedule = null;
             } else {
                 // The matching instance from AcademicYears is selected rather than the repository
                 // object, so the selection is the same reference the list binds to. If the year no
