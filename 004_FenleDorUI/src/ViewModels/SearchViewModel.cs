@@ -31,7 +31,9 @@ namespace FenleDor.UI.ViewModels
             private set
             {
                 if (Equals(Items, value)) return;
+                ItemsViewSource.Source = value;
                 SetProperty(ref _items, value);
+                RaisePropertyChanged(nameof(ItemsViewSource));
             }
         }
 
@@ -104,7 +106,7 @@ namespace FenleDor.UI.ViewModels
         private CollectionViewSource<BaseUserEntity> _itemsViewSource;
         /// <summary>
         /// Built from the _items field directly, so if it is read before Items has been assigned,
-        /// the view's source is null. Assigning Items later does not update this view's Source.
+        /// the view's source is null. Assigning Items later updates this view's Source.
         /// </summary>
         public CollectionViewSource<BaseUserEntity> ItemsViewSource
             => _itemsViewSource ?? (_itemsViewSource = new CollectionViewSource<BaseUserEntity>(_items, new SortDescription<BaseUserEntity>(x => x.CreatedAt, SortOrder.Descending)));
