@@ -44,7 +44,7 @@ namespace FenleDor.UI.ViewModels.Settings
         protected override async Task SaveChangesAsync()
         {
             // Nothing is written, published or synced when no property changed since load.
-            if (_settingsChangeTracker.HasChanges())
+            if (_settingsChangeTracker?.HasChanges() == true)
             {
                 this.Settings.UpdatedAt = DateTime.UtcNow;
                 // Stamping and marking happen before persisting so the stored copy carries both.
