@@ -198,10 +198,12 @@ namespace FenleDor.UI.ViewModels.Settings
                 // SetWeek and SetDay are overwritten with the values for today. Because this
                 // happens before change tracking begins, it does not count as a user change.
                 Settings.SetWeek = Settings.GetCurrentWeek();
+                RaisePropertyChanged(() => SetWeekValue);
             }
             if (Settings.IsDayRotation)
             {
                 Settings.SetDay = Settings.GetDayForCurrentDate() ?? 0;
+                RaisePropertyChanged(() => SetDayValue);
             }
 
             // Tracking begins only after the setup above, so HasChanges reflects user edits only.
