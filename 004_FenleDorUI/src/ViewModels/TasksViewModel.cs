@@ -328,7 +328,7 @@ namespace FenleDor.UI.ViewModels
         {
             // Switches to the filter that contains the new task, so the user can see it after
             // adding it.
-            this.Filter = TaskFilter.FilterPastPredicate(item) ? TaskFilterOption.Past : TaskFilterOption.Current;
+            this.SetFilter(TaskFilter.FilterPastPredicate(item) ? TaskFilterOption.Past : TaskFilterOption.Current);
         }
 
         protected override void OnItemUpdatedLocal(Task item)
