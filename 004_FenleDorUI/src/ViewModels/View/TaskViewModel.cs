@@ -254,6 +254,8 @@ namespace FenleDor.UI.ViewModels.View
                 // shown.
                 var @class = (await _classRepository.GetForTaskAsync(newItem)).OrderBy(x => x.StartTime).FirstOrDefault();
 
+                if (!ReferenceEquals(Item, newItem)) return;
+
                 if (@class != null)
                 {
                     ClassForTask.Add(@class);
@@ -262,6 +264,8 @@ namespace FenleDor.UI.ViewModels.View
                 if (newItem.IsRevision && newItem.ExamGuid != null)
                 {
                     var exam = await _examRepository.GetAsync(newItem.ExamGuid.Value);
+
+                    if (!ReferenceEquals(Item, newItem)) return;
 
                     if (exam != null)
                     {
