@@ -31,8 +31,18 @@ namespace FenleDor.Droid.Fragments.Dialogs
         public SubjectPickerDialogFragment()
         {
             // Android recreates the fragment through this constructor without listener or
-            // subjects, so that copy goes away at once.
-            DismissAllowingStateLoss();
+            // subjects, so that copy goes away as soon as it is created.
+        }
+
+        public override void OnCreate(Bundle savedInstanceState)
+        {
+            base.OnCreate(savedInstanceState);
+
+            if (_subjects == null)
+            {
+                ShowsDialog = false;
+                DismissAllowingStateLoss();
+            }
         }
 
         public SubjectPickerDialogFragment(Context context, IOnSubjectSetListener listener, IList<Subject> subjects, Subject selectedSubject)
