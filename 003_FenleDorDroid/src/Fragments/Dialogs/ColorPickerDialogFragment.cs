@@ -53,11 +53,11 @@ namespace FenleDor.Droid.Fragments.Dialogs
         #region Constructors
 
         /// <summary>
-        /// The recreation constructor has no listener or colours, so the fragment dismisses itself.
+        /// The recreation constructor has no listener or colours, so the fragment dismisses itself
+        /// once created.
         /// </summary>
         public ColorPickerDialogFragment()
         {
-            this.DismissAllowingStateLoss();
         }
 
         public ColorPickerDialogFragment(IOnColorSetListener listener, IEnumerable<UserColor> colors, UserColor color)
@@ -75,6 +75,17 @@ namespace FenleDor.Droid.Fragments.Dialogs
         #endregion
 
         #region Methods
+
+        public override void OnCreate(Bundle savedInstanceState)
+        {
+            base.OnCreate(savedInstanceState);
+
+            if (this._colors == null)
+            {
+                this.ShowsDialog = false;
+                this.DismissAllowingStateLoss();
+            }
+        }
 
         public override Dialog OnCreateDialog(Bundle savedInstanceState)
         {
