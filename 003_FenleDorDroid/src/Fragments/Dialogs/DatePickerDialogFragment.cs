@@ -13,12 +13,20 @@ namespace FenleDor.Droid.Fragments.Dialogs
 	{
 		private DateTime _date;
 		private readonly DatePickerDialog.IOnDateSetListener _listener;
+		private readonly bool _dismissOnStart;
 
 		public DatePickerDialogFragment() : base()
 		{
 			// The parameterless constructor is used when the system recreates the fragment without
-			// date or listener, so it dismisses itself.
-			this.DismissAllowingStateLoss();
+			// date or listener, so it dismisses itself once started.
+			_dismissOnStart = true;
+		}
+
+		public override void OnStart()
+		{
+			base.OnStart();
+			if (_dismissOnStart)
+				this.DismissAllowingStateLoss();
 		}
 
 		public DatePickerDialogFragment(DateTime date, DatePickerDialog.IOnDateSetListener listener)
