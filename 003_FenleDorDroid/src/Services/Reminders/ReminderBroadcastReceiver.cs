@@ -161,9 +161,9 @@ namespace FenleDor.Droid.Services.Reminders
 
 				taskStackBuilder.AddNextIntent(requestTranslator.GetIntentFor(viewModelRequest));
 
-				// CancelCurrent replaces any earlier pending intent so its stale parameters are
-				// not reused.
-				builder.SetContentIntent(taskStackBuilder.GetPendingIntent(0, (int)PendingIntentFlags.CancelCurrent));
+				// CancelCurrent replaces any earlier pending intent for this reminder's id so its stale
+				// parameters are not reused.
+				builder.SetContentIntent(taskStackBuilder.GetPendingIntent(reminder.Id, (int)PendingIntentFlags.CancelCurrent));
 			}
 			else if (reminder.Type == ReminderType.TaskDueDate)
 			{
