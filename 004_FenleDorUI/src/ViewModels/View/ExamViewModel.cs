@@ -201,6 +201,9 @@ namespace FenleDor.UI.ViewModels.View
                 if (newItem.Subject.Schedule == null)
                 {
                     var schedule = await _academicYearRepository.GetClosestScheduleToDateAsync(newItem.Date);
+
+                    if (!ReferenceEquals(Item, newItem)) return;
+
                     this.SetProperty(ref _effectiveSchedule, schedule, "EffectiveSchedule");
                 }
 
@@ -213,6 +216,8 @@ namespace FenleDor.UI.ViewModels.View
 
                 tasksForExam.AddRange(await _taskRepository.GetForExamAsync(newItem));
                 conflictingClasses.AddRange(await _classRepository.GetConflictsForExamAsync(newItem));
+
+                if (!ReferenceEquals(Item, newItem)) return;
 
                 // Anything dated today or earlier counts as not after today, so it gets no warning
                 // colour and no countdown.
