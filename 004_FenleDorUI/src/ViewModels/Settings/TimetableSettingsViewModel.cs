@@ -322,7 +322,7 @@ namespace FenleDor.UI.ViewModels.Settings
 
         protected override async Task SaveChangesAsync()
         {
-            if (_settingsChangeTracker.HasChanges())
+            if (_settingsChangeTracker?.HasChanges() == true)
             {
                 // Changes are saved and synced only when there is no school or the user is a
                 // teacher. Otherwise the edits are dropped without notice.
