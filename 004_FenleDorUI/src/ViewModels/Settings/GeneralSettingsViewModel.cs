@@ -96,7 +96,7 @@ namespace FenleDor.UI.ViewModels.Settings
 
         protected override async Task SaveChangesAsync()
         {
-            if (_settingsChangeTracker.HasChanges())
+            if (_settingsChangeTracker?.HasChanges() == true)
             {
                 this.Settings.UpdatedAt = System.DateTime.UtcNow;
                 this.Settings.Syncify();
