@@ -72,6 +72,23 @@ namespace FenleDor.Tests.Jobs
                     Assert.Equal(holidayDays.Select(h => holiday && h ? "Half term" : ""), Page(Resource.Id.LL_CalendarWeekHolidays).Children().Select(v => ((Android.Widget.TextView)v).Text ?? ""));
                     pager.CurrentItem++;
                 }
+
+                // Opened from the next month (the title switches to the month view, paged on once,
+                // and back) and paged two weeks on, "today" lays the weeks out around this week:
+                // one back is last week.
+                Screen.Tap(((AppCompatActivity)host.Top).SupportActionBar.CustomView);
+                host.TapPopup("Month");
+                host.Until(() => host.Shown is CalendarMonthViewModel);
+                host.Find<MvxViewPager>(Resource.Id.pager).CurrentItem++;
+                Screen.Tap(((AppCompatActivity)host.Top).SupportActionBar.CustomView);
+                host.TapPopup("Week");
+                host.Until(() => host.Shown is CalendarWeekViewModel);
+                pager = host.Find<MvxViewPager>(Resource.Id.pager);
+                pager.CurrentItem++;
+                pager.CurrentItem++;
+                host.TapMenu(Resource.Id.menu_current);
+                pager.CurrentItem--;
+                host.Until(() => host.TitleBar()[0].Contains(DateTime.Today.StartOfWeek().AddDays(-1).ToString("d MMM, yyyy")));
             }
         }
 
@@ -94,6 +111,23 @@ namespace FenleDor.Tests.Jobs
                 host.Until(() => host.Find<ViewGroup>(Resource.Id.task_list).ChildCount == 1 && host.Find<ViewGroup>(Resource.Id.agenda_list).ChildCount > 0);
                 Assert.Equal("Maths: Algebra", host.Find<ViewGroup>(Resource.Id.agenda_list).RowTexts()[0]);
                 Assert.StartsWith("Sketchbook Art ", host.Find<ViewGroup>(Resource.Id.task_list).RowTexts().Single());
+
+                // Opened from three months on (paged there, to the week view and back) and paged two
+                // months on, "today" lays the months out around this month: one back is last month.
+                var pager = host.Find<MvxViewPager>(Resource.Id.pager);
+                for (var i = 0; i < 3; i++) pager.CurrentItem++;
+                foreach (var view in new[] { "Week", "Month" })
+                {
+                    Screen.Tap(((AppCompatActivity)host.Top).SupportActionBar.CustomView);
+                    host.TapPopup(view);
+                    host.Until(() => host.Shown is CalendarWeekViewModel == (view == "Week"));
+                }
+                pager = host.Find<MvxViewPager>(Resource.Id.pager);
+                pager.CurrentItem++;
+                pager.CurrentItem++;
+                host.TapMenu(Resource.Id.menu_current);
+                pager.CurrentItem--;
+                host.Until(() => host.TitleBar().Single() == DateTime.Today.AddMonths(-1).ToString("MMM yyyy"));
             }
         }
     }
