@@ -31,7 +31,7 @@ namespace FenleDor.Tests.Jobs
     /// The app started as Android starts it, on a fresh device with its own API stand-in (so no
     /// test sees another's server data): the home folder (files, preferences and the SQLite
     /// database) is a new temporary folder, the alarms, notifications, dialogs and popups of the
-    /// device are empty, and the resources are 003's. The test's thread is the app's main thread:
+    /// device are empty, and the resources are FenleDor.Droid's. The test's thread is the app's main thread:
     /// what the app posts to it (awaits on it, bindings of changes made elsewhere) runs while the
     /// test waits in <see cref="Until"/>. The host creates the application, starts the launcher
     /// activity and runs each activity that the app starts (create, start, resume; the one below

@@ -1,4 +1,4 @@
-// Stands in for Android.App.DialogFragment (Mono.Android), the framework dialog fragment (the 007 binding builds on
+// Stands in for Android.App.DialogFragment (Mono.Android), the framework dialog fragment (the date/time picker binding builds on
 // it): Show adds it to the activity's fragment manager and shows the dialog OnCreateDialog makes.
 using System;
 using Android.OS;

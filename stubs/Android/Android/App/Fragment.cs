@@ -1,4 +1,4 @@
-// Stands in for Android.App.Fragment (Mono.Android), the framework fragment (the 007 binding builds on it).
+// Stands in for Android.App.Fragment (Mono.Android), the framework fragment (the date/time picker binding builds on it).
 using System;
 using Android.Runtime;
 
