@@ -494,7 +494,7 @@ namespace FenleDor.UI.ViewModels {
                         // Find selected term - note: must look in VM year - not repository year, otherwise new instances
                         // (which would be stale by now) of terms would be searched and never found, resulting in no
                         // term being selected (null or year). We don't set `SelectedTerm`
-                        // as it may fail if term is not in the `AcademicYears` variable (causing vm to revert to Sept) - see #177
+                        // as it may fail if term is not in the `AcademicYears` variable (causing vm to revert to Sept)
                         SelectedSchedule = year.Terms.FirstOrDefault(x => x.Guid == term.Guid);
                         return;
                     }

@@ -280,7 +280,7 @@ namespace FenleDor.Data.Settings
                         ; setDate = setDate.AddDays(1)
                 )
                 {
-                    // Handle specified days (BUG: #508)
+                    // Handle specified days
                     DaysOfWeek setDateDayFlag = setDate.DayOfWeek.ToFlag();
 
                     if ((Days & setDateDayFlag) == setDateDayFlag)
