@@ -102,11 +102,11 @@ namespace FenleDor
 			if (initializeLastChance != null)
 				initializeLastChance();
 			
-			var us = Mvx.Resolve<IUpgradeService>();
+			var upgradeService = Mvx.Resolve<IUpgradeService>();
 
 			// A first run with no previous version counts as not upgraded, so only a differing
 			// previous version returns false.
-			return us.PreviousAppVersion == null || us.PreviousAppVersion == us.CurrentAppVersion;
+			return upgradeService.PreviousAppVersion == null || upgradeService.PreviousAppVersion == upgradeService.CurrentAppVersion;
 		}
 
 		private static void EnsureSingletonRegistered<TInterface, TType>()

@@ -51,7 +51,7 @@ namespace FenleDor.Droid.Fragments
         {
             int availableWidth = MeasureSpec.GetSize(widthMeasureSpec);
 
-            int innerWidthMeasureSpec = 0;
+            int widthUsed = 0;
             int childTop = 0;
 
             View previousChild = null;
@@ -71,7 +71,7 @@ namespace FenleDor.Droid.Fragments
                 var lp = (ViewGroup.MarginLayoutParams)child.LayoutParameters;
 
                 // Measure child
-                MeasureChildWithMargins(child, widthMeasureSpec, innerWidthMeasureSpec, heightMeasureSpec, childTop);
+                MeasureChildWithMargins(child, widthMeasureSpec, widthUsed, heightMeasureSpec, childTop);
 
                 childTop += child.MeasuredHeight + lp.TopMargin + lp.BottomMargin;
 

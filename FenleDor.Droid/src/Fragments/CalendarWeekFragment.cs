@@ -32,17 +32,17 @@ namespace FenleDor.Droid.Fragments
 		{
 			var layout = LayoutInflater.Inflate(Resource.Layout.actionbar_calendar_week, null);
 
-			var tView = layout.FindViewById<TextView>(Resource.Id.title);
-			var wView = layout.FindViewById<TextView>(Resource.Id.caption);
+			var titleView = layout.FindViewById<TextView>(Resource.Id.title);
+			var captionView = layout.FindViewById<TextView>(Resource.Id.caption);
 
-			tView.SetCompoundDrawablesWithIntrinsicBounds(0, 0, Resource.Drawable.ic_fa_arrow_down_drop, 0);
-			tView.CompoundDrawablePadding = Resources.GetDimensionPixelSize(Resource.Dimension.calendar_week_title_drawable_padding);
+			titleView.SetCompoundDrawablesWithIntrinsicBounds(0, 0, Resource.Drawable.ic_fa_arrow_down_drop, 0);
+			titleView.CompoundDrawablePadding = Resources.GetDimensionPixelSize(Resource.Dimension.calendar_week_title_drawable_padding);
 
 			var bindingSet = this.CreateBindingSet<CalendarWeekFragment, CalendarWeekViewModel>();
 
 			bindingSet.Bind(layout.FindViewById<TextView>(Resource.Id.title)).For(x => x.Text).To(x => x.PageTitleWithoutWeek);
-			bindingSet.Bind(wView).For(x => x.Text).To(x => x.RotationWeekText);
-			bindingSet.Bind(wView).For(x => x.Visibility).To(x => x.RotationWeekText).WithConversion("Visibility");
+			bindingSet.Bind(captionView).For(x => x.Text).To(x => x.RotationWeekText);
+			bindingSet.Bind(captionView).For(x => x.Visibility).To(x => x.RotationWeekText).WithConversion("Visibility");
 
 			bindingSet.Apply();
 

@@ -102,7 +102,7 @@ namespace FenleDor.Droid.Fragments
             base.DispatchDraw(canvas);
 
             // As border is drawn half inside and half outside, just compensate, actual border size doesn't matter
-            int halfOutline = this.OutlineWidth;
+            int outlineWidth = this.OutlineWidth;
 
             int hourColumnWidth = this.HourColumnWidth;
             int dayWidth = this.DayWidth;
@@ -116,7 +116,7 @@ namespace FenleDor.Droid.Fragments
             }
 
             // Drawn after the children so the bottom outline stays above them.
-            canvas.DrawLine(0, canvas.Height - halfOutline, canvas.Width, canvas.Height - halfOutline, this._outlinePaint);
+            canvas.DrawLine(0, canvas.Height - outlineWidth, canvas.Width, canvas.Height - outlineWidth, this._outlinePaint);
         }
     }
 }

@@ -159,7 +159,7 @@ namespace FenleDor.Droid.Fragments
         private int? _dayWidth;
         private int? _hourColumnWidth;
         private int? _hourHeight;
-        private int? _entryMarign;
+        private int? _entryMargin;
 
         private DisplayMetrics DisplayMetrics => this._displayMetrics ?? (this._displayMetrics = DisplayHelper.GetDisplayMetrics());
         /// <summary>
@@ -169,7 +169,7 @@ namespace FenleDor.Droid.Fragments
         private int DayWidth => (this._dayWidth ?? (this._dayWidth = (int)Math.Round((this.DisplayMetrics.WidthPixels - this.HourColumnWidth) / 7d))).GetValueOrDefault();
         private int HourColumnWidth => (this._hourColumnWidth ?? (this._hourColumnWidth = this.ToDisplayPixels(CalendarWeekLayout.HourColumnWidth))).GetValueOrDefault();
         public int HourHeight => (this._hourHeight ?? (this._hourHeight = this.ToDisplayPixels(CalendarWeekLayout.HourHeight))).GetValueOrDefault();
-        public int EntryMargin => (this._entryMarign ?? (this._entryMarign = this.ToDisplayPixels(2))).GetValueOrDefault();
+        public int EntryMargin => (this._entryMargin ?? (this._entryMargin = this.ToDisplayPixels(2))).GetValueOrDefault();
 
         public CalendarEntryAdapter(Context context) : base(context) { }
 
@@ -212,9 +212,9 @@ namespace FenleDor.Droid.Fragments
             return view;
         }
 
-        private int ToDisplayPixels(float pixels)
+        private int ToDisplayPixels(float dps)
         {
-            return DisplayHelper.DpsToPixels(this.DisplayMetrics, pixels);
+            return DisplayHelper.DpsToPixels(this.DisplayMetrics, dps);
         }
         
         private class ClickListener : Java.Lang.Object, View.IOnClickListener

@@ -208,19 +208,19 @@ namespace FenleDor.Droid.Fragments
             // The toolbar shows a two-line custom view (schedule text above the title) in place of
             // the default title, and tapping it opens the filter dialog.
             _titleBarView = this.LayoutInflater.Inflate(Resource.Layout.list_titlebar, null);
-            var teacherView = _titleBarView.FindViewById<TextView>(Resource.Id.text_title);
-            var subjectView = _titleBarView.FindViewById<TextView>(Resource.Id.text_subTitle);
+            var scheduleView = _titleBarView.FindViewById<TextView>(Resource.Id.text_title);
+            var titleView = _titleBarView.FindViewById<TextView>(Resource.Id.text_subTitle);
             _titleBarView.Click += this.ActionBarTitleOnClick;
 
             var set = this.CreateBindingSet<EntityListFragment<TEntity, TViewModel>, TViewModel>();
 
-            set.Bind(subjectView).For(v => v.Text).To(vm => vm.Title);
+            set.Bind(titleView).For(v => v.Text).To(vm => vm.Title);
 
-            set.Bind(teacherView).For(v => v.Text).To(vm => vm.SelectedScheduleText);
+            set.Bind(scheduleView).For(v => v.Text).To(vm => vm.SelectedScheduleText);
 
             // Hides the schedule line through the "Visibility" converter, driven by
             // SelectedScheduleText.
-            set.Bind(teacherView).For(v => v.Visibility).To(vm => vm.SelectedScheduleText)
+            set.Bind(scheduleView).For(v => v.Visibility).To(vm => vm.SelectedScheduleText)
                 .WithConversion("Visibility");
 
             set.Apply();

@@ -36,7 +36,7 @@ namespace FenleDor.Droid.Fragments
 
             // The empty-list subtitle text depends on whether past or current tasks are shown, so
             // it is refreshed on every change.
-            this.ViewModelListener.Listen(nameof(TasksViewModel.IsPastFilter), this.SetLonleySubTitle);
+            this.ViewModelListener.Listen(nameof(TasksViewModel.IsPastFilter), this.SetLonelySubTitle);
         }
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
@@ -45,7 +45,7 @@ namespace FenleDor.Droid.Fragments
 
             _lonelySubTitleView = view.FindViewById<RichTextView>(Resource.Id.text_subTitle);
             _lonelySubTitleView.LinkClick += this.LonelySubTitleViewOnLinkClick;
-            this.SetLonleySubTitle();
+            this.SetLonelySubTitle();
 
             return view;
         }
@@ -72,7 +72,7 @@ namespace FenleDor.Droid.Fragments
             e.Handled = true;
         }
 
-        private void SetLonleySubTitle()
+        private void SetLonelySubTitle()
         {
             // The subtitle is rebuilt from resources, which needs the fragment to be attached.
             if (MonoDroidHelper.IsInMonoLimbo(this) || !IsAdded) return;

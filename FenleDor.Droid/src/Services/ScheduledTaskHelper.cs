@@ -12,7 +12,7 @@ namespace FenleDor.Droid.Services
     {
         public static void EnsureScheduledTask(Context context)
         {
-            var scheduleTaskService = (AlarmManager)context.GetSystemService(Context.AlarmService);
+            var alarmManager = (AlarmManager)context.GetSystemService(Context.AlarmService);
 
             var scheduledTaskIntent = new Intent(context, typeof(ScheduledTaskReceiver));
             PendingIntent pendingScheduledIntent;
@@ -31,7 +31,7 @@ namespace FenleDor.Droid.Services
 
             // Request code 0 with the same intent means calling this again replaces the existing
             // alarm rather than adding one.
-            scheduleTaskService.SetRepeating(type, triggerMillis, intervalMillis, pendingScheduledIntent);
+            alarmManager.SetRepeating(type, triggerMillis, intervalMillis, pendingScheduledIntent);
         }
     }
 }

@@ -171,11 +171,11 @@ namespace FenleDor.Droid.Views
 
             this.SelectedIndex = index;
 
-            var selected = this.SelectionChanged;
+            var selectionChanged = this.SelectionChanged;
 
-            if (selected != null)
+            if (selectionChanged != null)
             {
-                selected(this, new SelectionChangedEventArgs(index, NavigationItems[index]));
+                selectionChanged(this, new SelectionChangedEventArgs(index, NavigationItems[index]));
             }
         }
 

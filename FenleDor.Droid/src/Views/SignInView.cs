@@ -240,7 +240,7 @@ namespace FenleDor.Droid.Views
 
         private void PasswordEditTextOnEditorAction(object sender, TextView.EditorActionEventArgs e)
         {
-            var sic = ViewModel.CalvezaSignInCommand;
+            var signInCommand = ViewModel.CalvezaSignInCommand;
 
             // Accepts the Done action or a hardware Enter key-down, and runs sign-in only if the
             // command can execute; otherwise the event is left unhandled.
@@ -249,9 +249,9 @@ namespace FenleDor.Droid.Views
                     && e.Event.KeyCode == Keycode.Enter
                     && e.Event.Action == KeyEventActions.Down))
             {
-                if (sic.CanExecute(null))
+                if (signInCommand.CanExecute(null))
                 {
-                    sic.Execute(null);
+                    signInCommand.Execute(null);
                     e.Handled = true;
                 }
             }

@@ -835,8 +835,8 @@ public class DashboardViewModel : BaseViewModel
                 () => nextDayReason + nextDay.Date.ToContextualDateString(ContextualDateOptions.OmitYearWhenCurrent, ContextualDateFormat.Abbreviated),
                 null);
 
-            var nextDay2 = await _agendaScheduler.GetDayForDateAsync(nextDay.Date, AgendaSchedulerOptions.SuppressClassesWhenHoliday);
-            nextDayEntries = nextDay2.Entries.OrderBy(e => e.StartTime);
+            var nextDayAgenda = await _agendaScheduler.GetDayForDateAsync(nextDay.Date, AgendaSchedulerOptions.SuppressClassesWhenHoliday);
+            nextDayEntries = nextDayAgenda.Entries.OrderBy(e => e.StartTime);
 
             this._nextDayClassesDial = new DialData(nextDayEntries.Where(e => e.IsClass).Select(e => new DialDataset((int)e.Duration.TotalMinutes, UserColors.GetColor(e.Base.Subject.Color, _canUseExtendedColors).Color)));
 

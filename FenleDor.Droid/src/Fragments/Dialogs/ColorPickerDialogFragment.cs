@@ -134,10 +134,10 @@ namespace FenleDor.Droid.Fragments.Dialogs
 
         private void ColorViewOnClick(object sender, EventArgs e)
         {
-            var cssClassName = ((View)sender).Tag.ToString();
+            var identifier = ((View)sender).Tag.ToString();
             // Single throws if identifiers are not unique, or if the list has changed since the
             // views were built.
-            var color = this._colors.Single(x => x.Identifier == cssClassName);
+            var color = this._colors.Single(x => x.Identifier == identifier);
 
 			this._listener.OnColorSet(color);
             

@@ -135,12 +135,12 @@ public sealed class ExamPickerDialogFragment : DialogFragment
         /// </summary>
         public override int Count => _exams.Count + 1;
 
-        public Adapter(Context context, IList<Exam> subjects, Exam selectedExam)
+        public Adapter(Context context, IList<Exam> exams, Exam selectedExam)
         {
             _context = context;
             _layoutInflater = (LayoutInflater) context.GetSystemService(Context.LayoutInflaterService);
 
-            _exams = subjects;
+            _exams = exams;
 
             _selectedExam = selectedExam;
         }

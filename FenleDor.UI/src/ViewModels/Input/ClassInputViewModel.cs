@@ -215,12 +215,12 @@ namespace FenleDor.UI.ViewModels.Input
                 // them.
                 if (this.InputItem.HasStartEndDates) return;
 
-                var monthFromNow = DateTimeEx.Today.GetClosestInDays();
+                var startDate = DateTimeEx.Today.GetClosestInDays();
 
-                this.InputItem.StartDate = monthFromNow;
+                this.InputItem.StartDate = startDate;
                 // The default range is one month. For example, if the closest day is the 3rd of
                 // March, the end is the closest day to the 3rd of April.
-                this.InputItem.EndDate = monthFromNow.AddMonths(1).GetClosestInDays();
+                this.InputItem.EndDate = startDate.AddMonths(1).GetClosestInDays();
             }
             else
             {

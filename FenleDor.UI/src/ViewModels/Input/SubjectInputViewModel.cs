@@ -92,10 +92,10 @@ namespace FenleDor.UI.ViewModels.Input
 	        }
 	    }
 
-	    private ICommand _showCommandAdvanced;
+	    private ICommand _showAdvancedCommand;
 	    public ICommand ShowAdvancedCommand
 	    {
-	        get { return Command.Create(ref _showCommandAdvanced, () => { ShowAdvanced = true; }); }
+	        get { return Command.Create(ref _showAdvancedCommand, () => { ShowAdvanced = true; }); }
 	    }
 
         public SubjectInputViewModel(IFeatureService featureService, ISubjectRepository subjectRepository)

@@ -79,14 +79,14 @@ namespace FenleDor.UI.ViewModels.Settings
             }
             catch (SignOutException)
             {
-                var sslDialogResult = await this.DialogService.ShowCustomAsync(
+                var dialogResult = await this.DialogService.ShowCustomAsync(
                     "Cannot verify your data is synced.",
                     "Your data may not be up to date and there is no guarantee that unsynced items will be present upon sign in. Would you like to continue to sign out?",
                     "Sign Out",
                     "Cancel"
                 );
 
-                if (sslDialogResult.ChosePositiveAction)
+                if (dialogResult.ChosePositiveAction)
                 {
                     // The retry passes force true; the dialog is shown again only if the forced
                     // sign-out also throws SignOutException.

@@ -96,24 +96,24 @@ namespace FenleDor.UI.ViewModels.Settings
             {
                 if (TimetableDays == value) return;
 
-                var rValue = (int)value;
+                var dayFlags = (int)value;
                 var bit = 0;
 
                 // Tops the selection up to at least four days by turning on the lowest unset days
                 // in bit order. For example, with only bit 0 set, bits 1, 2 and 3 are added,
                 // giving four days. The loop stops after bit 6, so there are never more than seven
                 // day bits.
-                while (EnumEx.GetSetFlagCount(rValue) < 4)
+                while (EnumEx.GetSetFlagCount(dayFlags) < 4)
                 {
-                    var eV = (1 << bit);
-                    if ((rValue & eV) == 0)
+                    var dayFlag = (1 << bit);
+                    if ((dayFlags & dayFlag) == 0)
                     {
-                        rValue = rValue | eV;
+                        dayFlags = dayFlags | dayFlag;
                     }
                     bit++;
                     if(bit >= 7) break;
                 }
-                Settings.Days = (DaysOfWeek)rValue;
+                Settings.Days = (DaysOfWeek)dayFlags;
                 RaisePropertyChanged(() => TimetableDaysText);
                 RaisePropertyChanged(() => TimetableDaysText);
                 RaisePropertyChanged(() => TimetableDays);

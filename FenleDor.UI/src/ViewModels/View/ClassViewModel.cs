@@ -977,9 +977,9 @@ public class ClassViewModel : EntityViewModel<Class>
 
                 // The occurrence is looked up again for the same date so changes to the time are
                 // reflected; it becomes null if no match is scheduled that day.
-                var schedActualSched = await Mvx.IoCProvider!.Resolve<IAgendaScheduler>().GetForDateAsync(scheduledItem.Date);
+                var agendaEntries = await Mvx.IoCProvider!.Resolve<IAgendaScheduler>().GetForDateAsync(scheduledItem.Date);
 
-                this.ScheduledItem = (schedActualSched.FirstOrDefault(x => x.IsClass && x.BaseGuid == cls.Guid && classTimeGuid == ((ScheduledClass)x.Base).ClassTime.Guid)?.Base as ScheduledClass);
+                this.ScheduledItem = (agendaEntries.FirstOrDefault(x => x.IsClass && x.BaseGuid == cls.Guid && classTimeGuid == ((ScheduledClass)x.Base).ClassTime.Guid)?.Base as ScheduledClass);
             }
         }
     }

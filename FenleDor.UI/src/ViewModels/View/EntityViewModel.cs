@@ -228,24 +228,24 @@ namespace FenleDor.UI.ViewModels.View
         /// </summary>
         private async Task NewOrEdit(SubjectDependentInputViewModel<T>.NavObject navObject)
         {
-            Type _type;
+            Type viewModelType;
 
             if (typeof(T) == typeof(Class))
             {
-                _type = typeof(ClassInputViewModel);
+                viewModelType = typeof(ClassInputViewModel);
             }
             else if (typeof(T) == typeof(FenleDor.Data.Task))
             {
-                _type = typeof(TaskInputViewModel);
+                viewModelType = typeof(TaskInputViewModel);
             }
             else if (typeof(T) == typeof(Exam))
             {
-                _type = typeof(ExamInputViewModel);
+                viewModelType = typeof(ExamInputViewModel);
             }
             else
                 throw new NotSupportedException("Given type is not yet supported, you have some work to do!");
 
-            await NavigationService.Navigate(_type, navObject);
+            await NavigationService.Navigate(viewModelType, navObject);
         }
         #endregion
 

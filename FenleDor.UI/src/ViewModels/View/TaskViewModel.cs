@@ -179,9 +179,9 @@ namespace FenleDor.UI.ViewModels.View
 
         #region Construct
 
-        public TaskViewModel(IFeatureService featureService, IClassRepository classReposity, ITaskRepository taskRepository, IExamRepository examRepository) : base(taskRepository, featureService)
+        public TaskViewModel(IFeatureService featureService, IClassRepository classRepository, ITaskRepository taskRepository, IExamRepository examRepository) : base(taskRepository, featureService)
         {
-            _classRepository = classReposity;
+            _classRepository = classRepository;
             _taskRepository = taskRepository;
             _examRepository = examRepository;
         }

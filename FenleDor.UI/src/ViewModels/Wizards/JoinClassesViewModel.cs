@@ -124,11 +124,11 @@ namespace FenleDor.UI.ViewModels.Wizards
 
         async void InitStep1()
         {
-            using (var acSceduleRepo = new AcademicYearRepository())
+            using (var academicYearRepository = new AcademicYearRepository())
             {
                 // Only academic years linked to a school are offered, because classes are looked
                 // up per school.
-                var academicYears = await acSceduleRepo.GetAllNonDeletedAsync(x => x.SchoolId != null);
+                var academicYears = await academicYearRepository.GetAllNonDeletedAsync(x => x.SchoolId != null);
 
                 this.AcademicYears = academicYears.ToObservableCollection();
 

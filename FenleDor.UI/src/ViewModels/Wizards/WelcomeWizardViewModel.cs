@@ -225,9 +225,9 @@ namespace FenleDor.UI.ViewModels.Wizards {
 
                 // An unauthorized error also reaches this point, so the generic dialog shows after
                 // the auth navigation too. A non-API exception shows an empty message.
-                var hex = ex as HttpApiException;
+                var apiException = ex as HttpApiException;
 
-                DialogService.ShowDismissible("Sorry, we couldn't complete that request", hex != null ? hex.ErrorMessage.Message : String.Empty);
+                DialogService.ShowDismissible("Sorry, we couldn't complete that request", apiException != null ? apiException.ErrorMessage.Message : String.Empty);
             }
         }
     }
