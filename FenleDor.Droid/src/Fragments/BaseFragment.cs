@@ -59,7 +59,7 @@ namespace FenleDor.Droid.Fragments
             }
         }
 
-        protected Android.Views.LayoutInflater LayoutInflater => ((Android.App.Activity)base.Activity).LayoutInflater;
+        protected Android.Views.LayoutInflater LayoutInflater => base.Activity.LayoutInflater;
 
         protected BaseFragment()
         {
@@ -80,7 +80,7 @@ namespace FenleDor.Droid.Fragments
         {
             base.OnResume();
 
-            ((Android.App.Activity)base.Activity).RequestedOrientation = this.RequestedOrientation;
+            base.Activity.RequestedOrientation = this.RequestedOrientation;
 
             var ab = ((AppCompatActivity)Activity).SupportActionBar;
 

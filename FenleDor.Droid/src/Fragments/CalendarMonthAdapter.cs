@@ -205,7 +205,7 @@ namespace FenleDor.Droid.Fragments
 		{
 			if (DataContext == null) return;
 
-			DataContext.SelectedDay = (CalendarMonthModel.DayAndEntries)((CalendarMonthDayLayout) sender).DataContext;
+			DataContext.SelectedDay = ((CalendarMonthDayLayout) sender).DataContext;
 		}
 
 		protected override void DispatchDraw(Canvas canvas)

@@ -41,7 +41,7 @@ namespace FenleDor.Droid.Fragments
 
 			// The agenda and task adapters are created while this fragment's binding context is on
 			// the stack, so their item views bind against it rather than the pager's.
-			using (new MvxBindingContextStackRegistration<IMvxAndroidBindingContext>((IMvxAndroidBindingContext)BindingContext))
+			using (new MvxBindingContextStackRegistration<IMvxAndroidBindingContext>(bindingContext))
 			{
 				var agendaList = view.FindViewById<StaticListView>(Resource.Id.agenda_list);
 				agendaList.Adapter = new FullWidthCardAdapter(Activity);

@@ -285,7 +285,7 @@ namespace FenleDor.Droid.Fragments
                 var nextDaysContainerWidth = (nextDaysScreenWidth - (10 * 2)) / 3; // (dp) margin between each Chart = 10 pixels
                 var nextDaysDialMaxWidth = System.Math.Min(NEXT_DAY_DIAL_MAX_WIDTH, nextDaysContainerWidth);
 
-                var px = DisplayHelper.DpsToPixels((float)nextDaysDialMaxWidth);
+                var px = DisplayHelper.DpsToPixels(nextDaysDialMaxWidth);
                 // All three dials and the row height share one pixel size, so the dials stay
                 // square and even.
                 view.FindViewById(Resource.Id.nextDay0).LayoutParameters.Width = px;
@@ -313,7 +313,6 @@ namespace FenleDor.Droid.Fragments
 
             private void AgendaListOnItemClick(object sender, StaticListView.ItemClickEventArgs e)
             {
-                StaticListView listView = (StaticListView)sender;
                 // The list's data context must be an AgendaEntry, otherwise this cast throws.
                 var agendaEntry = (AgendaEntry)e.DataContext;
 

@@ -54,7 +54,7 @@ namespace FenleDor.Droid.Fragments
             ab.SetCustomView(v, new ActionBar.LayoutParams(ActionBar.LayoutParams.MatchParent, ActionBar.LayoutParams.MatchParent));
             ab.SetDisplayShowCustomEnabled(true);
 
-            ((TextView)v.FindViewById<EditText>(Resource.Id.etQuery)).SetOnEditorActionListener(this);
+            v.FindViewById<EditText>(Resource.Id.etQuery).SetOnEditorActionListener(this);
         }
 
         public bool OnEditorAction(TextView v, ImeAction actionId, KeyEvent e)

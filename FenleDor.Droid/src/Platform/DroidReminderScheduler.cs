@@ -49,17 +49,13 @@ namespace FenleDor.Droid.Platform
             {
                 if (_alarmManager.CanScheduleExactAlarms())
                 {
-                    var immutableFlag = PendingIntentFlags.Immutable;
-
-                    var pendingIntent = PendingIntent.GetBroadcast(this._context, 0, intent, immutableFlag);
+                    var pendingIntent = PendingIntent.GetBroadcast(this._context, 0, intent, PendingIntentFlags.Immutable);
                     _alarmManager.SetExactAndAllowWhileIdle(AlarmType.RtcWakeup, millisecondTime, pendingIntent);
                 }
             }
             else
             {
-                const PendingIntentFlags oneShotFlag = PendingIntentFlags.OneShot;
-
-                var pendingIntent = PendingIntent.GetBroadcast(this._context, 0, intent, oneShotFlag);
+                var pendingIntent = PendingIntent.GetBroadcast(this._context, 0, intent, PendingIntentFlags.OneShot);
 
                 if (Build.VERSION.SdkInt >= BuildVersionCodes.M)
                 {

@@ -23,15 +23,13 @@ namespace FenleDor.Droid.Services
             else
                 pendingScheduledIntent = PendingIntent.GetBroadcast(context, 0, scheduledTaskIntent, PendingIntentFlags.UpdateCurrent);
 
-            var type = AlarmType.RtcWakeup;
-
             // First run is 30 seconds from now, then repeats at the configured interval.
             var triggerMillis = DroidExtensions.GetTimeInMillis(DateTime.UtcNow.AddSeconds(30));
             var intervalMillis = (long)DroidConfig.ScheduledTaskInterval.TotalMilliseconds;
 
             // Request code 0 with the same intent means calling this again replaces the existing
             // alarm rather than adding one.
-            alarmManager.SetRepeating(type, triggerMillis, intervalMillis, pendingScheduledIntent);
+            alarmManager.SetRepeating(AlarmType.RtcWakeup, triggerMillis, intervalMillis, pendingScheduledIntent);
         }
     }
 }

@@ -190,14 +190,12 @@ namespace FenleDor.Droid.Views
         /// </summary>
         private Animation GetProgressTextAnimation(float fromAlpha, float toAlpha)
         {
-            var animation = new AlphaAnimation(fromAlpha, toAlpha)
+            return new AlphaAnimation(fromAlpha, toAlpha)
             {
                 Duration = 300L,
                 Interpolator = AnimationHelper.GetFastOutSlowInInterpolator(this),
                 FillAfter = true
             };
-
-            return animation;
         }
 
         #endregion

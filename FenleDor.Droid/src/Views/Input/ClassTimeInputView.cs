@@ -112,7 +112,6 @@ namespace FenleDor.Droid.Views.Input
 
             if (toolbar == null) return;
 
-            var col = this.ViewModel.Color;
             var palette = new MaterialPalette(this.ViewModel.Color.ToNativeColor());
 
             toolbar.SetBackgroundColor(palette.PrimaryColor);

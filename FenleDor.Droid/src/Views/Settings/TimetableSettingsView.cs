@@ -60,7 +60,7 @@ namespace FenleDor.Droid.Views.Settings
 
             // The listener is kept in a field so the User subscription stays alive as long as the
             // activity does.
-            this._listener = new MvxPropertyChangedListener((INotifyPropertyChanged)ViewModel)
+            this._listener = new MvxPropertyChangedListener(ViewModel)
                 .Listen(() => ViewModel.User, SetIsReadOnly);
         }
 

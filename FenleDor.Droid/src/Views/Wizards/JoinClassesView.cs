@@ -247,7 +247,7 @@ namespace FenleDor.Droid.Views.Wizards {
                     this.RunOnUiThread(() => TryHideOrShowProgressDialog(this.ViewModel.IsBusy));
                 });
 
-            ((WizardViewModel)this.ViewModel).StepChanged += this.OnStepChanged;
+            this.ViewModel.StepChanged += this.OnStepChanged;
         }
 
         private void OnStepChanged(object sender, WizardViewModel.StepChangedEventArgs e) {

@@ -334,7 +334,7 @@ namespace FenleDor.UI.ViewModels.Base
             var vmType = Type.GetType("FenleDor.UI.ViewModels." + viewName + "ViewModel");
             if (vmType == null) throw new Exception("Could not find view with name " + viewName + "ViewModel");
 
-            await ((IMvxNavigationService)NavigationService).Navigate(vmType);
+            await NavigationService.Navigate(vmType);
         }
 
         protected async Task ShowViewModel<TViewModel>() where TViewModel : IMvxViewModel

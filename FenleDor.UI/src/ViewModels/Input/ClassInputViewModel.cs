@@ -342,8 +342,7 @@ namespace FenleDor.UI.ViewModels.Input
         /// </summary>
         protected override async Task<Boolean> StartAsync()
         {
-            var canUseExtendedColors = await this._featureService.CanUseFeatureAsync(Feature.ExtendedColors);
-            _canUseExtendedColors = canUseExtendedColors;
+            _canUseExtendedColors = await this._featureService.CanUseFeatureAsync(Feature.ExtendedColors);
 
             await base.StartAsync();
 

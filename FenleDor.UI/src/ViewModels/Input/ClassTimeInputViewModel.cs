@@ -337,9 +337,7 @@ namespace FenleDor.UI.ViewModels.Input
 
             if (!_navObject.YearGuid.IsEmpty())
             {
-                var year = await Mvx.IoCProvider.Resolve<IAcademicYearRepository>().GetAsync(_navObject.YearGuid);
-
-                _inputAcademicYear = year;
+                _inputAcademicYear = await Mvx.IoCProvider.Resolve<IAcademicYearRepository>().GetAsync(_navObject.YearGuid);
             }
 
             var userSettings = User.Settings;

@@ -105,7 +105,7 @@ namespace FenleDor.UI.ViewModels.Input
             {
                 // The subject is kept aside and cleared on the item, so SetSubjectsByScheduleAsync
                 // can set it back to the matching instance from the reloaded list.
-                subject = ((SubjectDependentEntity)item).Subject;
+                subject = item.Subject;
 
                 var scheduleRestrictableItem = item as IScheduleRestrictable;
                 if (scheduleRestrictableItem?.ScheduleGuid != null)
@@ -113,7 +113,7 @@ namespace FenleDor.UI.ViewModels.Input
                     schedule = await this.AcademicYearRepo.GetSchedule(scheduleRestrictableItem.ScheduleGuid.Value);
                 }
 
-                ((SubjectDependentEntity)item).Subject = null;
+                item.Subject = null;
             }
             else
             {
@@ -178,7 +178,7 @@ namespace FenleDor.UI.ViewModels.Input
 
             // Created only after the subject has been reassigned, so the loading steps are not
             // counted as user changes.
-            this.ChangeTracker = new ChangeTracker((INotifyPropertyChanged)InputItem);
+            this.ChangeTracker = new ChangeTracker(InputItem);
 
             CanDelete = this.IsUpdate && await GetCanDeleteAsync(InputItem);
             CanAddSubjects = await Mvx.IoCProvider.Resolve<IFeatureService>().CanUseFeatureAsync(Feature.SubjectManagement);
@@ -224,7 +224,7 @@ namespace FenleDor.UI.ViewModels.Input
 
         protected virtual Task<Color?> GetColor()
         {
-            return Task.FromResult(((SubjectDependentEntity)this.InputItem)?.Subject == null
+            return Task.FromResult(this.InputItem?.Subject == null
                 ? null
                 : (Color?)UserColors.GetColor(this.InputItem.Subject.Color, _canUseExtendedColors).Color);
         }

@@ -176,7 +176,7 @@ namespace FenleDor.UI.ViewModels.Settings
 
                 await _userStore.PersistUserAsync(User);
 
-                Messenger.Publish(new UserSettingsChangedEventMessage((object)this, User.Settings));
+                Messenger.Publish(new UserSettingsChangedEventMessage(this, User.Settings));
 
                 // Sync is started without awaiting; it does not delay the save.
                 _syncService.TrySync(SyncTriggerKind.Bidirectional);

@@ -80,7 +80,7 @@ namespace FenleDor.UI.ViewModels.View
             }
         }
 
-        public virtual IAcademicSchedule EffectiveSchedule => ((T)Item)?.Subject.Schedule;
+        public virtual IAcademicSchedule EffectiveSchedule => Item?.Subject.Schedule;
 
         public virtual string ScheduleText
         {
