@@ -196,7 +196,7 @@ namespace FenleDor.Droid.Fragments
             
             string title = entry.Title ?? String.Empty;
 
-            var viewText = view.FindViewById<TextView>(2131296307);
+            var viewText = view.FindViewById<TextView>(Resource.Id.calendar_entry_text);
 
             viewText.SetText(title + " " + entry.Location, TextView.BufferType.Spannable);
 

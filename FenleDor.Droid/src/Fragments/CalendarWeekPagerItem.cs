@@ -176,9 +176,7 @@ namespace FenleDor.Droid.Fragments
 
         public void SetTimelineOffset()
         {
-            // Matches CalendarWeekLayout.HourHeight; both values must change together or the line
-            // drifts off the grid.
-            const float scale = 64;
+            const float scale = CalendarWeekLayout.HourHeight;
 
             // Example: 14:30 is 14.5 hours, times 64 gives 928 dp from the top.
             float offset = scale * (float)DateTimeEx.Now.TimeOfDay.TotalHours;

@@ -295,7 +295,7 @@ namespace FenleDor.Droid.Fragments
 
                 // With the numbers above: 328 - 270 + 20 = 78 dp, which is below 88. In that case
                 // the next-days row gets a 44 dp bottom margin.
-                var descriptionPosition = nextDaysScreenWidth - (nextDaysDialMaxWidth * 3) + (10 * 2); // dp
+                var descriptionPosition = nextDaysScreenWidth - (nextDaysDialMaxWidth * 3) + (NEXT_DAY_DIAL_SPACING * 2); // dp
                 const int FONT_SIZE = 88;
                 if (descriptionPosition < FONT_SIZE)
                 {

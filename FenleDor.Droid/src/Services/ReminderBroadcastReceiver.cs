@@ -90,7 +90,7 @@ namespace FenleDor.Droid.Services
                 .SetSound(soundUri);
 
             // Colors only work on primary text elements
-            if ((int)Android.OS.Build.VERSION.SdkInt >= 21)
+            if (Common.OS.HasLollipops)
             {
                 // Without a reminder colour the system default accent stays.
                 var color = reminder.Color;

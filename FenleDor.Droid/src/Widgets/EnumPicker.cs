@@ -98,7 +98,7 @@ namespace FenleDor.Droid.Widgets
         {
         }
 
-        public EnumPicker(Context context, IAttributeSet attrs) : this(context, attrs, 2130903939)
+        public EnumPicker(Context context, IAttributeSet attrs) : this(context, attrs, Resource.Attribute.pickerStyle)
         {
         }
 

@@ -25,7 +25,7 @@ namespace FenleDor.Droid.Widgets
         /// Chains to the three-argument constructor with the same default style attribute that
         /// EnumPicker uses.
         /// </summary>
-        public InputAcademicSchedulePicker(Context context, IAttributeSet attrs) : this(context, attrs, 2130903939)
+        public InputAcademicSchedulePicker(Context context, IAttributeSet attrs) : this(context, attrs, Resource.Attribute.pickerStyle)
         {
         }
 

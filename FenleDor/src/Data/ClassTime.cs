@@ -143,7 +143,7 @@ namespace FenleDor.Data
         {
             if (RotationDays.HasValue)
             {
-                var days = Enumerable.Range(0, 20).Where(d => ((int)RotationDays.Value & (1 << d)) != 0).Select(d => (d + 1).ToString());
+                var days = Enumerable.Range(0, TimetableSettings.MaxRotationDayCount).Where(d => ((int)RotationDays.Value & (1 << d)) != 0).Select(d => (d + 1).ToString());
 
                 return "Day " + string.Join(", ", days);
             }

@@ -80,7 +80,7 @@ namespace FenleDor.Droid.Fragments.Dialogs
 
             // Button tints are applied on API 21 and above only. Both buttons use the activated
             // colour while pressed and the normal colour otherwise.
-            if ((int)Android.OS.Build.VERSION.SdkInt >= 21)
+            if (OS.HasLollipops)
             {
                 var value = new TypedValue();
 

@@ -118,7 +118,7 @@ namespace FenleDor.Droid.Views.Input
 
             // Setting the status bar colour needs API level 21 or higher. Older devices keep the
             // theme's colour.
-            if ((int) Build.VERSION.SdkInt >= 21)
+            if (OS.HasLollipops)
             {
                 this.Window.SetStatusBarColor(palette.PrimaryColorDark);
             }

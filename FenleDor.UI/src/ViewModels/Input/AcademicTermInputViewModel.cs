@@ -98,9 +98,9 @@ namespace FenleDor.UI.ViewModels.Input
             this.MinStartDate = _inputAcademicYear.StartDate;
             // The start must be at least one day before the year ends, and the end at least one
             // day after it starts, so every term can cover at least two days.
-            this.MaxStartDate = _inputAcademicYear.EndDate.AddDays(-1);
+            this.MaxStartDate = _inputAcademicYear.EndDate.AddDays(-MIN_DURATION_IN_DAYS);
 
-            this.MinEndDate = _inputAcademicYear.StartDate.AddDays(1);
+            this.MinEndDate = _inputAcademicYear.StartDate.AddDays(MIN_DURATION_IN_DAYS);
             this.MaxEndDate = _inputAcademicYear.EndDate;
 
             return base.InitImpl(navObject);

@@ -312,9 +312,9 @@ namespace FenleDor.UI.ViewModels.Input
             this.MinStartDate = schedule?.StartDate;
             // Start and end are kept a day apart. For example, a schedule from the 1st to the 30th
             // allows a start from the 1st to the 29th and an end from the 2nd to the 30th.
-            this.MaxStartDate = schedule?.EndDate.AddDays(-1);
+            this.MaxStartDate = schedule?.EndDate.AddDays(-MIN_DURATION_IN_DAYS);
 
-            this.MinEndDate = schedule?.StartDate.AddDays(1);
+            this.MinEndDate = schedule?.StartDate.AddDays(MIN_DURATION_IN_DAYS);
             this.MaxEndDate = schedule?.EndDate;
 
             // Only the outer bounds go to the enforcer. The inner limits are exposed for the
@@ -465,10 +465,10 @@ namespace FenleDor.UI.ViewModels.Input
 
             // The validation rule set is chosen by class kind and user role, which gives four
             // possible contexts.
-            var ctx = new FenleDor.Data.Validation.ValidationContext(item, this.IsRecurring ? (this.User.IsTeacher ? "Recurring:Teacher" : "Recurring:Student") : (this.User.IsTeacher ? "OneOff:Teacher" : "OneOff:Student"));
+            var ctx = new FenleDor.Data.Validation.ValidationContext(item, this.IsRecurring ? (this.User.IsTeacher ? Class.RecurringTeacherValidationGroup : Class.RecurringStudentValidationGroup) : (this.User.IsTeacher ? Class.OneOffTeacherValidationGroup : Class.OneOffStudentValidationGroup));
             // The check applies only to one-off classes that have both times. For example, 09:00
             // to 09:04 fails and 09:00 to 09:05 passes. Recurring classes always pass this check.
-            ctx.AddCustomValidationCheck("Time", "End time must be 5 or more minutes after the start time", ignored => InputItem.IsOneOff && InputItem.StartTime.HasValue && InputItem.EndTime.HasValue ? (InputItem.EndTime.Value - InputItem.StartTime.Value).TotalMinutes >= 5 : true);
+            ctx.AddCustomValidationCheck("Time", "End time must be 5 or more minutes after the start time", ignored => InputItem.IsOneOff && InputItem.StartTime.HasValue && InputItem.EndTime.HasValue ? (InputItem.EndTime.Value - InputItem.StartTime.Value).TotalMinutes >= Class.MinimumClassLength : true);
 
             // Field errors go back through errors. The date checks below report through
             // ErrorMessage instead and leave errors as null.

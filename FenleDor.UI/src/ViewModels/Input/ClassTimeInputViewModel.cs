@@ -530,7 +530,7 @@ namespace FenleDor.UI.ViewModels.Input
                 // difference and fails; e.g. 09:00 to 09:04 is 4 minutes and is rejected.
                 var minutesDiff = (this.InputItem.EndTime - this.InputItem.StartTime).TotalMinutes;
 
-                return minutesDiff >= 5;
+                return minutesDiff >= Class.MinimumClassLength;
             });
 
             if (!validationContext.IsValid())

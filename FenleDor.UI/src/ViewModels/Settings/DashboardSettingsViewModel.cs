@@ -147,9 +147,9 @@ namespace FenleDor.UI.ViewModels.Settings
 
             var listener = new MvxPropertyChangedListener(this);
 
-            _subscription = listener.Listen("ExamsTimescale", () =>
+            _subscription = listener.Listen(Cn.ExamsTimescale, () =>
             {
-                RaisePropertyChanged("ExamsHideWhenEmptyCaption");
+                RaisePropertyChanged(Cn.ExamsHideWhenEmptyCaption);
             });
         }
 

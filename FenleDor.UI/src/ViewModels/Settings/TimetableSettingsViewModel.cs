@@ -276,7 +276,7 @@ namespace FenleDor.UI.ViewModels.Settings
             {
                 // Falls back to 2 weeks when WeekCount is null. The clamp below compares against
                 // WeekCount itself, so with a null count it does not run.
-                this.SetWeeksOrDaysFromCount(this.RotationWeeks, tSettings.WeekCount ?? 2);
+                this.SetWeeksOrDaysFromCount(this.RotationWeeks, tSettings.WeekCount ?? TimetableSettings.DefaultRotationWeekCount);
 
                 if (tSettings.SetWeek > tSettings.WeekCount)
                     tSettings.SetWeek = tSettings.WeekCount;
@@ -285,7 +285,7 @@ namespace FenleDor.UI.ViewModels.Settings
             if (tSettings.IsDayRotation)
             {
                 // Falls back to 6 days when DayCount is null.
-                this.SetWeeksOrDaysFromCount(this.RotationDays, tSettings.DayCount ?? 6);
+                this.SetWeeksOrDaysFromCount(this.RotationDays, tSettings.DayCount ?? TimetableSettings.DefaultRotationDayCount);
 
                 if (tSettings.SetDay > tSettings.DayCount)
                     tSettings.SetDay = tSettings.DayCount;
