@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using Android.Content;
+using AndroidX.AppCompat.App;
 using AndroidX.Fragment.App;
 using FenleDor.Data;
 using FenleDor.Data.Store;
@@ -63,6 +64,17 @@ namespace FenleDor.Tests.Jobs
             host.OpenFromDrawer<SettingsViewModel>("Settings");
             host.TapMenu(Resource.Id.SignOutOption);
             host.Until(() => host.Shown is SignInViewModel);
+        }
+
+        /// <summary>
+        /// On a calendar, picks <paramref name="view"/> from its title's popup; returns once that
+        /// view's screen is in front.
+        /// </summary>
+        public static void SwitchCalendar<TViewModel>(this JobHost host, string view)
+        {
+            Screen.Tap(((AppCompatActivity)host.Top).SupportActionBar.CustomView);
+            host.TapPopup(view);
+            host.Until(() => host.Shown is TViewModel);
         }
 
         /// <summary>

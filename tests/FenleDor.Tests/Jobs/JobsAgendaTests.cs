@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using Android.Views;
-using AndroidX.AppCompat.App;
 using AndroidX.RecyclerView.Widget;
 using FenleDor.Droid;
 using FenleDor.Droid.Fragments;
@@ -76,13 +75,9 @@ namespace FenleDor.Tests.Jobs
                 // Opened from the next month (the title switches to the month view, paged on once,
                 // and back) and paged two weeks on, "today" lays the weeks out around this week:
                 // one back is last week.
-                Screen.Tap(((AppCompatActivity)host.Top).SupportActionBar.CustomView);
-                host.TapPopup("Month");
-                host.Until(() => host.Shown is CalendarMonthViewModel);
+                host.SwitchCalendar<CalendarMonthViewModel>("Month");
                 host.Find<MvxViewPager>(Resource.Id.pager).CurrentItem++;
-                Screen.Tap(((AppCompatActivity)host.Top).SupportActionBar.CustomView);
-                host.TapPopup("Week");
-                host.Until(() => host.Shown is CalendarWeekViewModel);
+                host.SwitchCalendar<CalendarWeekViewModel>("Week");
                 pager = host.Find<MvxViewPager>(Resource.Id.pager);
                 pager.CurrentItem++;
                 pager.CurrentItem++;
@@ -99,9 +94,7 @@ namespace FenleDor.Tests.Jobs
             {
                 // The month is reached from the week calendar's title, whose popup switches views.
                 host.OpenFromDrawer<CalendarWeekViewModel>("Calendar");
-                Screen.Tap(((AppCompatActivity)host.Top).SupportActionBar.CustomView);
-                host.TapPopup("Month");
-                host.Until(() => host.Shown is CalendarMonthViewModel);
+                host.SwitchCalendar<CalendarMonthViewModel>("Month");
                 Assert.Equal(DateTime.Today.ToString("MMM yyyy"), host.TitleBar().Single());
 
                 // The cell of the day in three days is tapped: its classes and the task due then
@@ -116,12 +109,8 @@ namespace FenleDor.Tests.Jobs
                 // months on, "today" lays the months out around this month: one back is last month.
                 var pager = host.Find<MvxViewPager>(Resource.Id.pager);
                 for (var i = 0; i < 3; i++) pager.CurrentItem++;
-                foreach (var view in new[] { "Week", "Month" })
-                {
-                    Screen.Tap(((AppCompatActivity)host.Top).SupportActionBar.CustomView);
-                    host.TapPopup(view);
-                    host.Until(() => host.Shown is CalendarWeekViewModel == (view == "Week"));
-                }
+                host.SwitchCalendar<CalendarWeekViewModel>("Week");
+                host.SwitchCalendar<CalendarMonthViewModel>("Month");
                 pager = host.Find<MvxViewPager>(Resource.Id.pager);
                 pager.CurrentItem++;
                 pager.CurrentItem++;
