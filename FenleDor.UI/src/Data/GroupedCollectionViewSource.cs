@@ -138,11 +138,18 @@ namespace FenleDor.UI.Data
         /// </summary>
         public void SetFilterAndSort(Predicate<TItem> filter, SortOrder sortOrder)
         {
-            // Set without calling ReSort; assigning Filter then rebuilds the view, so the new
-            // order is applied only once.
+            // Set before Filter, so a rebuild of the view applies the new order at once; groups
+            // that stay in place are then moved by ReSort.
+            var sortOrderChanged = this._sortOrder != sortOrder;
             this._sortOrder = sortOrder;
 
             this.Filter = filter;
+
+            if (sortOrderChanged)
+            {
+                this.NotifyPropertyChanged(nameof(this.SortOrder));
+                this.ReSort();
+            }
         }
 
         protected override void EnsureView()
@@ -210,13 +217,10 @@ namespace FenleDor.UI.Data
 
                 foreach (var t in toReplace)
                 {
-                    // The replacement is added before the old item is removed, so a group that
-                    // held only the old item survives when both fall into it. When the two are
-                    // equal under EqualityComparer, RemoveFromGrouping checks only the first
-                    // matching group, so if both share a group the old item is removed and the new
-                    // one stays.
-                    this.AddToGrouping(t.Item2, groupings);
+                    // The old item is removed before the replacement is added, as below, so an
+                    // item that is its own replacement is not removed with its copy.
                     this.RemoveFromGrouping(t.Item1, groupings);
+                    this.AddToGrouping(t.Item2, groupings);
                 }
 
                 // The groups are already in order because AddToGrouping inserts in sorted

@@ -35,5 +35,21 @@ namespace FenleDor.Tests.UI
             tasks.Add(Due(3));
             Assert.Equal("Due In The Next 7 Days", view.View[3].Name);
         }
+
+        [Fact]
+        public void ARebuildKeepsTheTasksThatStayAndANewOrderMovesTheGroups()
+        {
+            var many = new ObservableCollection<Task>(Enumerable.Range(1, 12).Select(days => Due(days)));
+            var rebuilt = new GroupedCollectionViewSource<int, Task>(many, TaskGrouping.For, SortOrder.Ascending);
+
+            rebuilt.Filter = task => true;
+            Assert.Equal(12, rebuilt.Count);
+
+            var few = new ObservableCollection<Task> { Due(0), Due(0), Due(20), Due(20) };
+            var view = new GroupedCollectionViewSource<int, Task>(few, TaskGrouping.For, task => true, SortOrder.Ascending);
+
+            view.SetFilterAndSort(task => true, SortOrder.Descending);
+            Assert.Equal(new[] { "Due Later", "Due Today" }, view.View.Select(g => g.Name));
+        }
     }
 }
