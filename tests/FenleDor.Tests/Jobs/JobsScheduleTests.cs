@@ -64,6 +64,16 @@ namespace FenleDor.Tests.Jobs
                 host.Type(Resource.Id.name, "Mathematics");
                 Assert.True(host.Save());
                 host.Until(() => host.Rows(Resource.Id.subject_list).SelectMany(r => r.Texts()).SequenceEqual(new[] { "Art", "Chemistry", "Mathematics" }));
+
+                // With "no year/term" picked, the list stays on it when a subject added there
+                // reloads it.
+                host.Tap("This year");
+                host.Tap(Resource.Id.none);
+                host.Tap("Add a subject");
+                host.Until(() => host.Shown is SubjectInputViewModel { IsLoaded: true });
+                host.Type(Resource.Id.name, "Drama");
+                Assert.True(host.Save());
+                host.Until(() => host.Rows(Resource.Id.subject_list).SelectMany(r => r.Texts()).SequenceEqual(new[] { "Art", "Chemistry", "Drama", "Mathematics" }));
             }
         }
 

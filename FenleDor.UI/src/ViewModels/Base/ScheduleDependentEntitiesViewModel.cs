@@ -105,7 +105,8 @@ namespace FenleDor.UI.ViewModels.Base
 
             var currentSchedule = await _academicYearRepository.GetCurrentScheduleAsync();
 
-            this.IsCurrentSchedule = currentSchedule != null && this.SelectedSchedule.Guid == currentSchedule.Guid;
+            // The selection is read again, as the user may have picked none during the lookup.
+            this.IsCurrentSchedule = currentSchedule != null && this.SelectedSchedule?.Guid == currentSchedule.Guid;
         }
 
         /// <summary>
@@ -193,13 +194,15 @@ namespace FenleDor.UI.ViewModels.Base
             // Years are replaced first, so the selection fallbacks below see the fresh list.
             this.AcademicYears = (await _academicYearRepository.GetAllNonDeletedAsync()).ToObservableCollection();
 
-            if (_navScheduleGuid != null)
+            // The navigation target and the closest schedule pick the first selection only;
+            // later reloads keep the one the user made, none included.
+            if (_navScheduleGuid != null && !IsLoaded)
             {
                 // A guid that no longer matches may yield null, which falls through to the closest
                 // schedule.
                 SelectedSchedule = await _academicYearRepository.GetSchedule(_navScheduleGuid.GetValueOrDefault());
             }
-            if (SelectedSchedule == null)
+            if (SelectedSchedule == null && !IsLoaded)
             {
                 SelectedSchedule = await _academicYearRepository.GetClosestScheduleToCurrentAsync();
             }
