@@ -102,8 +102,8 @@ namespace FenleDor.UI.ViewModels
         }
 
         /// <summary>
-        /// This is async void; the exception is sent to the bug reporter and then rethrown, which
-        /// leaves it unobserved by any caller.
+        /// This is async void; the exception is sent to the bug reporter and kept for the error
+        /// e-mail, and the error stays shown.
         /// </summary>
         private async void ContinueImpl()
         {
@@ -121,7 +121,7 @@ namespace FenleDor.UI.ViewModels
             catch (Exception ex)
             {
                 Mvx.IoCProvider.Resolve<IBugReporter>().Send(ex, new List<String>() { "UpgradeService" });
-                throw;
+                _exception = ex;
             }
             finally
             {
@@ -167,9 +167,9 @@ namespace FenleDor.UI.ViewModels
 
             IsUpgrading = true;
 
-            // ContinueWith handles faulted and cancelled upgrades without throwing. Because the
-            // continuation is async, the outer await finishes once the continuation reaches its
-            // first await, not when it completes.
+            // ContinueWith handles faulted and cancelled upgrades without throwing. The async
+            // continuation is unwrapped, so the outer await finishes when it completes, and a
+            // failure in it shows the error as a failed upgrade does.
             await _upgradeService.DoUpgradeAsync().ContinueWith(async task =>
             {
                 IsUpgrading = false;
@@ -203,6 +203,13 @@ namespace FenleDor.UI.ViewModels
                     _syncService.TrySync(SyncTriggerKind.Silent);
 
                     await this.NavigationService.ChangePresentation(new UpgradeCompletePresentationHint());
+                }
+            }).Unwrap().ContinueWith(task =>
+            {
+                if (task.IsFaulted)
+                {
+                    _exception = task.Exception?.GetBaseException();
+                    HasFailed = true;
                 }
             });
 
