@@ -87,6 +87,7 @@ namespace FenleDor.Data.Settings
                 if (_days == value) return;
 
                 this.SetProperty(ref _days, value);
+                _cache.Clear();
             }
         }
 
@@ -99,6 +100,7 @@ namespace FenleDor.Data.Settings
                 if (DateTime.Equals(_set, value)) return;
 
                 this.SetProperty(ref _set, value);
+                _cache.Clear();
             }
         }
 
@@ -158,6 +160,7 @@ namespace FenleDor.Data.Settings
                 }
 
                 this.SetProperty(ref _dayCount, value);
+                _cache.Clear();
             }
         }
 
@@ -178,6 +181,7 @@ namespace FenleDor.Data.Settings
                     throw new Exception($"SetDay ({value} passed) can not exceed DayCount ({this.DayCount})");
 
                 this.SetProperty(ref _setDay, value);
+                _cache.Clear();
             }
         }
 
@@ -234,8 +238,7 @@ namespace FenleDor.Data.Settings
                 return null;
             }
 
-            // The cache is never cleared, so changing Set, SetDay, DayCount or Days leaves stale
-            // entries.
+            // The cache is cleared whenever Set, SetDay, DayCount or Days changes.
             if (_cache.TryGetValue(date.Date, out int cachedDay))
             {
                 return cachedDay;
