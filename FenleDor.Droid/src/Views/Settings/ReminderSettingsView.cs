@@ -112,6 +112,9 @@ namespace FenleDor.Droid.Views.Settings
         {
             return (sender, args) =>
             {
+                // A tap before Settings has loaded does nothing.
+                if (ViewModel.Settings == null) return;
+
                 var popup = new AndroidX.AppCompat.Widget.PopupMenu(this, (View)sender, (int)GravityFlags.CenterVertical, Resource.Attribute.actionOverflowMenuStyle, Resource.Style.Widget_FenleDor_PopupMenu_Overflow);
 
                 popup.MenuInflater.Inflate(Resource.Menu.PopupMenu_RemindersPicker, popup.Menu);
@@ -270,7 +273,9 @@ namespace FenleDor.Droid.Views.Settings
 
         private void TaskRemindersPickerOnClick(object sender, EventArgs e)
         {
-            // Reads Settings with no null check, so this runs only after Settings has loaded.
+            // A tap before Settings has loaded does nothing.
+            if (this.ViewModel.Settings == null) return;
+
             TimeSpan time = this.ViewModel.Settings.TaskReminderTime;
 
             TimePickerDialog dialog = TimePickerDialog.NewInstance(this,
