@@ -125,8 +125,9 @@ namespace FenleDor.UI.ViewModels.Input
         }
 
         /// <summary>
-        /// Hides the base Init; an existing item returns early, so no change tracker is made and no
-        /// schedule or year permission is set.
+        /// Hides the base Init. An existing item's schedule is set by the subclass's
+        /// OnInputItemChanged; the change tracker and year permission are set for it as for a new
+        /// one.
         /// </summary>
         public virtual async void Init(NavObject navObject)
         {
@@ -140,9 +141,6 @@ namespace FenleDor.UI.ViewModels.Input
                 {
                     this.InputItem = item.Clone();
                     this.CanDelete = await this.GetCanDeleteAsync(this.InputItem);
-
-                    this.IsLoaded = true;
-                    return;
                 }
             }
 
