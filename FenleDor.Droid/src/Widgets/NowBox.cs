@@ -73,7 +73,7 @@ namespace FenleDor.Droid.Widgets
                 this._statistics = value;
 
                 // Runs before the new subscriptions exist; it does nothing while a null group is
-                // set or once the deferred animation setup has begun.
+                // set, and only sets the title once the deferred animation setup has begun.
                 this.SetupStatistics();
 
                 if (this._statistics != null)
@@ -210,11 +210,13 @@ namespace FenleDor.Droid.Widgets
         {
             var statistics = this.Statistics;
 
-            // Once the posted setup has run, the flag stays set, so later calls only skip; title
-            // and visibility are updated at most once per view.
-            if (statistics == null || this._settingAnimations) return;
+            if (statistics == null) return;
 
             this.FindViewById<TextView>(Resource.Id.stat_title).Text = statistics.Title;
+
+            // Once the posted setup has run, the flag stays set, so later groups update only the
+            // title; visibility is set at most once per view.
+            if (this._settingAnimations) return;
 
             // Deferred by 1 ms so the child views are attached and measured before animations
             // start.
